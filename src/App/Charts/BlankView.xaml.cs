@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace App.Charts
+{
+    public sealed partial class BlankView : UserControl
+    {
+        /// <summary>
+        /// Empty placeholder view without logic of its own.
+        /// </summary>
+        public BlankView()
+        {
+            InitializeComponent();
+        }
+    }
+}

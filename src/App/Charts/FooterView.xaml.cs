@@ -1,0 +1,15 @@
+using System.Windows.Controls;
+
+namespace App.Charts
+{
+    public sealed partial class FooterView : UserControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the XAML; named elements exist only after it.
+        /// </summary>
+        public FooterView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System.Windows;
+using System.Windows.Controls;
+
+namespace App.Charts
+{
+    public sealed partial class LogView : UserControl
+    {
+        /// <summary>
+        /// InitializeComponent loads the XAML; named elements exist only after it.
+        /// </summary>
+        public LogView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

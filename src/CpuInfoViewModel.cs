@@ -1,0 +1,119 @@
+using System;
+
+/// <summary>
+/// Exposes the processor name and the CPU temperature, voltage and power trackers to the view, and
+/// re-raises change notices from its two sources.
+/// </summary>
+public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel.INotifyPropertyChanged
+{
+    private readonly SystemInfoModel parentPresentation;
+    private readonly ISensorTrackersViewModel parentCustomSettings;
+    private string position;
+    private LiveCharts.UpdaterState chartUpdaterState;
+    private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
+
+    public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+    {
+        add
+        {
+            // Lock-free subscribe: retry until no other thread swapped the handler list between
+            // the read and the CompareExchange.
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
+            do
+            {
+                propertyChangedEventHandler2 = propertyChangedEventHandler;
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Combine(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+            }
+            while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+        }
+        remove
+        {
+            // Same retry loop as add, so a concurrent add or remove is never lost.
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
+            do
+            {
+                propertyChangedEventHandler2 = propertyChangedEventHandler;
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Remove(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+            }
+            while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+        }
+    }
+
+    public CpuInfoViewModel(SystemInfoModel x, ISensorTrackersViewModel y)
+    {
+        this.parentPresentation = x;
+        this.parentCustomSettings = y;
+        // Both subscriptions live as long as the sources; this view model is kept alive by them
+        // and is never unsubscribed.
+        this.parentPresentation.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSystemInfoPropertyChanged);
+        this.parentCustomSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
+    }
+
+    public LiveCharts.UpdaterState ChartUpdaterState
+    {
+        get => this.chartUpdaterState;
+        set
+        {
+            // Raises even when the value is unchanged, so bindings refresh on every set.
+            this.chartUpdaterState = value;
+            this.RaisePropertyChanged("ChartUpdaterState");
+        }
+    }
+
+    public SensorChartViewModel CpuTemperatureTracker => this.parentCustomSettings.CpuTemperatureTracker;
+
+    public SensorChartViewModel CpuVoltageTracker => this.parentCustomSettings.CpuVoltageTracker;
+
+    public SensorChartViewModel CpuPowerTracker => this.parentCustomSettings.CpuPowerTracker;
+
+    public string Name
+    {
+        get => this.position;
+        private set
+        {
+            this.position = value;
+            // The raised name is "processor_name", not "Name", so a binding to Name only refreshes
+            // if it listens for that key or for all properties.
+            this.RaisePropertyChanged("processor_name");
+        }
+    }
+
+    private void OnTrackersPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        // Any tracker change refreshes all three CPU trackers, whatever property actually changed.
+        this.RaisePropertyChanged("CpuPowerTracker");
+        this.RaisePropertyChanged("CpuVoltageTracker");
+        this.RaisePropertyChanged("CpuTemperatureTracker");
+    }
+
+    private void OnSystemInfoPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        // Current is null during shutdown or outside a WPF host; the name update is then skipped.
+        global::System.Windows.Application current = global::System.Windows.Application.Current;
+        // Invoke marshals to the UI thread and blocks the caller until UpdateName finishes.
+        current?.Dispatcher.Invoke(new global::System.Action(this.UpdateName));
+    }
+
+    protected void RaisePropertyChanged(string name)
+    {
+        // Copies the handler first so a concurrent unsubscribe cannot null it between the check
+        // and the call.
+        System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+        if (propertyChangedEventHandler == null)
+        {
+            return;
+        }
+        propertyChangedEventHandler(this, new System.ComponentModel.PropertyChangedEventArgs(name));
+    }
+
+    private void UpdateName()
+    {
+        this.Name = this.parentPresentation.CpuSysInfo.ql();
+        // Raises the same key a second time after the setter already did.
+        this.RaisePropertyChanged("processor_name");
+    }
+}

@@ -1,0 +1,160 @@
+using System;
+
+/// <summary>
+/// Exposes processor details and live readings from the sensor context, always querying processor
+/// index 0.
+/// </summary>
+public sealed class SensorReader : CpuInfo {
+    private readonly SensorContext context;
+    private int scratch;
+    private string description;
+    private bool flag20;
+    private bool flag21;
+    private bool flag26;
+    private CoolingMode coolingMode;
+    private readonly GaugeValue loadGauge;
+    private readonly GaugeValue counterBGauge;
+    private readonly GaugeValue counterCGauge;
+    private readonly GaugeValue counterAGauge;
+    private readonly GaugeValue frequencyGauge;
+
+    [MethodTrace]
+    public SensorReader (SensorContext x) {
+      this.context = x;
+      // Each gauge holds a delegate, so it reads a fresh value from the context every time it is
+      // sampled rather than a snapshot taken here.
+      this.loadGauge = new BasicGauge (StringTable.baa (1344274975U), StringTable.baa (1344275177U), new Func<float> (this.ReadLoad));
+      this.counterBGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275195U), new Func<float> (this.ReadCounterB));
+      this.counterCGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275191U), new Func<float> (this.ReadCounterC));
+      this.counterAGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275160U), new Func<float> (this.ReadCounterA));
+      this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), new Func<float> (this.ReadFrequency));
+      // The three flags and the cooling mode are read once at construction and never refreshed
+      // afterwards.
+      this.SetFlag20 (x.pv ().bou (0, 20));
+      this.SetFlag21 (x.pv ().bou (0, 21));
+      this.SetFlag26 (x.pv ().bou (0, 26));
+      // Only the top byte of the value is compared: 0x01000000 gives Overheat, 0x02000000 gives
+      // Crash, and any other top byte, including zero, gives None.
+      switch (x.pv ().bod (0) & 4278190080U) {
+        case 16777216:
+          this.SetCoolingMode (CoolingMode.Overheat);
+          break;
+        case 33554432:
+          this.SetCoolingMode (CoolingMode.Crash);
+          break;
+        default:
+          this.SetCoolingMode (CoolingMode.None);
+          break;
+      }
+    }
+
+    public string ProcessorName => this.context.pv ().bob (0);
+
+    public string ProcessorFamily => this.context.pv ().bop (0);
+
+    public string CodeName => this.context.pv ().tm (0);
+
+    public int CoreCount => this.context.pv ().tk (0);
+
+    public int ThreadCount => this.context.pv ().tl (0);
+
+    /// <summary>
+    /// With hyper-threading this is always twice the core count, e.g. 8 cores give 16, even when
+    /// the thread count differs from that.
+    /// </summary>
+    public int LogicalCoreCount => !this.HasHyperThreading () ? this.CoreCount : this.CoreCount * 2;
+
+    public bool HasHyperThreading () { return this.context.pv ().tl (0) > this.context.pv ().tk (0); }
+
+    public float Temperature {
+      get {
+        var va = this.context.pv ().to (0);
+        // Rounds to two decimals, e.g. 65.437 becomes (int)(6543.7 + 0.5) / 100 = 65.44; a reading
+        // the context rejects comes back as 0.
+        return !this.context.pv ().tj (va) ? 0.0f : (int) (va * 100.0 + 0.5) / 100f;
+      }
+    }
+
+    public string ProcessorRevision => this.context.pv ().bos (0);
+
+    public string Description => this.description;
+
+    private void SetDescription (string x) { this.description = x; }
+
+    public string VoltageText {
+      get {
+        var vids = this.context.pv ().boq (0);
+        // Values under 0.1 are scaled by 1000 and rounded, e.g. 0.0456 becomes "46" plus the first
+        // suffix; larger values are printed unscaled with the second suffix. A rejected reading
+        // gives an empty string.
+        return !this.context.pv ().tj (vids) ? string.Empty : vids < 0.1f ? Convert.ToString ((int) (vids * 1000f + 0.5f)) + StringTable.baa (1344275128U) : Convert.ToString (vids) + StringTable.baa (1344275122U);
+      }
+    }
+
+    public string SensorSource => this.context.pv ().tn (0);
+
+    public string LoadText {
+      get {
+        var proc0 = this.context.pv ().boc (0);
+        return this.context.pv ().tj (proc0) ? Convert.ToString (proc0) + StringTable.baa (1344275084U) : string.Empty;
+      }
+    }
+
+    public float PackagePower => this.context.pv ().box (0);
+
+    public float CoreFrequency => this.context.pv ().bov (0, 0);
+
+    public float CoreMultiplier => this.context.pv ().tk (0, 0);
+
+    public float BusSpeed => this.context.pv ().boh ();
+
+    public float CoreVoltage => this.context.pv ().bot (0);
+
+    public float CoreLoad => this.context.pv ().tl (0, 0);
+
+    /// <summary>
+    /// All three counters pass the same scratch field for both ref arguments, so whatever the call
+    /// writes back is overwritten and never read here.
+    /// </summary>
+    public float CounterA => this.context.pv ().bqc (4214784U, ref this.scratch, ref this.scratch);
+
+    public float CounterB => this.context.pv ().bqc (4251648U, ref this.scratch, ref this.scratch);
+
+    public float CounterC => this.context.pv ().bqc (4198400U, ref this.scratch, ref this.scratch);
+
+    public bool IsFlag20Set => this.flag20;
+
+    private void SetFlag20 (bool x) { this.flag20 = x; }
+
+    public bool IsFlag21Set => this.flag21;
+
+    private void SetFlag21 (bool x) { this.flag21 = x; }
+
+    public bool IsFlag26Set => this.flag26;
+
+    private void SetFlag26 (bool x) { this.flag26 = x; }
+
+    public CoolingMode CoolingMode => this.coolingMode;
+
+    private void SetCoolingMode (CoolingMode x) { this.coolingMode = x; }
+
+    public GaugeValue LoadGauge => this.loadGauge;
+
+    public GaugeValue CounterBGauge => this.counterBGauge;
+
+    public GaugeValue CounterCGauge => this.counterCGauge;
+
+    public GaugeValue CounterAGauge => this.counterAGauge;
+
+    public GaugeValue FrequencyGauge => this.frequencyGauge;
+
+    private float ReadLoad () => this.CoreLoad;
+
+    private float ReadCounterB () => this.CounterB;
+
+    private float ReadCounterC () => this.CounterC;
+
+    private float ReadCounterA () => this.CounterA;
+
+    private float ReadFrequency () => this.CoreFrequency;
+}

@@ -1,0 +1,77 @@
+using System;
+using System.Runtime.InteropServices;
+
+public sealed partial class SharedMemoryBlock : IDisposable
+{
+  /// <summary>
+  /// Passing INVALID_HANDLE_VALUE as the file makes CreateFileMapping back the mapping with the
+  /// paging file rather than a disk file.
+  /// </summary>
+  private static readonly IntPtr InvalidHandleValue = new IntPtr(-1);
+  private string name;
+  private IntPtr mappingHandle;
+  private IntPtr viewPointer;
+
+  [DllImport("kernel32.dll", EntryPoint = "CreateFileMapping", SetLastError = true)]
+  private static extern IntPtr CreateFileMapping(IntPtr p0, int p1, SharedMemoryBlock.PageProtection p2, uint p3, uint p4, string p5);
+
+  [DllImport("kernel32.dll", EntryPoint = "OpenFileMapping", SetLastError = true)]
+  private static extern IntPtr OpenFileMapping(SharedMemoryBlock.MapAccess p0, bool p1, string p2);
+
+  [DllImport("kernel32.dll", EntryPoint = "MapViewOfFile", SetLastError = true)]
+  private static extern IntPtr MapViewOfFile(IntPtr p0, SharedMemoryBlock.MapAccess p1, uint p2, uint p3, uint p4);
+
+  [DllImport("Kernel32.dll", EntryPoint = "UnmapViewOfFile")]
+  private static extern bool UnmapViewOfFile(IntPtr p0);
+
+  [DllImport("kernel32.dll", EntryPoint = "CloseHandle")]
+  private static extern int CloseHandle(IntPtr p0);
+
+  /// <summary>
+  /// The high size word is 0, so size must fit in 32 bits. If the name already exists, Windows
+  /// opens that mapping instead of creating one.
+  /// </summary>
+  public SharedMemoryBlock(string name, uint size)
+  {
+    this.mappingHandle = SharedMemoryBlock.CreateFileMapping(SharedMemoryBlock.InvalidHandleValue, 0, SharedMemoryBlock.PageProtection.ReadWrite, 0U, size, name);
+    this.name = name;
+  }
+
+  public IntPtr ViewPointer()
+  {
+    return this.viewPointer;
+  }
+
+  /// <summary>
+  /// Must run after construction. It reopens the mapping by name and maps all of it, because a
+  /// length of 0 maps to the end.
+  /// </summary>
+  public IntPtr MapView()
+  {
+    this.mappingHandle = SharedMemoryBlock.OpenFileMapping(SharedMemoryBlock.MapAccess.ReadWrite, false, this.name);
+    // The Win32 error code is appended to the message.
+    if (this.mappingHandle == IntPtr.Zero)
+      throw new Exception(StringTable.GetString(1344274844) + (object) Marshal.GetLastWin32Error());
+    this.viewPointer = SharedMemoryBlock.MapViewOfFile(this.mappingHandle, SharedMemoryBlock.MapAccess.ReadWrite, 0U, 0U, 0U);
+    if (this.viewPointer == IntPtr.Zero)
+      throw new Exception(StringTable.GetString(1344278118) + (object) Marshal.GetLastWin32Error());
+    return this.viewPointer;
+  }
+
+  /// <summary>
+  /// Fields are zeroed, so a second Release or Dispose does nothing.
+  /// </summary>
+  public void Release()
+  {
+    if (this.viewPointer != IntPtr.Zero)
+      SharedMemoryBlock.UnmapViewOfFile(this.viewPointer);
+    if (this.mappingHandle != IntPtr.Zero)
+      SharedMemoryBlock.CloseHandle(this.mappingHandle);
+    this.viewPointer = this.mappingHandle = IntPtr.Zero;
+  }
+
+  public void Dispose()
+  {
+    this.Release();
+  }
+}

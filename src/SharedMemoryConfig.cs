@@ -1,0 +1,215 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Text;
+
+/// <summary>
+/// Holds settings in a named shared memory block that the worker processes also read, sized to one
+/// LayoutRecord.
+/// </summary>
+public sealed class SharedMemoryConfig {
+    private SharedMemoryBlock sharedMemory;
+    private unsafe LayoutRecord* layout;
+
+    public SharedMemoryConfig () => this.sharedMemory = new SharedMemoryBlock(StringTable.baa(1344278310U), (uint) Marshal.SizeOf(typeof (LayoutRecord)));
+
+    /// <summary>
+    /// Every accessor maps the view, touches one field and releases it, so the pointer must not be
+    /// used outside that pair of calls.
+    /// </summary>
+    private unsafe void MapView () => this.layout = (LayoutRecord*) this.sharedMemory.xu().ToPointer();
+
+    private void ReleaseView () => this.sharedMemory.brd ();
+
+    public unsafe ushort GetParameter1 () {
+      this.MapView ();
+      var value = this.layout->Word01;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter1 (ushort x) {
+      this.MapView ();
+      this.layout->Word01 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter2 () {
+      this.MapView ();
+      var value = this.layout->Word02;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter2 (ushort x) {
+      this.MapView ();
+      this.layout->Word02 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter3 () {
+      this.MapView ();
+      var value = this.layout->Word03;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter3 (ushort x) {
+      this.MapView ();
+      this.layout->Word03 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter4 () {
+      this.MapView ();
+      var value = this.layout->Word04;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter4 (ushort x) {
+      this.MapView ();
+      this.layout->Word04 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter5 () {
+      this.MapView ();
+      var value = this.layout->Word05;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter5 (ushort x) {
+      this.MapView ();
+      this.layout->Word05 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter6 () {
+      this.MapView ();
+      var value = this.layout->Word06;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter6 (ushort x) {
+      this.MapView ();
+      this.layout->Word06 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter7 () {
+      this.MapView ();
+      var value = this.layout->Word07;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter7 (ushort x) {
+      this.MapView ();
+      this.layout->Word07 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter8 () {
+      this.MapView ();
+      var value = this.layout->Word08;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter8 (ushort x) {
+      this.MapView ();
+      this.layout->Word08 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter9 () {
+      this.MapView ();
+      var value = this.layout->Word09;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter9 (ushort x) {
+      this.MapView ();
+      this.layout->Word09 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetParameter10 () {
+      this.MapView ();
+      var value = this.layout->Word10;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetParameter10 (ushort x) {
+      this.MapView ();
+      this.layout->Word10 = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort FpsLimit {
+      get {
+        this.MapView ();
+        var value = this.layout->Word11;
+        this.ReleaseView ();
+        return value;
+      }
+      set {
+        this.MapView ();
+        this.layout->Word11 = value;
+        this.ReleaseView ();
+      }
+    }
+
+    public unsafe ushort GetParameter11 () {
+      this.MapView ();
+      var value = this.layout->Word12;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe ushort GetParameter12 () {
+      this.MapView ();
+      var value = this.layout->Word13;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe ushort GetParameter13 () {
+      this.MapView ();
+      var value = this.layout->Word14;
+      this.ReleaseView ();
+      return value;
+    }
+
+    /// <summary>
+    /// Values above 30 are stored as 30, e.g. 45 becomes 30.
+    /// </summary>
+    public unsafe void SetClampedParameter13 (ushort x) {
+      this.MapView ();
+      if (x > 30)
+        this.layout->Word14 = 30;
+      else
+        this.layout->Word14 = x;
+      this.ReleaseView ();
+    }
+
+    /// <summary>
+    /// Characters that have no ASCII form are replaced during conversion. The copy is capped at 248
+    /// bytes and a terminating zero is written after it, so the buffer needs 249 bytes; the size
+    /// argument is never checked.
+    /// </summary>
+    private unsafe void WriteAsciiString (string x, byte* y, int size) {
+      var bytes = Encoding.UTF8.GetBytes(x);
+      var asciiBytes = Encoding.Convert (Encoding.UTF8, Encoding.ASCII, bytes);
+      var length = asciiBytes.Length;
+      if (length > 248)
+        length = 248;
+      for (var index = 0; index < length; ++index)
+        y[index] = asciiBytes[index];
+      y[length] = 0;
+    }
+}

@@ -1,0 +1,174 @@
+using System.Runtime.InteropServices;
+using App.Charts;
+
+public sealed partial class SharedSensorBlock
+{
+  private readonly SharedMemoryBlock memoryBlock;
+
+  private unsafe SharedRecord* record;
+
+  private readonly string name;
+
+  /// <summary>
+  /// The block is sized to exactly one SharedRecord; the name must match the one used by the other
+  /// side of the exchange.
+  /// </summary>
+  public SharedSensorBlock(string name)
+  {
+    this.name = name;
+    this.memoryBlock = new SharedMemoryBlock(this.Name, (uint) Marshal.SizeOf(typeof (SharedRecord)));
+    this.ajp();
+  }
+
+  public string Name => this.name;
+
+  private unsafe void MapView() => this.record = (SharedRecord*) this.memoryBlock.xu().ToPointer();
+  private void ReleaseView() => this.memoryBlock.brd();
+
+  /// <summary>
+  /// Every accessor maps the view, touches one field and releases it, so no pointer is kept between
+  /// calls and each read sees the block's current contents.
+  /// </summary>
+  public unsafe ushort ReadSample()
+  {
+    this.MapView();
+    ushort num = this.record->asv;
+    this.ReleaseView();
+    return num;
+  }
+
+  public unsafe void WriteSample(ushort value)
+  {
+    this.MapView();
+    this.record->asv = value;
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadInterval()
+  {
+    this.MapView();
+    ushort interval = this.record->asw;
+    this.ReleaseView();
+    return interval;
+  }
+
+  public unsafe void WriteInterval(ushort value)
+  {
+    this.MapView();
+    this.record->asw = value;
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadThreshold()
+  {
+    this.MapView();
+    ushort threshold = this.record->asx;
+    this.ReleaseView();
+    return threshold;
+  }
+
+  public unsafe void WriteThreshold(ushort value)
+  {
+    this.MapView();
+    this.record->asx = value;
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadCapacity()
+  {
+    this.MapView();
+    ushort capacity = this.record->asy;
+    this.ReleaseView();
+    return capacity;
+  }
+
+  public unsafe void WriteCapacity(ushort value)
+  {
+    this.MapView();
+    this.record->asy = value;
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadDataOffset()
+  {
+    this.MapView();
+    // The stored offset is 4 higher than the public value; a stored 10 reads back as 6. A stored
+    // value below 4 wraps around in the ushort cast, e.g. stored 2 reads as 65534.
+    ushort num = (ushort) ((uint) this.record->asz - 4U);
+    this.ReleaseView();
+    return num;
+  }
+
+  public unsafe void WriteDataOffset(ushort value)
+  {
+    this.MapView();
+    // Adds 4 before storing, the inverse of ReadDataOffset; public values above 65531 wrap, e.g.
+    // 65534 is stored as 2.
+    this.record->asz = (ushort) ((uint) value + 4U);
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadLength()
+  {
+    this.MapView();
+    ushort length = this.record->ata;
+    this.ReleaseView();
+    return length;
+  }
+
+  public unsafe void WriteLength(ushort value)
+  {
+    this.MapView();
+    this.record->ata = value;
+    this.ReleaseView();
+  }
+
+  public unsafe ushort ReadFlags()
+  {
+    this.MapView();
+    ushort flags = this.record->atd;
+    this.ReleaseView();
+    return flags;
+  }
+
+  public unsafe void WriteFlags(ushort value)
+  {
+    this.MapView();
+    this.record->atd = value;
+    this.ReleaseView();
+  }
+
+  public unsafe AvxSupport InstructionSet
+  {
+    get
+    {
+      this.MapView();
+      ushort instructionSet = this.record->atb;
+      this.ReleaseView();
+      // The raw ushort is cast without validation, so a number with no matching AvxSupport member
+      // still comes back as that number.
+      return (AvxSupport) instructionSet;
+    }
+    set
+    {
+      this.MapView();
+      this.record->atb = (ushort) value;
+      this.ReleaseView();
+    }
+  }
+
+  public unsafe TestMode ReadMode()
+  {
+    this.MapView();
+    ushort mode = this.record->atc;
+    this.ReleaseView();
+    return (TestMode) mode;
+  }
+
+  public unsafe void WriteMode(TestMode mode)
+  {
+    this.MapView();
+    this.record->atc = (ushort) mode;
+    this.ReleaseView();
+  }
+}

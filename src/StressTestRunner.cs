@@ -1,0 +1,173 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using App.Charts;
+
+/// <summary>
+/// Runs the stress load as worker processes, each handling at most 64 threads.
+/// </summary>
+public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyPropertyChanged {
+    private readonly List<StressWorker> workers;
+    private TestMode testMode;
+    private int threadCount;
+    private AvxSupport instructionSet;
+
+    public StressTestRunner () { this.workers = new List<StressWorker> (); this.instructionSet = AvxSupport.NoAvx; }
+
+    public TestMode TestMode {
+      get => this.testMode;
+      set {
+        this.testMode = value;
+        this.OnPropertyChanged (StringTable.baa (1344274722U));
+      }
+    }
+
+    public int ThreadCount {
+      get => this.threadCount;
+      set {
+        this.threadCount = value;
+        this.OnPropertyChanged (StringTable.baa (1344274739U));
+      }
+    }
+
+    /// <summary>
+    /// True only while every worker process is alive; a single dead worker makes it false, and with
+    /// no workers it is also false.
+    /// </summary>
+    public bool IsRunning {
+      get {
+        if (this.workers.Count == 0)
+          return false;
+        var flag = true;
+        foreach (var worker in this.workers)
+          flag = flag && worker.IsProcessAlive ();
+        return flag;
+      }
+    }
+
+    public bool IsCrashed => true;
+
+    /// <summary>
+    /// Per-thread sizes by mode: 8 for small data, 128 for large data, 224 otherwise. For example,
+    /// 16 threads in large-data mode give 2048.
+    /// </summary>
+    public int Memory {
+      get {
+        switch (this.TestMode) {
+          case TestMode.SmallData:
+            return this.ThreadCount * 8;
+          case TestMode.LargeData:
+            return this.ThreadCount * 128;
+          case TestMode.Power:
+          default:
+                            //ThreadCount = number of threads
+            return this.ThreadCount * 224;
+        }
+      }
+    }
+
+    public int Errors {
+      get {
+        var num = 0;
+        foreach (var worker in this.workers)
+          num += worker.Errors;
+        return num;
+      }
+    }
+
+    public AvxSupport InstructionSet {
+      get => this.instructionSet;
+      set {
+        this.instructionSet = value;
+        this.OnPropertyChanged (StringTable.baa (1344274693U));
+      }
+    }
+
+    /// <summary>
+    /// Workers are discarded here without being stopped, so Stop should run before a restart.
+    /// </summary>
+    public void Start () {
+      this.workers.Clear ();
+      var outFilePath = this.PrepareWorkerFiles ();
+      var index1 = this.ThreadCount;
+      // Threads are split into chunks of at most 64, e.g. 150 threads give workers of 64, 64 and
+      // 22. A thread count of zero or below creates no workers.
+      while (index1 > 0) {
+        var index2 = index1 > 64 ? 64 : index1;
+        var cpuList = this.workers;
+        var cpuSequence = new StressWorker (this.workers.Count , outFilePath );
+        cpuSequence.ApplyProfile (TestMode);
+        cpuSequence.ThreadCount = (ushort) index2;
+        cpuSequence.InstructionSet = this.instructionSet;
+        cpuList.Add (cpuSequence);
+        index1 -= index2;
+      }
+      // Every worker is built and configured before any of them starts.
+      foreach (var cpuSequence in this.workers)
+        cpuSequence.Start ();
+    }
+
+    public void Stop () {
+      foreach (var cpuSequence in this.workers)
+        cpuSequence.Stop ();
+    }
+
+    /// <summary>
+    /// Returns a path inside the freshly extracted folder; the caller expects that file to be among
+    /// the archive entries.
+    /// </summary>
+    private string PrepareWorkerFiles () {
+      var path = Path.Combine(Path.GetTempPath(),
+                                        StringTable.baa(1344275428U));
+      if (!Directory.Exists (path))
+        Directory.CreateDirectory (path);
+      var sourcePath = Path.Combine(path, StringTable.baa(1344274920U));
+      var str = Path.Combine(sourcePath, StringTable.baa(1344274918U));
+      try {
+        if (Directory.Exists (sourcePath))
+          Directory.Delete (sourcePath, true);
+      } catch {
+        foreach (var process in Process.GetProcessesByName (StringTable.baa (1344274890U))
+                                   .Concat (Process.GetProcessesByName (StringTable.baa (1344274904U)))
+                                   .Concat (Process.GetProcessesByName (StringTable.baa (1344274856U))).ToList ()) {
+          try {
+            process.Kill ();
+            process.WaitForExit ();
+          } catch {
+          }
+        }
+        try {
+          if (Directory.Exists (sourcePath))
+            Directory.Delete (sourcePath, true);
+        } catch {
+        }
+      }
+      // If the second delete also failed, creation leaves the old folder in place and extraction
+      // overwrites the existing files.
+      Directory.CreateDirectory (sourcePath);
+      StressTestRunner.ExtractArchive (ResourceAccessor.bsg (), sourcePath);
+      return str;
+    }
+
+    private static void ExtractArchive (byte[] x, string y) {
+      using (var destination1 = new MemoryStream (x)) {
+        using (var zipArchive = new ZipArchive (destination1, ZipArchiveMode.Read)) {
+          foreach (var entry in zipArchive.Entries) {
+            if (!Directory.Exists (y))
+              Directory.CreateDirectory (y);
+            using (var source = entry.Open ())
+            using (var destination2 = File.Create (Path.Combine (y, entry.FullName)))
+              source.CopyTo (destination2);
+          }
+        }
+      }
+    }
+
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    protected void OnPropertyChanged (string x) { this.PropertyChanged?.Invoke (this, new PropertyChangedEventArgs (x)); }
+}

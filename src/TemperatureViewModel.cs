@@ -1,0 +1,111 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+
+/// <summary>
+/// Exposes the CPU temperature sensor collection, its visibility and a translated label.
+/// </summary>
+public sealed class TemperatureViewModel : ITemperatureGraphViewModel, System.ComponentModel.INotifyPropertyChanged
+{
+    private readonly SystemInfoModel parentPresentation;
+    private readonly ISensorTrackersViewModel parentCustomSettings;
+    private LiveCharts.UpdaterState chartUpdaterState;
+    private readonly ILocalizer parentProgramSettings;
+    private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
+
+    public string TemperatureLabel => this.parentProgramSettings["settings_cpu_temps"];
+
+    public TrackerChartViewModel SensorCollection => this.parentCustomSettings.TemperatureSensorTrackerCollection;
+
+    /// <summary>
+    /// Collapsed rather than Hidden, so an inactive collection frees its layout space.
+    /// </summary>
+    public System.Windows.Visibility IsVisible => this.SensorCollection.IsActive ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+
+    public LiveCharts.UpdaterState ChartUpdaterState
+    {
+        get => this.chartUpdaterState;
+        set
+        {
+            this.chartUpdaterState = value;
+            // Unlike CpuInfoViewModel, this refreshes every property, not just ChartUpdaterState.
+            this.RaisePropertyChanged(string.Empty);
+        }
+    }
+
+    public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
+    {
+        add
+        {
+            // Lock-free subscribe; loops while another thread changed the handler list.
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
+            do
+            {
+                propertyChangedEventHandler2 = propertyChangedEventHandler;
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Combine(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+            }
+            while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+        }
+        remove
+        {
+            // Lock-free unsubscribe with the same retry rule.
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+            System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler2;
+            do
+            {
+                propertyChangedEventHandler2 = propertyChangedEventHandler;
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Remove(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+            }
+            while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
+        }
+    }
+
+    public TemperatureViewModel(SystemInfoModel x, ISensorTrackersViewModel y, ILocalizer z)
+    {
+        this.parentPresentation = x;
+        this.parentCustomSettings = y;
+        this.parentProgramSettings = z;
+        this.parentCustomSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
+        this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+    }
+
+    private void OnTrackersPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
+    {
+        // Only the "Temperature" change touches this graph; other tracker changes are ignored.
+        if (e.PropertyName == "Temperature")
+        {
+            this.RaisePropertyChanged("SensorCollection");
+            // IsVisible depends on SensorCollection.IsActive, so it must be raised along with the
+            // collection.
+            this.RaisePropertyChanged("IsVisible");
+        }
+    }
+
+    /// <summary>
+    /// Lets callers re-read the label without a full refresh.
+    /// </summary>
+    public void RefreshTemperatureGraph()
+    {
+        this.RaisePropertyChanged("TemperatureLabel");
+    }
+
+    protected void RaisePropertyChanged(string name)
+    {
+        // Local copy keeps the null check and the call consistent.
+        System.ComponentModel.PropertyChangedEventHandler propertyChangedEventHandler = this.propertyChangedHandler;
+        if (propertyChangedEventHandler == null)
+        {
+            return;
+        }
+        propertyChangedEventHandler(this, new System.ComponentModel.PropertyChangedEventArgs(name));
+    }
+
+    private void OnLocalizerPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    {
+        // A language change refreshes every binding, including the label.
+        this.RaisePropertyChanged(string.Empty);
+    }
+}

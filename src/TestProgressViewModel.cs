@@ -1,0 +1,238 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Media;
+using App.Charts;
+
+/// <summary>
+/// Exposes a running test's progress, timing text, state label and accent colour to the view, and
+/// re-reads its values when the localizer changes language.
+/// </summary>
+public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPropertyChanged
+{
+    private readonly Color _nonAvxColor;
+    private readonly Color _avxColor;
+    private Color _currentColor;
+    private readonly Func<double, string> _formatterFunction;
+    private ITestRunner _mValues;
+    private readonly ILocalizer _mAppSettings;
+
+    public TestProgressViewModel(
+        ITestRunner mValues,
+        ILocalizer appSettings)
+    {
+        _mValues = mValues;
+        _nonAvxColor = (Color)ColorConverter.ConvertFromString("#0096D6");
+        _avxColor = Colors.Red;
+        _formatterFunction = value => value.ToString();
+
+        // The runner is a singleton that outlives this view-model, so this subscription keeps the
+        // view-model alive as long as the runner.
+        _mValues.PropertyChanged += mValues_PropertyChanged;
+        CurrentColor = _nonAvxColor;
+        // Starts at one second rather than zero, so a fresh card never shows 00:00 or a zero-width
+        // progress bar.
+        Elapsed = new TimeSpan(0, 0, 1);
+        _mAppSettings = appSettings;
+        _mAppSettings.PropertyChanged += AppSettings_PropertyChanged;
+    }
+
+    public string CardTitle => _mAppSettings["CpuCoreAffinity"];
+
+    /// <summary>
+    /// Visible only while an infinite-schedule test is running; the timed variant below is the
+    /// mirror image, so at most one of the two is ever visible.
+    /// </summary>
+    public Visibility IsInfiniteTestInProgressVisibility => 
+        _mValues.Schedule.ScheduleType != ScheduleKind.Infinite ||
+        _mValues.IsTestInProgress == false
+            ? Visibility.Collapsed
+            : Visibility.Visible;
+
+    public Visibility IsTimedTestInProgressVisibility => 
+        _mValues.Schedule.ScheduleType == ScheduleKind.Infinite ||
+        _mValues.IsTestInProgress == false
+            ? Visibility.Collapsed
+            : Visibility.Visible;
+
+    public Visibility IsFinishedVisibility => _mValues.IsTestInProgress
+        ? Visibility.Collapsed
+        : Visibility.Visible;
+
+    /// <summary>
+    /// Falls back to 1 when the total is zero or negative, so a gauge bound to Max never gets a
+    /// zero range.
+    /// </summary>
+    public double Max
+        => _mValues.Schedule.TotalTestTime.TotalSeconds > 0
+            ? _mValues.Schedule.TotalTestTime.TotalSeconds
+            : 1;
+
+    private TimeSpan _elapsed;
+
+    public TimeSpan Elapsed
+    {
+        get => _elapsed;
+        private set
+        {
+            _elapsed = value;
+            // Each dependent read-only property is raised by name because the view binds to them
+            // rather than to Elapsed.
+            RaisePropertyChanged(nameof(ElapsedSeconds));
+            RaisePropertyChanged(nameof(ElapsedPercent));
+            RaisePropertyChanged(nameof(ElapsedPercent));
+            RaisePropertyChanged(nameof(DisplayTimeStr));
+        }
+    }
+
+    public string DisplayTimeStr
+    {
+        get
+        {
+            if (_mValues.Schedule.ScheduleType == ScheduleKind.Infinite)
+            {
+                // Days are folded into the hour count so runs longer than a day keep counting,
+                // e.g. 1 day 2 h 5 min 9 s shows "26:05:09".
+                var totalHours = _elapsed.Days * 24 + _elapsed.Hours;
+                // Under an hour the hour field is dropped, e.g. 4 min 7 s shows "04:07".
+                return totalHours < 1
+                    ? $"{_elapsed.Minutes:00}:{_elapsed.Seconds:00}"
+                    : $"{totalHours:00}:{_elapsed.Minutes:00}:{_elapsed.Seconds:00}";
+            }
+
+            // Timed schedules count down. Once elapsed passes the total, the span goes negative
+            // and the fields print with a minus sign.
+            var time = _mValues.Schedule.TotalTestTime - _elapsed;
+
+            var totalRemaningHours = time.Days * 24 + time.Hours;
+            return totalRemaningHours < 1
+                ? $"{time.Minutes:00}:{time.Seconds:00}"
+                : $"{totalRemaningHours:00}:{time.Minutes:00}:{time.Seconds:00}";
+        }
+    }
+
+    public double ElapsedSeconds
+    {
+        get => Elapsed.TotalSeconds;
+        // The empty setter exists only so a two-way binding can attach; written values are
+        // ignored.
+        set { }
+    }
+
+    public double ElapsedPercent
+    {
+        // With a zero total this divides by zero and yields Infinity or NaN, unlike Max, which
+        // guards against it.
+        get => Elapsed.TotalSeconds / _mValues.Schedule.TotalTestTime.TotalSeconds * 100;
+        set { }
+    }
+
+    private bool _isBusyAnimated;
+    public bool IsBusyAnimated
+    {
+        get => _isBusyAnimated;
+        private set
+        {
+            _isBusyAnimated = value;
+            RaisePropertyChanged(nameof(IsBusyAnimated));
+        }
+    }
+
+    public TimeSpan TotalTestTime
+        => _mValues.Schedule.TotalTestTime;
+    
+    public double TotalTestTimeSeconds => 
+        _mValues.Schedule.TotalTestTime.TotalSeconds;
+
+    public Color CurrentColor
+    {
+        get => _currentColor;
+        private set
+        {
+            _currentColor = value;
+            // A new brush is built on every colour change so the view sees a new instance and
+            // redraws.
+            _currentColorBrush = new SolidColorBrush(_currentColor);
+            RaisePropertyChanged(nameof(CurrentColorBrush));                
+            RaisePropertyChanged(nameof(CurrentColor));
+        }
+    }
+
+    private SolidColorBrush _currentColorBrush;
+
+    private bool _startAnimation;
+
+    public bool StartAnimation
+    {
+        get => _startAnimation;
+        set
+        {
+            _startAnimation = value;
+            RaisePropertyChanged(nameof(StartAnimation));
+        }
+    }
+
+    public string State
+    {
+        get
+        {
+            switch (_mValues.State)
+            {
+                case TestState.FirstIdlePeriod: return _mAppSettings["TestState_FirstIdlePeriod"];
+                case TestState.SecondIdlePeriod: return _mAppSettings["TestState_FirstIdlePeriod"];
+                case TestState.Testing: return _mAppSettings["TestState_Testing"];
+                case TestState.Idle: return _mAppSettings["TestState_NotStarted"];
+                case TestState.Finished: return _mAppSettings["TestState_Finished"];
+                case TestState.Cancelled: return _mAppSettings["TestState_Cancelled"];
+                case TestState.Overheat: return _mAppSettings["TestState_Overheat"];
+                case TestState.Crashed: return _mAppSettings["TestState_Crashed"];
+                // Any state not listed above shows the same text as Idle.
+                default: return _mAppSettings["TestState_NotStarted"];
+            }                
+        }
+    }
+
+    public Visibility OverheatSensorNameVisibility =>
+        _mValues.State != TestState.Overheat
+            ? Visibility.Collapsed
+            : Visibility.Visible;
+
+    public string OverheatSensorName =>
+        _mValues.OverheatSensorName;
+
+
+    public SolidColorBrush CurrentColorBrush => _currentColorBrush;
+
+    public Func<double, string> ValueFormatter => _formatterFunction;
+
+    public void Refresh()
+    {
+        StartAnimation = true;
+    }
+
+    private void mValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+        // The runner may raise changes on a worker thread, so handling is marshalled to the UI
+        // thread. If the application is shutting down (no Current), the event is dropped.
+        Application.Current?.Dispatcher.Invoke(() =>
+        {
+            switch (e.PropertyName)
+            {
+            }
+        });
+    }
+    
+    public event PropertyChangedEventHandler PropertyChanged;
+
+    private void RaisePropertyChanged(string propertyName)
+    {
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+    }
+
+    private void AppSettings_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    {
+        // An empty property name tells WPF every binding on this object is stale, so all localized
+        // text refreshes after a language switch.
+        RaisePropertyChanged(String.Empty);
+    }
+}
