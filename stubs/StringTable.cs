@@ -1,0 +1,10 @@
+// Stand-in for the program's hidden string table. The real table is the maker's and is not decoded:
+// each call returns the id's decimal digits as the text.
+public static class StringTable
+{
+    public static string Get(int id) => id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+
+    public static string GetString(int id) => Get(id);
+
+    public static string baa(uint id) => id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+}
