@@ -121,7 +121,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
   public BenchmarkRunner(ApplicationState state, SystemInfoModel systemInfo)
   {
     this.systemInfo = systemInfo;
-    state.Subscribe(new EventHandler<TestEventArgs>(this.OnTick));
+    state.Subscribe(new EventHandler<EmptyEventArgs>(this.OnTick));
   }
 
   private string GetWorkingRoot()
@@ -308,7 +308,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     }
   }
 
-  private void OnTick(object sender, TestEventArgs e)
+  private void OnTick(object sender, EmptyEventArgs e)
   {
     this.ProcessOutput();
   }

@@ -16,13 +16,13 @@ public static class ContainerBootstrap
         container.Register<ILocalizer, LocalizationService>(Lifestyle.Singleton);
         container.Register<SettingsStore2, SettingsStore>(Lifestyle.Singleton);
         container.Register<AutoStartService, TrialLicense>(Lifestyle.Singleton);
-        TraceLog.Write(StringTable.Get(1344283647), StringTable.Get(1344283584));
+        TraceLog.LogMessage(StringTable.Get(1344283647), StringTable.Get(1344283584));
         container.Register<SensorContext, HardwareInfo>(Lifestyle.Singleton);
         container.Register<ICpuUsageProvider, BenchmarkEngine>(Lifestyle.Singleton);
         container.Register<IResultStore, MemoryViewModel>(Lifestyle.Singleton);
         container.Register<IGpuUsageProvider, ReportWriter>(Lifestyle.Singleton);
         container.Register<CardViewModelBase, SystemUsageViewModel>(Lifestyle.Singleton);
-        TraceLog.Write(StringTable.Get(1344283613), StringTable.Get(1344283584));
+        TraceLog.LogMessage(StringTable.Get(1344283613), StringTable.Get(1344283584));
         container.Register<CpuInfo, SensorReader>(Lifestyle.Singleton);
         container.Register<GpuInfo, GpuMetrics>(Lifestyle.Singleton);
         container.Register<ILogSink, LogSink>(Lifestyle.Singleton);
@@ -80,7 +80,7 @@ public static class ContainerBootstrap
         // builds a new one over the shared singletons.
         container.Register<IMainWindowViewModel, MainViewModel>();
         container.Register<ShellWindow>();
-        TraceLog.Write(StringTable.Get(1344283552), StringTable.Get(1344283584));
+        TraceLog.LogMessage(StringTable.Get(1344283552), StringTable.Get(1344283584));
         // Verify builds every registration once now, so a missing dependency fails at startup
         // rather than on first use.
         container.Verify();

@@ -261,5 +261,13 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     public OpenBrowserHandler()
     {
     }
+
+    /// <summary>
+    /// Opens the link that the view passes as the command parameter in the default browser.
+    /// </summary>
+    internal void OpenBrowser(object link)
+    {
+      System.Diagnostics.Process.Start((string) link);
+    }
   }
 }

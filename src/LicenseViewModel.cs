@@ -33,7 +33,7 @@ public sealed class LicenseViewModel : IAboutTexts {
         get {
             // The date is read on each get, so the text follows the service without any caching
             // here.
-            DateTime dt = autoStartService.baj();
+            DateTime dt = autoStartService.GetLicenseDate();
             if(dt == DateTime.MinValue) {
                 return localizer["Licence_Unknown"];
             }

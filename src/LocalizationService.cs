@@ -39,7 +39,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
                     // startup.
                     ExternalLanguageHolder holder = new ExternalLanguageHolder();
                     holder.language = new LanguageResource(File.ReadAllBytes(file));
-                    if (holder.language.vh() != StringTable.baa(1344282900))
+                    if (holder.language.GetPrimaryValue() != StringTable.baa(1344282900))
                     {
                         // A built-in language with the same identity is replaced, so the external
                         // file wins.
@@ -60,7 +60,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         this.languages = new List<string>() { StringTable.baa(1344283121) };
         foreach (LanguageResource resource in this.managerArray)
         {
-            this.Languages.Add(resource.vh());
+            this.Languages.Add(resource.GetPrimaryValue());
         }
         // If no resource matches, default stays null and lookups that fall back to it will throw.
         this.defaultResourceManager = this.managerArray.Find(DelegateCache.defaultLanguagePredicate ?? (DelegateCache.defaultLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.brj)));
@@ -93,11 +93,11 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
             try
             {
                 // A missing key or a null selection throws and falls back to the default language.
-                return this.selectedResourceManager.bqw()[x];
+                return this.selectedResourceManager.GetProperties()[x];
             }
             catch (Exception)
             {
-                return this.defaultResourceManager.bqw()[x];
+                return this.defaultResourceManager.GetProperties()[x];
             }
         }
     }
@@ -151,15 +151,30 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         public static Predicate<LanguageResource> defaultLanguagePredicate;
         public static Predicate<LanguageResource> neutralLanguagePredicate;
         public static readonly DelegateCache Instance = new DelegateCache();
+
+        /// <summary>Languages are listed in the order of their names.</summary>
+        internal string aaw(LanguageResource x) => x.GetPrimaryValue();
+
+        internal string aax(LanguageResource x) => x.GetPrimaryValue();
+
+        /// <summary>The default language is the one that an external file may not replace.</summary>
+        internal bool brj(LanguageResource x) => x.GetPrimaryValue() == StringTable.baa(1344282900);
+
+        /// <summary>The neutral choice follows the system's user interface language.</summary>
+        internal bool brk(LanguageResource x) => x.GetPrimaryValue() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
     }
 
     private sealed partial class ExternalLanguageHolder
     {
         public LanguageResource language;
+
+        internal bool aaz(LanguageResource x) => x.GetPrimaryValue() == this.language.GetPrimaryValue();
     }
 
     private sealed partial class LanguageSelector
     {
         public string languageName;
+
+        internal bool abb(LanguageResource x) => x.GetPrimaryValue() == this.languageName;
     }
 }

@@ -525,7 +525,7 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 	{
 		get
 		{
-			if (!this.m_externalActionHandler.HasActiveTest())
+			if (!this.m_externalActionHandler.IsTrialExpired())
 			{
 				return Visibility.Collapsed;
 			}
@@ -675,7 +675,7 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 	{
 		// The result of this call is discarded here; StartTestAsync uses the same check to decide
 		// on the waiting dialog.
-		m_externalActionHandler.IsQualificationEnabled();
+		m_externalActionHandler.HasValidLicense();
 		m_TestServiceProvider.Test = TestAggregatorUserControlViewModel.SelectedTestViewModel.Test;
 		m_TestServiceProvider.StartTest();
 		TestProgressUserControlViewModel.Refresh();
@@ -765,7 +765,7 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 	{
 		if (!_closeSmallDialogOnProgress)
 		{
-			if (m_externalActionHandler.IsQualificationEnabled())
+			if (m_externalActionHandler.HasValidLicense())
 			{
 				GraphicsCardView dialog = new GraphicsCardView
 				{

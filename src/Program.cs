@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows;
 using App.Charts;
-using OCCT5.Properties;
+using BRIRORA.Properties;
 using SimpleInjector;
 
 /// <summary>
@@ -38,8 +38,8 @@ internal static class Startup
     [STAThread]
     private static void Main()
     {
-        TraceLog.Write();
-        TraceLog.Write(StringTable.Get(1344278287), StringTable.Get(1344278497));
+        TraceLog.Flush();
+        TraceLog.LogMessage(StringTable.Get(1344278287), StringTable.Get(1344278497));
 
         // The named mutex is held in a static field so it stays owned for the whole process
         // lifetime; a second launch sees createdNew false.
@@ -57,7 +57,7 @@ internal static class Startup
         StartupSplash = new SplashScreen(StringTable.Get(1344278488));
         StartupSplash.Show(false);
         var container = ContainerBootstrap.BuildContainer();
-        TraceLog.Write(StringTable.Get(1344278436), StringTable.Get(1344278497));
+        TraceLog.LogMessage(StringTable.Get(1344278436), StringTable.Get(1344278497));
         Run(container);
     }
 
@@ -97,7 +97,7 @@ internal static class Startup
 
             var settingsStore =
                 container.GetInstance<SettingsStore2>();
-            settingsStore.Save();
+            settingsStore.SaveSettings();
         }
         catch (Exception e)
         {

@@ -27,7 +27,9 @@ public sealed class SettingsStore : SettingsStore2
     public object GetDefaultValue(string name)
     {
         // Returns null for a name that is not a declared setting instead of throwing.
-        return BRIRORA.Properties.Settings.Default.Properties[name]?.DefaultValue;
+        // The declared default is text ("True", "42"); it is converted to the setting's type.
+        var property = BRIRORA.Properties.Settings.Default.Properties[name];
+        return property == null ? null : new SettingsPropertyValue(property).PropertyValue;
     }
     
     public void SaveSettings()

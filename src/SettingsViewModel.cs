@@ -82,7 +82,7 @@ public sealed class SettingsViewModel : ISettingsViewModel, INotifyPropertyChang
             _selectedLanguage = value;
             // Changing the language fires the localizer's change event, which refreshes every
             // label on this page.
-            _languageService.ChangeLanguage(value);
+            _languageService.SetLanguage(value);
             _configurationService["CurrentLanguage"] = value;
             RaisePropertyChanged(nameof(SelectedLanguage));
         }

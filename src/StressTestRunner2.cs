@@ -28,7 +28,7 @@ public sealed class StressTestRunner2 : IThemeProvider, BenchmarkTest, INotifyPr
             TestMode = default(TestMode),
             ThreadCount = _systemInfo.CpuSysInfo.qj()
         };
-        _appState.aiq(new EventHandler<TestEventArgs>(OnTestEvent));
+        _appState.Subscribe(new EventHandler<EmptyEventArgs>(OnTestEvent));
     }
 
     public bool IsRunning
@@ -105,7 +105,7 @@ public sealed class StressTestRunner2 : IThemeProvider, BenchmarkTest, INotifyPr
         _gpuTest.SetSensorValues(readings);
     }
 
-    private void OnTestEvent(object sender, TestEventArgs e)
+    private void OnTestEvent(object sender, EmptyEventArgs e)
     {
         if (!IsRunning)
             return;

@@ -57,7 +57,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     this.RefreshSensors();
     // Subscribing last means a state change cannot trigger a refresh before construction has
     // finished.
-    this.applicationState.aiq(new EventHandler<EmptyEventArgs>(this.OnApplicationStateChanged));
+    this.applicationState.Subscribe(new EventHandler<EmptyEventArgs>(this.OnApplicationStateChanged));
   }
 
   public List<GaugeValue> TemperatureSensors => this.temperatureSensors;

@@ -23,7 +23,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
 
     public TestController (ApplicationState x, ScheduleConfig y) {
       this.applicationState = x;
-      x.aiq (new EventHandler<EmptyEventArgs> (this.OnApplicationTick));
+      x.Subscribe (new EventHandler<EmptyEventArgs> (this.OnApplicationTick));
       this.stopwatch = new Stopwatch ();
       this.IsTestInProgress = false;
       this.Schedule = y;

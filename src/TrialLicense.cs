@@ -19,6 +19,14 @@ public sealed class TrialLicense : AutoStartService, INotifyPropertyChanged
 
     public event PropertyChangedEventHandler PropertyChanged;
 
+    /// <summary>
+    /// Each start of the program counts as one launch of the trial.
+    /// </summary>
+    public TrialLicense()
+    {
+        InstallLicenseFile();
+    }
+
     #region Private Methods
 
     /// <summary>

@@ -8,3 +8,11 @@ public static class StringTable
 
     public static string baa(uint id) => id.ToString(System.Globalization.CultureInfo.InvariantCulture);
 }
+
+/// <summary>
+/// Stand-in for the second step of the hidden strings: the text is returned as it is, not decoded.
+/// </summary>
+public static class TextUtil
+{
+    public static string pf(string text, int shift) => text;
+}

@@ -46,12 +46,12 @@ namespace App.Charts {
         SelectedGraphicCardId = (int)this.settingsStore[StringTable.baa(1344277848)];
         FpsLimit = (string)this.settingsStore[StringTable.baa(1344277957)];
       } catch {
-        IsFullScreen = (bool)this.settingsStore.asn(StringTable.baa(1344277769));
-        IsErrorDetection = (bool)this.settingsStore.asn(StringTable.baa(1344277791));
-        SelectedResolution = (string)this.settingsStore.asn(StringTable.baa(1344277795));
-        SelectedShaderComplexity = (string)this.settingsStore.asn(StringTable.baa(1344278009));
-        SelectedGraphicCardId = (int)this.settingsStore.asn(StringTable.baa(1344277848));
-        FpsLimit = (string)this.settingsStore.asn(StringTable.baa(1344277957));
+        IsFullScreen = (bool)this.settingsStore.GetDefaultValue(StringTable.baa(1344277769));
+        IsErrorDetection = (bool)this.settingsStore.GetDefaultValue(StringTable.baa(1344277791));
+        SelectedResolution = (string)this.settingsStore.GetDefaultValue(StringTable.baa(1344277795));
+        SelectedShaderComplexity = (string)this.settingsStore.GetDefaultValue(StringTable.baa(1344278009));
+        SelectedGraphicCardId = (int)this.settingsStore.GetDefaultValue(StringTable.baa(1344277848));
+        FpsLimit = (string)this.settingsStore.GetDefaultValue(StringTable.baa(1344277957));
       }
 
       // Any language change re-raises all properties so every label and tooltip is read again.

@@ -42,15 +42,15 @@ namespace App.Charts
             {
                 mainGrid.ColumnDefinitions[2].Width = new GridLength(1, GridUnitType.Star);
                 mainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
-                MinWidth = LayoutMetrics.we();
-                MaxWidth = LayoutMetrics.wf();
+                MinWidth = LayoutMetrics.CompactWidth();
+                MaxWidth = LayoutMetrics.Unbounded();
             }
             else
             {
                 mainGrid.ColumnDefinitions[2].Width = new GridLength(0);
                 mainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
-                MinWidth = LayoutMetrics.wc();
-                MaxWidth = LayoutMetrics.wd();
+                MinWidth = LayoutMetrics.ExpandedWidth();
+                MaxWidth = LayoutMetrics.WideWidth();
             }
         }
 
@@ -251,7 +251,7 @@ namespace App.Charts
             {
                 string description = SystemQueryHelper.QueryDescription();
 
-                if (!autoStartService.baj(description))
+                if (!autoStartService.IsTokenValid(description))
                 {
                     ShowExitDialog();
                 }
@@ -286,7 +286,7 @@ namespace App.Charts
             // The new side column takes the current first column's width, so the window grows by
             // that amount.
             double sideWidth = mainGrid.ColumnDefinitions[0].ActualWidth;
-            MaxWidth = LayoutMetrics.wf();
+            MaxWidth = LayoutMetrics.Unbounded();
             double targetWidth = ActualWidth + sideWidth;
             double width = SystemParameters.WorkArea.Width;
 
@@ -323,7 +323,7 @@ namespace App.Charts
             double lastWidth = mainGrid.ColumnDefinitions[2].ActualWidth;
             // MinWidth is lowered before shrinking, or the animation would stop at the expanded
             // minimum.
-            MinWidth = LayoutMetrics.wc();
+            MinWidth = LayoutMetrics.ExpandedWidth();
 
             mainGrid.ColumnDefinitions[0].Width = new GridLength(firstWidth, GridUnitType.Pixel);
             mainGrid.ColumnDefinitions[2].Width = new GridLength(lastWidth, GridUnitType.Pixel);
@@ -411,7 +411,7 @@ namespace App.Charts
             // equally again.
             mainGrid.ColumnDefinitions[2].Width = new GridLength(1, GridUnitType.Star);
             mainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
-            MinWidth = LayoutMetrics.we();
+            MinWidth = LayoutMetrics.CompactWidth();
             lock (animationLock)
             {
                 isAnimating = false;
@@ -424,7 +424,7 @@ namespace App.Charts
             mainGrid.ColumnDefinitions[0].Width = new GridLength(1, GridUnitType.Star);
             // MaxWidth is restored only after shrinking, since a lower cap beforehand would cut
             // the animation short.
-            MaxWidth = LayoutMetrics.wd();
+            MaxWidth = LayoutMetrics.WideWidth();
             lock (animationLock)
             {
                 isAnimating = false;

@@ -42,10 +42,10 @@ namespace App.Charts
             }
             catch
             {
-                SelectedInstructionSet = (string)settingsStore.GetValue("SelectedInstructionSet");
-                IsFullScreen = (bool)settingsStore.GetValue("IsFullScreen");
-                SelectedResolution = (string)settingsStore.GetValue("SelectedResolution");
-                SelectedGraphicCardId = (int)settingsStore.GetValue("SelectedGraphicCardId");
+                SelectedInstructionSet = (string)settingsStore.GetDefaultValue("SelectedInstructionSet");
+                IsFullScreen = (bool)settingsStore.GetDefaultValue("IsFullScreen");
+                SelectedResolution = (string)settingsStore.GetDefaultValue("SelectedResolution");
+                SelectedGraphicCardId = (int)settingsStore.GetDefaultValue("SelectedGraphicCardId");
             }
             // Subscribed last, so a language change can't rebuild the lists before they exist.
             Lang.PropertyChanged += new PropertyChangedEventHandler(Lang_PropertyChanged);

@@ -42,9 +42,9 @@ namespace App.Charts
             }
             catch
             {
-                SelectedTestMode = (string)settings.asn(StringTable.baa(1344277715));
-                SelectedInstructionSet = (string)settings.asn(StringTable.baa(1344276577));
-                ThreadCount = (string)settings.asn(StringTable.baa(1344277704));
+                SelectedTestMode = (string)settings.GetDefaultValue(StringTable.baa(1344277715));
+                SelectedInstructionSet = (string)settings.GetDefaultValue(StringTable.baa(1344276577));
+                ThreadCount = (string)settings.GetDefaultValue(StringTable.baa(1344277704));
             }
             localizer.PropertyChanged += new PropertyChangedEventHandler(OnLocalizerPropertyChanged);
         }

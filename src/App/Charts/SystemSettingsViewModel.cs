@@ -31,10 +31,10 @@ namespace App.Charts {
           (bool)this.settingsStore[StringTable.baa(1344277633)];
         MemoryMb = (string)this.settingsStore[StringTable.baa(1344277857)];
       } catch {
-        SelectedVersion = (string)this.settingsStore.asn(StringTable.baa(1344277689));
+        SelectedVersion = (string)this.settingsStore.GetDefaultValue(StringTable.baa(1344277689));
         UseLogicalCores =
-          (bool)this.settingsStore.asn(StringTable.baa(1344277633));
-        MemoryMb = (string)this.settingsStore.asn(StringTable.baa(1344277857));
+          (bool)this.settingsStore.GetDefaultValue(StringTable.baa(1344277633));
+        MemoryMb = (string)this.settingsStore.GetDefaultValue(StringTable.baa(1344277857));
       }
 
       this.localizer.PropertyChanged += OnLocalizerPropertyChanged;
