@@ -63,7 +63,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     set
     {
       this.memory = value;
-      this.RaisePropertyChanged(StringTable.GetString(1344275377));
+      this.RaisePropertyChanged(nameof(Memory));
     }
   }
 
@@ -158,9 +158,9 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     this.Errors = 0;
     this.resultsStarted = false;
     // Uses the first core count unless UseLogicalCores selects the second.
-    int threadCount = this.systemInfo.CpuSysInfo.qi();
+    int threadCount = this.systemInfo.CpuSysInfo.CoreCount;
     if (this.useLogicalCores)
-      threadCount = this.systemInfo.CpuSysInfo.qj();
+      threadCount = this.systemInfo.CpuSysInfo.ThreadCount;
     StringDictionary stringDictionary = new StringDictionary();
     stringDictionary.Add(StringTable.GetString(1344274509), threadCount.ToString());
     stringDictionary.Add(StringTable.GetString(1344274515), StringTable.GetString(1344274489));
@@ -280,16 +280,16 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     switch (this.Version)
     {
       case RuntimeTarget.AMD64:
-        this.ExtractArchive(ResourceAccessor.akc(), this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.BinaryResource3, this.GetBenchmarkDirectory());
         break;
       case RuntimeTarget.v2012:
-        this.ExtractArchive(ResourceAccessor.aka(), this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.BinaryResource4, this.GetBenchmarkDirectory());
         break;
       case RuntimeTarget.v2019:
-        this.ExtractArchive(ResourceAccessor.akb(), this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.BinaryResource5, this.GetBenchmarkDirectory());
         break;
       default:
-        this.ExtractArchive(ResourceAccessor.akb(), this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.BinaryResource5, this.GetBenchmarkDirectory());
         break;
     }
   }
@@ -358,5 +358,11 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     /// </summary>
     public static Func<string, bool> LineFilter;
     public static readonly BenchmarkRunner.LineFilterCache Instance = new BenchmarkRunner.LineFilterCache();
+
+    /// <summary>
+    /// Splitting on single spaces leaves empty tokens between repeated spaces; only the others are
+    /// kept.
+    /// </summary>
+    internal bool IsValueToken(string token) => !string.IsNullOrWhiteSpace(token);
   }
 }

@@ -30,7 +30,7 @@ public static class ContainerBootstrap
         container.Register<DxAdapterInfo, GpuDeviceEnumerator>(Lifestyle.Singleton);
         container.Register<SystemInfoModel, SystemSensors>(Lifestyle.Singleton);
         container.Register<CpuTestBase, StressTestRunner>(Lifestyle.Singleton);
-        container.Register<BenchmarkSettings, BenchmarkConfiguration>(Lifestyle.Singleton);
+        container.Register<BenchmarkSettings, BenchmarkRunner>(Lifestyle.Singleton);
         container.Register<DisplayInfo, GpuStressTest>(Lifestyle.Singleton);
         container.Register<IThemeProvider, StressTestRunner2>(Lifestyle.Singleton);
         // TestProgressViewModel and others subscribe to this runner; as a singleton it keeps those
@@ -46,7 +46,7 @@ public static class ContainerBootstrap
         container.Register<AboutViewModelBase, AboutViewModel>(Lifestyle.Singleton);
         container.Register<IWaitingViewModel, WaitingViewModel>(Lifestyle.Singleton);
         container.Register<ISettingsViewModel, SettingsViewModel>(Lifestyle.Singleton);
-        container.Register<ICpuOcctSummaryViewModel, CpuOcctSummaryViewModel>(Lifestyle.Singleton);
+        container.Register<ICpuOcctSummaryViewModel, CpuLandaraSummaryViewModel>(Lifestyle.Singleton);
         container.Register<IThreadInfoViewModel, SystemInfoViewModel>(Lifestyle.Singleton);
         container.Register<IGpu3DSummaryViewModel, DisplaySettingsViewModel>(Lifestyle.Singleton);
         container.Register<IPowerSupplySummaryViewModel, DisplayInfoViewModel>(Lifestyle.Singleton);
@@ -59,7 +59,7 @@ public static class ContainerBootstrap
         container.Register<ITimedWithIdleScheduleViewModel, TestScheduleViewModel>(Lifestyle.Singleton);
         container.Register<ITestScheduleViewModel, ScheduleTypeViewModel>(Lifestyle.Singleton);
         container.Register<ITestReportViewModel, TestReportViewModel>(Lifestyle.Singleton);
-        container.Register<ICpuOcctViewModel, StressTestSettingsViewModel>(Lifestyle.Singleton);
+        container.Register<ICpuLandaraViewModel, StressTestSettingsViewModel>(Lifestyle.Singleton);
         container.Register<ICpuLinpackViewModel, SystemSettingsViewModel>(Lifestyle.Singleton);
         container.Register<IGpu3DViewModel, GraphicsSettingsViewModel>(Lifestyle.Singleton);
         container.Register<IPowerSupplyViewModel, SmbiosReader>(Lifestyle.Singleton);

@@ -76,9 +76,7 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
         private set
         {
             this.position = value;
-            // The raised name is "processor_name", not "Name", so a binding to Name only refreshes
-            // if it listens for that key or for all properties.
-            this.RaisePropertyChanged("processor_name");
+            this.RaisePropertyChanged(nameof(Name));
         }
     }
 
@@ -112,8 +110,6 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
 
     private void UpdateName()
     {
-        this.Name = this.parentPresentation.CpuSysInfo.ql();
-        // Raises the same key a second time after the setter already did.
-        this.RaisePropertyChanged("processor_name");
+        this.Name = this.parentPresentation.CpuSysInfo.ProcessorName;
     }
 }

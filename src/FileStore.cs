@@ -111,6 +111,8 @@ public sealed class FileStore : DisplayInfo, BenchmarkTest, INotifyPropertyChang
     {
     }
 
+    public void SetSensorValues(List<SensorReading> readings) => SetDisplayDevices(readings);
+
     public bool IsRunning => mIsRunning;
 
     public bool IsCrashed => mIsCrashed;

@@ -19,8 +19,8 @@ public sealed class GpuDeviceEnumerator : DxAdapterInfo
             {
                 var adapter = factory.Adapters[i];
                 var adapterRevision = new GpuAdapterInfo(adapter);
-                // Adapters whose reported text starts with "Microsoft" are left out of the list.
-                if (!adapterRevision.DedicatedVideoMemoryMb().StartsWith("Microsoft"))
+                // Adapters whose name starts with "Microsoft" are left out of the list.
+                if (!adapterRevision.GpuName.StartsWith("Microsoft"))
                     GetDevices().Add(adapterRevision);
             }
 

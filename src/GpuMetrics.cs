@@ -28,10 +28,10 @@ public sealed class GpuMetrics : GpuInfo
 
         // Remembers the first entry whose type value equals 32. If none matches, _recordIndex
         // stays 0.
-        int count = _context.pv().bps();
+        int count = _context.Context().GetIntExtent();
         for (int index = 0; index < count; index++)
         {
-            if (_context.pv().ue(index) == 32L)
+            if (_context.Context().GetIntByWindow(index) == 32L)
             {
                 _recordIndex = index;
                 break;
@@ -53,7 +53,7 @@ public sealed class GpuMetrics : GpuInfo
 
     public string Name
     {
-        get { return _context.pv().tt(0); }
+        get { return _context.Context().GetTextByOffset(0); }
     }
 
     public GaugeValue LoadGauge
@@ -87,39 +87,39 @@ public sealed class GpuMetrics : GpuInfo
 
     public string GetDescription()
     {
-        return _context.pv().tu(0);
+        return _context.Context().GetTextByMark(0);
     }
 
     public float GetTemperature()
     {
-        return _context.pv().tj(0, 0, 4);
+        return _context.Context().GetFloatByTriple(0, 0, 4);
     }
 
     public float GetFanSpeed()
     {
-        return _context.pv().tj(0, 0, 7);
+        return _context.Context().GetFloatByTriple(0, 0, 7);
     }
 
     public float GetLoad()
     {
         // The same _valueIndex is passed for both ref arguments, and every getter shares it, so
         // one call can change the index used by the next.
-        return _context.pv().bqc(20979712, ref _valueIndex, ref _valueIndex);
+        return _context.Context().GetFloatByWindow(20979712, ref _valueIndex, ref _valueIndex);
     }
 
     public float GetMemoryUsage()
     {
-        return _context.pv().bqc(25186304, ref _valueIndex, ref _valueIndex);
+        return _context.Context().GetFloatByWindow(25186304, ref _valueIndex, ref _valueIndex);
     }
 
     public float GetSecondaryLoad()
     {
-        return _context.pv().bqc(25223168, ref _valueIndex, ref _valueIndex);
+        return _context.Context().GetFloatByWindow(25223168, ref _valueIndex, ref _valueIndex);
     }
 
     public float GetPowerDraw()
     {
-        return _context.pv().bqc(62918656, ref _valueIndex, ref _valueIndex);
+        return _context.Context().GetFloatByWindow(62918656, ref _valueIndex, ref _valueIndex);
     }
 
     #endregion

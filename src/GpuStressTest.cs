@@ -195,7 +195,7 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
         {
             SensorReading reading = readings[index];
             _sharedMemory.adk(index, reading.Name);
-            _sharedMemory.adk(index, reading.xy());
+            _sharedMemory.adk(index, reading.GetComponent());
             _sharedMemory.adk(index, reading.Value);
         }
 
@@ -205,7 +205,7 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
     private void ExtractResources()
     {
         Directory.CreateDirectory(GetExtractFolder());
-        ExtractZip(ResourceAccessor.ajz(), GetExtractFolder());
+        ExtractZip(ResourceAccessor.BinaryResource2, GetExtractFolder());
     }
 
     private void ExtractZip(byte[] data, string targetFolder)

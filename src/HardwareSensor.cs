@@ -23,7 +23,7 @@ public sealed class HardwareSensor : GaugeValue
         _group = group;
         _sensorType = sensorType;
         // The device name is read once here; Name and Value stay default until the first Update.
-        _deviceName = _context.GetSource().GetDeviceName(Index);
+        _deviceName = _context.Context().GetTextByWindow(Index);
     }
 
     public int SensorType => _sensorType;
@@ -34,15 +34,29 @@ public sealed class HardwareSensor : GaugeValue
 
     public int Flags => _flags;
 
-    public string Name => _name;
+    public override string Name => _name;
 
-    public float Value => _value;
+    public override float Value => _value;
 
     public float Minimum => _minimum;
 
     public float Maximum => _maximum;
 
-    public string DeviceName => _deviceName;
+    public override string DeviceName => _deviceName;
+
+    public override int GetId() => Index;
+
+    public override int GetMemory() => Flags;
+
+    public override int GetCount() => Group;
+
+    public override float GetMinValue() => Minimum;
+
+    public override float GetMaxValue() => Maximum;
+
+    public override int GetTdp() => SensorType;
+
+    public override bool IsAboveZero() => IsValid;
 
     public bool IsValid
     {
@@ -59,12 +73,12 @@ public sealed class HardwareSensor : GaugeValue
         }
     }
 
-    public bool Update()
+    public override bool Update()
     {
         int unused = 0;
         // Overwrites flags, name, value, min and max in place and returns the source's success
         // flag; the other output is discarded.
-        return _context.GetSource().ReadSensor(Index, Group, SensorType, ref _flags, ref _name, ref unused,
+        return _context.Context().TryReadWindow(Index, Group, SensorType, ref _flags, ref _name, ref unused,
             ref _value, ref _minimum, ref _maximum);
     }
 }

@@ -6,7 +6,7 @@ using MaterialDesignThemes.Wpf;
 /// </summary>
 public interface ITestSelectionViewModel : INotifyPropertyChanged
 {
-    ICpuOcctViewModel CpuOcctUserControlViewModel { get; }
+    ICpuLandaraViewModel CpuLandaraUserControlViewModel { get; }
 
     ICpuLinpackViewModel CpuLinpackUserControlViewModel { get; }
 
@@ -16,7 +16,7 @@ public interface ITestSelectionViewModel : INotifyPropertyChanged
 
     LoadTestKind SelectedTestType { get; set; }
 
-    bool IsCpuOcctSelected { get; set; }
+    bool IsCpuLandaraSelected { get; set; }
 
     bool IsCpuLinpackSelected { get; set; }
 
@@ -29,9 +29,9 @@ public interface ITestSelectionViewModel : INotifyPropertyChanged
     /// </summary>
     ITestViewModel SelectedTestViewModel { get; }
 
-    string CpuOcctName { get; }
+    string CpuLandaraName { get; }
 
-    PackIconKind CpuOcctIconKind { get; }
+    PackIconKind CpuLandaraIconKind { get; }
 
     string CpuLinpackName { get; }
 
@@ -47,7 +47,7 @@ public interface ITestSelectionViewModel : INotifyPropertyChanged
 
     string CardTitle { get; }
 
-    string CpuOcctDescriptionToolTip { get; }
+    string CpuLandaraDescriptionToolTip { get; }
 
     string CpuLinpackDescriptionToolTip { get; }
 

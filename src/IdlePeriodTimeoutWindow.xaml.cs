@@ -62,19 +62,19 @@ public sealed class TestSchedule : ScheduleConfig, INotifyPropertyChanged
         ? new TimeSpan(0, 1, 0, 0)
         : ScheduleType == ScheduleKind.Timed
             ? _timedTestTime
-            : ScheduleType == ScheduleKind.TimedWithIdlePeriod
+            : ScheduleType == ScheduleKind.TimedWithIdlePeriods
                 ? _timedWithIdlePeriodTestTime
                 : _timedTestTime;
 
     public ScheduleKind ScheduleType
     {
         get => _scheduleType;
-        // Changing the kind also changes TotalTestTime, but only ScheduleType is raised here, so
-        // bindings to TotalTestTime refresh only when a duration setter fires.
+        // Changing the kind also changes TotalTestTime, so both are raised.
         set
         {
             _scheduleType = value;
             RaisePropertyChanged(nameof(ScheduleType));
+            RaisePropertyChanged(nameof(TotalTestTime));
         }
     }
 

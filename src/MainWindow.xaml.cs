@@ -131,7 +131,7 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 			string str = string.Empty;
 			switch (TestAggregatorUserControlViewModel.SelectedTestType)
 			{
-				case LoadTestKind.CpuOcct:
+				case LoadTestKind.CpuLandara:
 					str = StringTable.Get(1344274920);
 					break;
 				case LoadTestKind.CpuLinpack:

@@ -569,6 +569,11 @@ public sealed partial class NativeBridge
         public AssemblyFinder()
         {
         }
+
+        /// <summary>
+        /// The device files sit beside the program's own assembly.
+        /// </summary>
+        internal bool ui(Assembly assembly) => assembly == typeof(NativeBridge).Assembly;
     }
 
     /// <summary>

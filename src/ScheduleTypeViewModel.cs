@@ -80,14 +80,14 @@ public sealed class ScheduleTypeViewModel : ITestScheduleViewModel, INotifyPrope
             }
             this._testConfigurationInfo.ScheduleType = ScheduleKind.Infinite;
             _settings["RadioButton_Type"] = "Infinite";
-            // Every visibility and formula property depends on the schedule type, so all six are
+            // Every visibility and selection flag depends on the schedule type, so all six are
             // raised whichever option is picked.
             this.RaiseScheduleChanged("IsInfiniteVisibility");
             this.RaiseScheduleChanged("IsTimedVisibility");
             this.RaiseScheduleChanged("IsTimedWithIdlePeriodsVisibility");
-            this.RaiseScheduleChanged("IsDuringTimeFormula");
-            this.RaiseScheduleChanged("IsTotalTimeFormula");
-            this.RaiseScheduleChanged("IsContinuousTimeFormula");
+            this.RaiseScheduleChanged("IsInfinite");
+            this.RaiseScheduleChanged("IsTimed");
+            this.RaiseScheduleChanged("IsTimedWithIdlePeriods");
         }
     }
 
@@ -108,9 +108,9 @@ public sealed class ScheduleTypeViewModel : ITestScheduleViewModel, INotifyPrope
             this.RaiseScheduleChanged("IsInfiniteVisibility");
             this.RaiseScheduleChanged("IsTimedVisibility");
             this.RaiseScheduleChanged("IsTimedWithIdlePeriodsVisibility");
-            this.RaiseScheduleChanged("IsDuringTimeFormula");
-            this.RaiseScheduleChanged("IsTotalTimeFormula");
-            this.RaiseScheduleChanged("IsContinuousTimeFormula");
+            this.RaiseScheduleChanged("IsInfinite");
+            this.RaiseScheduleChanged("IsTimed");
+            this.RaiseScheduleChanged("IsTimedWithIdlePeriods");
         }
     }
 
@@ -131,9 +131,9 @@ public sealed class ScheduleTypeViewModel : ITestScheduleViewModel, INotifyPrope
             this.RaiseScheduleChanged("IsInfiniteVisibility");
             this.RaiseScheduleChanged("IsTimedVisibility");
             this.RaiseScheduleChanged("IsTimedWithIdlePeriodsVisibility");
-            this.RaiseScheduleChanged("IsDuringTimeFormula");
-            this.RaiseScheduleChanged("IsTotalTimeFormula");
-            this.RaiseScheduleChanged("IsContinuousTimeFormula");
+            this.RaiseScheduleChanged("IsInfinite");
+            this.RaiseScheduleChanged("IsTimed");
+            this.RaiseScheduleChanged("IsTimedWithIdlePeriods");
         }
     }
 

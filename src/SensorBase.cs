@@ -6,6 +6,7 @@ using System;
 public abstract class SensorBase : GaugeValue
 {
     private readonly Func<float> _getValue;
+    private float _value;
 
     protected SensorBase(string deviceName, string name, Func<float> getValue)
     {
@@ -15,46 +16,46 @@ public abstract class SensorBase : GaugeValue
         Name = name;
     }
 
-    public int GetId()
+    public override int GetId()
     {
         return 0;
     }
 
-    public int GetMemory()
+    public override int GetMemory()
     {
         return 0;
     }
 
-    public int GetCount()
+    public override int GetCount()
     {
         return 0;
     }
 
-    public float GetMinValue()
+    public override float GetMinValue()
     {
         return 0f;
     }
 
-    public float GetMaxValue()
+    public override float GetMaxValue()
     {
         return 0f;
     }
 
-    public int GetTdp()
+    public override int GetTdp()
     {
         return 0;
     }
     
-    public string DeviceName { get; }
-    public string Name { get; }
-    public float Value { get; private set; }
+    public override string DeviceName { get; }
+    public override string Name { get; }
+    public override float Value => _value;
 
     /// <summary>
     /// Always returns true; an exception from the delegate propagates to the caller.
     /// </summary>
-    public bool Update()
+    public override bool Update()
     {
-        Value = _getValue();
+        _value = _getValue();
         return true;
     }
 }

@@ -116,6 +116,11 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     /// </summary>
     public System.Windows.Visibility IsValueAvailable => Sensor.GetMemory() > 0 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
+    /// <summary>
+    /// Whether the device reports a reading for the sensor.
+    /// </summary>
+    public bool PolledEnabled => Sensor.GetMemory() > 0;
+
     public bool IsEnabled
     {
         get => _isEnabled;
@@ -160,7 +165,7 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
 
     public void UpdateFromSensor()
     {
-        var id = Sensor.GetId();
+        Sensor.Update();
         CurrentValue = Sensor.Value;
     }
 

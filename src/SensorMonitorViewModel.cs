@@ -1,3 +1,4 @@
+using App.Charts;
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -39,34 +40,34 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
 
         // Each chart is given 15, the same value used for every tracker in this class.
         CpuUsageTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetUsageSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.LoadGauge, testRunner,
                 15, UsageFormatter);
         CpuTemperatureTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetTemperatureSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterAGauge, testRunner,
                 15, TemperatureFormatter);
         CpuVoltageTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetVoltageSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterBGauge, testRunner,
                 15, VoltageFormatter);
         CpuPowerTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetPowerSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterCGauge, testRunner,
                 15, PowerFormatter);
         CpuFrequencyTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetFrequencySensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.FrequencyGauge, testRunner,
                 15, FrequencyFormatter);
         GpuUsageTracker =
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetUsageSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.LoadGauge, testRunner,
                 15, UsageFormatter);
         GpuTemperatureTracker =
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetTemperatureSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.TemperatureGauge, testRunner,
                 15, TemperatureFormatter);
         GpuVoltageTracker =
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetVoltageSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.SecondaryLoadGauge, testRunner,
                 15, VoltageFormatter);
         GpuPowerTracker =
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetPowerSensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.PowerGauge, testRunner,
                 15, PowerFormatter);
         GpuFrequencyTracker =
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetFrequencySensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.MemoryUsageGauge, testRunner,
                 15, FrequencyFormatter);
         MemoryUsedTracker =
             new SensorChartViewModel(systemInfo.MemorySysInfo.GetUsedMemorySensor(), testRunner,
@@ -116,9 +117,9 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
         // combined frequency chart is updated through its own collection.
         var frequencyTrackers = new List<SensorChartViewModel>
         {
-            new SensorChartViewModel(systemInfo.CpuSysInfo.GetFrequencySensor(), testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.FrequencyGauge, testRunner,
                 15, FrequencyFormatter),
-            new SensorChartViewModel(systemInfo.GpuSysInfo.GetFrequencySensor(), testRunner,
+            new SensorChartViewModel(systemInfo.GpuSysInfo.MemoryUsageGauge, testRunner,
                 15, FrequencyFormatter)
         };
 
@@ -323,7 +324,7 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
             if (item.IsEnabled)
             {
                 var reading = new SensorReading();
-                reading.SetKind(SensorKind.Temperature);
+                reading.SetComponent(SensorKind.Temperature);
                 reading.Name = item.Name;
                 reading.Value = item.CurrentValue;
                 list.Add(reading);
@@ -332,7 +333,7 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
             if (item2.IsEnabled)
             {
                 var reading = new SensorReading();
-                reading.SetKind(SensorKind.Voltage);
+                reading.SetComponent(SensorKind.Voltage);
                 reading.Name = item2.Name;
                 reading.Value = item2.CurrentValue;
                 list.Add(reading);
@@ -341,15 +342,15 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
             if (item3.IsEnabled)
             {
                 var reading = new SensorReading();
-                reading.SetKind(SensorKind.Fan);
+                reading.SetComponent(SensorKind.Fan);
                 reading.Name = item3.Name;
                 reading.Value = item3.CurrentValue;
                 list.Add(reading);
             }
 
         if (displayInfo.IsRunning)
-            displayInfo.AddSensorReadings(list);
+            displayInfo.SetSensorValues(list);
         else
-            themeProvider.AddSensorReadings(list);
+            themeProvider.UpdateSensors(list);
     }
 }

@@ -30,12 +30,12 @@ public sealed class SensorReader : CpuInfo {
       this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), new Func<float> (this.ReadFrequency));
       // The three flags and the cooling mode are read once at construction and never refreshed
       // afterwards.
-      this.SetFlag20 (x.pv ().bou (0, 20));
-      this.SetFlag21 (x.pv ().bou (0, 21));
-      this.SetFlag26 (x.pv ().bou (0, 26));
+      this.SetFlag20 (x.Context ().IsPairValid (0, 20));
+      this.SetFlag21 (x.Context ().IsPairValid (0, 21));
+      this.SetFlag26 (x.Context ().IsPairValid (0, 26));
       // Only the top byte of the value is compared: 0x01000000 gives Overheat, 0x02000000 gives
       // Crash, and any other top byte, including zero, gives None.
-      switch (x.pv ().bod (0) & 4278190080U) {
+      switch (x.Context ().GetUIntByIndex (0) & 4278190080U) {
         case 16777216:
           this.SetCoolingMode (CoolingMode.Overheat);
           break;
@@ -48,15 +48,15 @@ public sealed class SensorReader : CpuInfo {
       }
     }
 
-    public string ProcessorName => this.context.pv ().bob (0);
+    public string ProcessorName => this.context.Context ().GetAnsiText (0);
 
-    public string ProcessorFamily => this.context.pv ().bop (0);
+    public string ProcessorFamily => this.context.Context ().ReadAnsiTextDirect (0);
 
-    public string CodeName => this.context.pv ().tm (0);
+    public string CodeName => this.context.Context ().GetAnsiLabel (0);
 
-    public int CoreCount => this.context.pv ().tk (0);
+    public int CoreCount => this.context.Context ().GetIntByIndex (0);
 
-    public int ThreadCount => this.context.pv ().tl (0);
+    public int ThreadCount => this.context.Context ().GetIntByKey (0);
 
     /// <summary>
     /// With hyper-threading this is always twice the core count, e.g. 8 cores give 16, even when
@@ -64,18 +64,18 @@ public sealed class SensorReader : CpuInfo {
     /// </summary>
     public int LogicalCoreCount => !this.HasHyperThreading () ? this.CoreCount : this.CoreCount * 2;
 
-    public bool HasHyperThreading () { return this.context.pv ().tl (0) > this.context.pv ().tk (0); }
+    public bool HasHyperThreading () { return this.context.Context ().GetIntByKey (0) > this.context.Context ().GetIntByIndex (0); }
 
     public float Temperature {
       get {
-        var va = this.context.pv ().to (0);
+        var va = this.context.Context ().GetFloatByIndex (0);
         // Rounds to two decimals, e.g. 65.437 becomes (int)(6543.7 + 0.5) / 100 = 65.44; a reading
         // the context rejects comes back as 0.
-        return !this.context.pv ().tj (va) ? 0.0f : (int) (va * 100.0 + 0.5) / 100f;
+        return !this.context.Context ().IsPositiveFloat (va) ? 0.0f : (int) (va * 100.0 + 0.5) / 100f;
       }
     }
 
-    public string ProcessorRevision => this.context.pv ().bos (0);
+    public string ProcessorRevision => this.context.Context ().GetTextByIndex (0);
 
     public string Description => this.description;
 
@@ -83,44 +83,44 @@ public sealed class SensorReader : CpuInfo {
 
     public string VoltageText {
       get {
-        var vids = this.context.pv ().boq (0);
+        var vids = this.context.Context ().GetFloatByCode (0);
         // Values under 0.1 are scaled by 1000 and rounded, e.g. 0.0456 becomes "46" plus the first
         // suffix; larger values are printed unscaled with the second suffix. A rejected reading
         // gives an empty string.
-        return !this.context.pv ().tj (vids) ? string.Empty : vids < 0.1f ? Convert.ToString ((int) (vids * 1000f + 0.5f)) + StringTable.baa (1344275128U) : Convert.ToString (vids) + StringTable.baa (1344275122U);
+        return !this.context.Context ().IsPositiveFloat (vids) ? string.Empty : vids < 0.1f ? Convert.ToString ((int) (vids * 1000f + 0.5f)) + StringTable.baa (1344275128U) : Convert.ToString (vids) + StringTable.baa (1344275122U);
       }
     }
 
-    public string SensorSource => this.context.pv ().tn (0);
+    public string SensorSource => this.context.Context ().GetTextByKey (0);
 
     public string LoadText {
       get {
-        var proc0 = this.context.pv ().boc (0);
-        return this.context.pv ().tj (proc0) ? Convert.ToString (proc0) + StringTable.baa (1344275084U) : string.Empty;
+        var proc0 = this.context.Context ().GetFloatByOffset (0);
+        return this.context.Context ().IsPositiveFloat (proc0) ? Convert.ToString (proc0) + StringTable.baa (1344275084U) : string.Empty;
       }
     }
 
-    public float PackagePower => this.context.pv ().box (0);
+    public float PackagePower => this.context.Context ().GetFloatByWeight (0);
 
-    public float CoreFrequency => this.context.pv ().bov (0, 0);
+    public float CoreFrequency => this.context.Context ().GetFloatByPair (0, 0);
 
-    public float CoreMultiplier => this.context.pv ().tk (0, 0);
+    public float CoreMultiplier => this.context.Context ().GetFloatByRange (0, 0);
 
-    public float BusSpeed => this.context.pv ().boh ();
+    public float BusSpeed => this.context.Context ().GetFloatState ();
 
-    public float CoreVoltage => this.context.pv ().bot (0);
+    public float CoreVoltage => this.context.Context ().GetFloatByRatio (0);
 
-    public float CoreLoad => this.context.pv ().tl (0, 0);
+    public float CoreLoad => this.context.Context ().GetFloatByScale (0, 0);
 
     /// <summary>
     /// All three counters pass the same scratch field for both ref arguments, so whatever the call
     /// writes back is overwritten and never read here.
     /// </summary>
-    public float CounterA => this.context.pv ().bqc (4214784U, ref this.scratch, ref this.scratch);
+    public float CounterA => this.context.Context ().GetFloatByWindow (4214784, ref this.scratch, ref this.scratch);
 
-    public float CounterB => this.context.pv ().bqc (4251648U, ref this.scratch, ref this.scratch);
+    public float CounterB => this.context.Context ().GetFloatByWindow (4251648, ref this.scratch, ref this.scratch);
 
-    public float CounterC => this.context.pv ().bqc (4198400U, ref this.scratch, ref this.scratch);
+    public float CounterC => this.context.Context ().GetFloatByWindow (4198400, ref this.scratch, ref this.scratch);
 
     public bool IsFlag20Set => this.flag20;
 

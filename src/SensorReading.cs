@@ -1,3 +1,5 @@
+using App.Charts;
+
 /// <summary>
 /// Holds one reading: name, kind and float value. The kind is reached through get/set methods
 /// rather than a property.

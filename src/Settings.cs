@@ -90,7 +90,7 @@ namespace BRIRORA.Properties
         }
 
         [UserScopedSetting]
-        [DefaultSettingValue("CpuOcct")]
+        [DefaultSettingValue("CpuLandara")]
         public string LastMode
         {
             get => (string)this[nameof(LastMode)];

@@ -74,4 +74,20 @@ public sealed partial class SharedMemoryBlock : IDisposable
   {
     this.Release();
   }
+
+  /// <summary>
+  /// Win32 page protection of a new mapping.
+  /// </summary>
+  public enum PageProtection
+  {
+    ReadWrite = 0x04
+  }
+
+  /// <summary>
+  /// Win32 access to a mapping and its views.
+  /// </summary>
+  public enum MapAccess
+  {
+    ReadWrite = 0x06
+  }
 }

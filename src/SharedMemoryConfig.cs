@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Text;
+using App.Charts;
 
 /// <summary>
 /// Holds settings in a named shared memory block that the worker processes also read, sized to one
@@ -16,9 +17,9 @@ public sealed class SharedMemoryConfig {
     /// Every accessor maps the view, touches one field and releases it, so the pointer must not be
     /// used outside that pair of calls.
     /// </summary>
-    private unsafe void MapView () => this.layout = (LayoutRecord*) this.sharedMemory.xu().ToPointer();
+    private unsafe void MapView () => this.layout = (LayoutRecord*) this.sharedMemory.MapView().ToPointer();
 
-    private void ReleaseView () => this.sharedMemory.brd ();
+    private void ReleaseView () => this.sharedMemory.Release ();
 
     public unsafe ushort GetParameter1 () {
       this.MapView ();
@@ -202,6 +203,30 @@ public sealed class SharedMemoryConfig {
     /// bytes and a terminating zero is written after it, so the buffer needs 249 bytes; the size
     /// argument is never checked.
     /// </summary>
+    /// <summary>
+    /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor.
+    /// </summary>
+    public unsafe void adk (int index, string name) {
+      this.MapView ();
+      this.WriteAsciiString (name, (byte*) &this.layout->Block02 + index * 250, 250);
+      this.ReleaseView ();
+    }
+
+    public unsafe void adk (int index, SensorKind kind) {
+      this.MapView ();
+      (&this.layout->Block01.Value)[index] = (ushort) kind;
+      this.ReleaseView ();
+    }
+
+    /// <summary>
+    /// Values are kept in the last block, one 32-bit slot a sensor.
+    /// </summary>
+    public unsafe void adk (int index, float value) {
+      this.MapView ();
+      ((float*) &this.layout->Block32.Value)[index] = value;
+      this.ReleaseView ();
+    }
+
     private unsafe void WriteAsciiString (string x, byte* y, int size) {
       var bytes = Encoding.UTF8.GetBytes(x);
       var asciiBytes = Encoding.Convert (Encoding.UTF8, Encoding.ASCII, bytes);

@@ -22,8 +22,8 @@ public sealed partial class SharedSensorBlock
 
   public string Name => this.name;
 
-  private unsafe void MapView() => this.record = (SharedRecord*) this.memoryBlock.xu().ToPointer();
-  private void ReleaseView() => this.memoryBlock.brd();
+  private unsafe void MapView() => this.record = (SharedRecord*) this.memoryBlock.MapView().ToPointer();
+  private void ReleaseView() => this.memoryBlock.Release();
 
   /// <summary>
   /// Every accessor maps the view, touches one field and releases it, so no pointer is kept between
@@ -155,6 +155,41 @@ public sealed partial class SharedSensorBlock
       this.record->atb = (ushort) value;
       this.ReleaseView();
     }
+  }
+
+  /// <summary>
+  /// Clears the block, so a worker starts with no errors and no settings left from an earlier run
+  /// under the same name.
+  /// </summary>
+  private unsafe void ajp()
+  {
+    this.MapView();
+    *this.record = new SharedRecord();
+    this.ReleaseView();
+  }
+
+  /// <summary>
+  /// The error count of each thread slot.
+  /// </summary>
+  public unsafe ushort[] Errors
+  {
+    get
+    {
+      this.MapView();
+      ushort[] errors = new ushort[64];
+      for (int index = 0; index < errors.Length; ++index)
+        errors[index] = this.record->Errors[index];
+      this.ReleaseView();
+      return errors;
+    }
+  }
+
+  public unsafe int ReadAffinityBase()
+  {
+    this.MapView();
+    ushort affinityBase = this.record->AffinityBase;
+    this.ReleaseView();
+    return affinityBase;
   }
 
   public unsafe TestMode ReadMode()

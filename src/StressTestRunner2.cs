@@ -26,7 +26,7 @@ public sealed class StressTestRunner2 : IThemeProvider, BenchmarkTest, INotifyPr
         _cpuTest = new StressTestRunner
         {
             TestMode = default(TestMode),
-            ThreadCount = _systemInfo.CpuSysInfo.qj()
+            ThreadCount = _systemInfo.CpuSysInfo.ThreadCount
         };
         _appState.Subscribe(new EventHandler<EmptyEventArgs>(OnTestEvent));
     }

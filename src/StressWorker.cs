@@ -50,19 +50,19 @@ public sealed class StressWorker
         _type = type;
         switch (_type)
         {
-            case TestMode.Integer:
+            case TestMode.SmallData:
                 GetHandle().WriteInterval(4);
                 GetHandle().WriteThreshold(8);
                 GetHandle().WriteCapacity(64);
                 return;
 
-            case TestMode.SSE:
+            case TestMode.LargeData:
                 GetHandle().WriteInterval(0x800);
                 GetHandle().WriteThreshold(0x2000);
                 GetHandle().WriteCapacity(128);
                 return;
 
-            case TestMode.AvxAvx2:
+            case TestMode.Power:
                 GetHandle().WriteInterval(0x1000);
                 GetHandle().WriteThreshold(0x4000);
                 GetHandle().WriteCapacity(224);

@@ -54,9 +54,9 @@ public sealed class SystemInfoViewModel : IThreadInfoViewModel, INotifyPropertyC
             // With logical cores in use, the count is doubled. For example, a value of 4 is shown
             // as "8".
             if(!settings.UseLogicalCores) {
-                return systemInfo.CpuSysInfo.qi().ToString();
+                return systemInfo.CpuSysInfo.CoreCount.ToString();
             }
-            return (systemInfo.CpuSysInfo.qi() * 2).ToString();
+            return (systemInfo.CpuSysInfo.CoreCount * 2).ToString();
         }
     }
 

@@ -44,7 +44,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     this.dxAdapterInfo = dxAdapterInfo;
     // The GPU count must be read before any CreateSensors call, since each list loops over this
     // count; a count of zero leaves every list empty.
-    this.gpuCount = this.sensorContext.pv().bps();
+    this.gpuCount = this.sensorContext.Context().GetIntExtent();
     // Each number is a sensor-kind code passed through to the sensor context unchanged; a kind
     // with no sensors on any GPU yields an empty list.
     this.temperatureSensors = this.CreateSensors(8192);
@@ -107,22 +107,20 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     List<GaugeValue> sensors = new List<GaugeValue>();
     for (int gpuIndex = 0; gpuIndex < this.gpuCount; ++gpuIndex)
     {
-      int sensorCount = this.sensorContext.pv().bqk(gpuIndex, sensorType);
+      int sensorCount = this.sensorContext.Context().GetIntByWindowPair(gpuIndex, sensorType);
       for (int sensorIndex = 0; sensorIndex < sensorCount; ++sensorIndex)
         sensors.Add(new HardwareSensor(this.sensorContext, gpuIndex, sensorIndex, sensorType));
     }
 
-    // Indexing runs after the whole list is filled, so every entry is indexed only once all
-    // entries of this kind exist.
-    foreach (GaugeValue sensor in sensors)
-      sensor.Index();
     return sensors;
   }
 
   [MethodTrace]
   public void RefreshSensors()
   {
-    this.sensorContext.pv();
+    // Every sensor of the six lists reads the device again.
+    foreach (List<GaugeValue> sensors in new[] { this.temperatureSensors, this.voltageSensors, this.fanSensors, this.clockSensors, this.usageSensors, this.powerSensors })
+      sensors.ForEach(sensor => sensor.Update());
     this.MemorySysInfo.qe();
     // An empty property name tells WPF bindings that every property on this object may have
     // changed.

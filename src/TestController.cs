@@ -97,7 +97,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
       private set {
         // In the two stop-and-go schedules, once the stored time is past the total it is clamped
         // back to the total and the incoming value is dropped.
-        if (this.Schedule.ScheduleType == ScheduleKind.StopAndGo || this.Schedule.ScheduleType == ScheduleKind.SinusWaveStopAndGo) {
+        if (this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods || this.Schedule.ScheduleType == ScheduleKind.Timed) {
           if (this.elapsedTime > this.Schedule.TotalTestTime) {
             this.elapsedTime = this.Schedule.TotalTestTime;
             return;
@@ -184,9 +184,9 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
 
     private void SetState (TestState x) { this.State = x; }
     
-    private bool CanStartWithIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo;
+    private bool CanStartWithIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanStartWithTesting () => this.Schedule.ScheduleType != ScheduleKind.StopAndGo;
+    private bool CanStartWithTesting () => this.Schedule.ScheduleType != ScheduleKind.TimedWithIdlePeriods;
 
     /// <summary>
     /// The "Over" and "Running" guards in each pair are exact complements, so for the same schedule
@@ -200,33 +200,33 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     /// Testing ends this much before the total, so that the final idle period fills the rest; e.g.
     /// a total of 60 min with 5 min idle ends testing at 55 min.
     /// </summary>
-    private bool IsTestingOverBeforeIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo && this.elapsedTime >= this.Schedule.TotalTestTime - this.Schedule.IdlePeriodAtTheEnd;
+    private bool IsTestingOverBeforeIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods && this.elapsedTime >= this.Schedule.TotalTestTime - this.Schedule.IdlePeriodAtTheEnd;
 
-    private bool IsTestingRunningBeforeIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo && this.elapsedTime < this.Schedule.TotalTestTime - this.Schedule.IdlePeriodAtTheEnd;
+    private bool IsTestingRunningBeforeIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods && this.elapsedTime < this.Schedule.TotalTestTime - this.Schedule.IdlePeriodAtTheEnd;
 
-    private bool IsTestingOver () => this.Schedule.ScheduleType == ScheduleKind.SinusWaveStopAndGo && this.elapsedTime >= this.Schedule.TotalTestTime;
+    private bool IsTestingOver () => this.Schedule.ScheduleType == ScheduleKind.Timed && this.elapsedTime >= this.Schedule.TotalTestTime;
 
-    private bool IsTestingRunning () => this.Schedule.ScheduleType == ScheduleKind.SinusWaveStopAndGo && this.elapsedTime < this.Schedule.TotalTestTime;
+    private bool IsTestingRunning () => this.Schedule.ScheduleType == ScheduleKind.Timed && this.elapsedTime < this.Schedule.TotalTestTime;
 
-    private bool IsContinuous () => this.Schedule.ScheduleType == ScheduleKind.SinusWave;
+    private bool IsContinuous () => this.Schedule.ScheduleType == ScheduleKind.Infinite;
 
     private bool IsSecondIdleOver () => this.elapsedTime >= this.Schedule.TotalTestTime;
 
     private bool IsSecondIdleRunning () => this.elapsedTime < this.Schedule.TotalTestTime;
 
-    private bool CanRestartFinishedWithIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo;
+    private bool CanRestartFinishedWithIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartFinishedWithTesting () => this.Schedule.ScheduleType != ScheduleKind.StopAndGo;
+    private bool CanRestartFinishedWithTesting () => this.Schedule.ScheduleType != ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartCrashedWithIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo;
+    private bool CanRestartCrashedWithIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartCrashedWithTesting () => this.Schedule.ScheduleType != ScheduleKind.StopAndGo;
+    private bool CanRestartCrashedWithTesting () => this.Schedule.ScheduleType != ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartCancelledWithIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo;
+    private bool CanRestartCancelledWithIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartCancelledWithTesting () => this.Schedule.ScheduleType != ScheduleKind.StopAndGo;
+    private bool CanRestartCancelledWithTesting () => this.Schedule.ScheduleType != ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartOverheatWithIdle () => this.Schedule.ScheduleType == ScheduleKind.StopAndGo;
+    private bool CanRestartOverheatWithIdle () => this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods;
 
-    private bool CanRestartOverheatWithTesting () => this.Schedule.ScheduleType != ScheduleKind.StopAndGo;
+    private bool CanRestartOverheatWithTesting () => this.Schedule.ScheduleType != ScheduleKind.TimedWithIdlePeriods;
 }

@@ -179,7 +179,7 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
             switch (_mValues.State)
             {
                 case TestState.FirstIdlePeriod: return _mAppSettings["TestState_FirstIdlePeriod"];
-                case TestState.SecondIdlePeriod: return _mAppSettings["TestState_FirstIdlePeriod"];
+                case TestState.SecondIdlePeriod: return _mAppSettings["TestState_SecondIdlePeriod"];
                 case TestState.Testing: return _mAppSettings["TestState_Testing"];
                 case TestState.Idle: return _mAppSettings["TestState_NotStarted"];
                 case TestState.Finished: return _mAppSettings["TestState_Finished"];
@@ -218,6 +218,27 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
         {
             switch (e.PropertyName)
             {
+                case nameof(ITestRunner.ElapsedTime):
+                    Elapsed = _mValues.ElapsedTime;
+                    break;
+                case nameof(ITestRunner.IsTestInProgress):
+                    IsBusyAnimated = _mValues.IsTestInProgress;
+                    // The accent turns red while a CPU test runs with AVX instructions.
+                    CurrentColor = _mValues.Test is CpuTestBase cpuTest && cpuTest.InstructionSet != AvxSupport.NoAvx
+                        ? _avxColor
+                        : _nonAvxColor;
+                    RaisePropertyChanged(nameof(IsInfiniteTestInProgressVisibility));
+                    RaisePropertyChanged(nameof(IsTimedTestInProgressVisibility));
+                    RaisePropertyChanged(nameof(IsFinishedVisibility));
+                    RaisePropertyChanged(nameof(Max));
+                    RaisePropertyChanged(nameof(TotalTestTime));
+                    RaisePropertyChanged(nameof(TotalTestTimeSeconds));
+                    break;
+                case nameof(ITestRunner.State):
+                    RaisePropertyChanged(nameof(State));
+                    RaisePropertyChanged(nameof(OverheatSensorName));
+                    RaisePropertyChanged(nameof(OverheatSensorNameVisibility));
+                    break;
             }
         });
     }

@@ -125,9 +125,9 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
   {
     if (this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes +
         this.scheduleConfig.IdlePeriodAtTheEnd.TotalMinutes <=
-        this.scheduleConfig.TotalTestTime.TotalMinutes + 1.0)
+        this.scheduleConfig.TimedWithIdlePeriodTestTime.TotalMinutes + 1.0)
       return;
-    TimeSpan timeSpan = this.scheduleConfig.TotalTestTime.TotalMinutes <= 10.0
+    TimeSpan timeSpan = this.scheduleConfig.TimedWithIdlePeriodTestTime.TotalMinutes <= 10.0
       ? new TimeSpan(0, 1, 0)
       : new TimeSpan(0, 5, 0);
     this.scheduleConfig.IdlePeriodAtTheBeginning = timeSpan;

@@ -31,8 +31,8 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
         {
             // Days are folded into hours so runs longer than a day keep counting. For example, 1
             // day 3 h 5 m shows as "27h5m", and seconds are dropped.
-            int elapsedHours = _testLogic.TotalTestTime.Days * 24 + _testLogic.TotalTestTime.Hours;
-            return $"{elapsedHours}h{_testLogic.TotalTestTime.Minutes}m";
+            int elapsedHours = _displayLogic.ElapsedTime.Days * 24 + _displayLogic.ElapsedTime.Hours;
+            return $"{elapsedHours}h{_displayLogic.ElapsedTime.Minutes}m";
         }
     }
 
@@ -55,6 +55,10 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
     private void _displayLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName == nameof(_displayLogic.Errors))
+        {
+            RaisePropertyChanged(nameof(Errors));
+        }
+        else if (e.PropertyName == nameof(_displayLogic.ElapsedTime))
         {
             RaisePropertyChanged(nameof(ElapsedTime));
         }

@@ -170,7 +170,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
             IEnumerable<SensorChartViewModel> enabled = Trackers.Where(t => t.IsEnabled);
             enabledTrackers.Clear();
             foreach(SensorChartViewModel item in enabled) {
-                enabledTrackers.Add(item.Sensor.anm() + "," + item.Sensor.ann() + "," + item.Sensor.qr());
+                enabledTrackers.Add(item.Sensor.GetTdp() + "," + item.Sensor.GetCount() + "," + item.Sensor.GetId());
             }
             RaisePropertyChanged("ValuesSelectedEdited");
         }
@@ -183,7 +183,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
         if(enabled == null || enabled.Count == 0) {
             List<SensorChartViewModel> candidates = Trackers;
             if(useDefaultSelection) {
-                candidates = Trackers.Where(t => t.Sensor.und()).ToList();
+                candidates = Trackers.Where(t => t.Sensor.IsAboveZero()).ToList();
             }
             // For example, 6 candidates are all enabled, while 7 go through the per-group path.
             if(candidates.Count() < 7) {
@@ -192,14 +192,14 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
                 }
             }
             else {
-                List<int> groupIds = candidates.Select(t => t.Sensor.qr()).Distinct().ToList();
+                List<int> groupIds = candidates.Select(t => t.Sensor.GetId()).Distinct().ToList();
                 foreach(int groupId in groupIds) {
-                    List<SensorChartViewModel> groupTrackers = candidates.Where(t => t.Sensor.qr() == groupId).ToList();
+                    List<SensorChartViewModel> groupTrackers = candidates.Where(t => t.Sensor.GetId() == groupId).ToList();
                     if(useDefaultSelection) {
                         List<SensorChartViewModel> polledTrackers = groupTrackers.Where(t => t.PolledEnabled).ToList();
                         // In default mode, every polled tracker of the group is enabled when there
                         // is any. Otherwise the group's first tracker is enabled.
-                        if(CollectionHelper.oz(polledTrackers)) {
+                        if(polledTrackers.Any()) {
                             foreach(SensorChartViewModel polledTracker in polledTrackers) {
                                 polledTracker.IsEnabled = true;
                             }
@@ -212,7 +212,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
                         groupTrackers.First().IsEnabled = true;
                     }
                 }
-                List<SensorChartViewModel> remaining = candidates.Where(t => t.Sensor.und() == false).ToList();
+                List<SensorChartViewModel> remaining = candidates.Where(t => t.Sensor.IsAboveZero() == false).ToList();
                 // For example, with 3 default sensors, the first 2 non-default sensors are also
                 // enabled. With 5 or more, nothing more is added.
                 int defaultCount = candidates.Count() - remaining.Count();
@@ -238,7 +238,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
                     int group = int.Parse(array[0]);
                     int index = int.Parse(array[1]);
                     int slot = int.Parse(array[2]);
-                    SensorChartViewModel tracker = Trackers.Find((SensorChartViewModel t) => t.Sensor.anm() == group && t.Sensor.ann() == index && t.Sensor.qr() == slot);
+                    SensorChartViewModel tracker = Trackers.Find((SensorChartViewModel t) => t.Sensor.GetTdp() == group && t.Sensor.GetCount() == index && t.Sensor.GetId() == slot);
                     tracker.IsEnabled = true;
                 }
                 catch {
@@ -248,8 +248,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
     }
 
     /// <summary>
-    /// New collections are assigned rather than cleared, so a chart bound to the old instance keeps
-    /// it until it re-reads the property.
+    /// New collections are assigned rather than cleared, and announced once they are filled.
     /// </summary>
     public void UpdateSeries() {
         SeriesCollection = new SeriesCollection();
@@ -268,6 +267,8 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
                 ((GLineSeries)item.ValueSeries[0]).Fill = transparentBrush;
             }
         }
+        RaisePropertyChanged(nameof(SeriesCollection));
+        RaisePropertyChanged(nameof(RealTimeSeriesCollection));
     }
 
     public void StartTrackers() {

@@ -16,3 +16,11 @@ public static class TextUtil
 {
     public static string pf(string text, int shift) => text;
 }
+
+/// <summary>
+/// Stand-in for the hidden strings of another version of the code: the id's digits as the text.
+/// </summary>
+public static class SettingKeys
+{
+    public static string afu(int id) => id.ToString(System.Globalization.CultureInfo.InvariantCulture);
+}

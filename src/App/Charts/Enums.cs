@@ -1,6 +1,6 @@
 public enum LoadTestKind
 {
-    CpuOcct,
+    CpuLandara,
     CpuLinpack,
     Gpu3D,
     PowerSupply

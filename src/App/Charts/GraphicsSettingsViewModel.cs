@@ -30,8 +30,8 @@ namespace App.Charts {
       GraphicCardList = new List<string>();
       // Card order matches the adapter order, so a card's index in this list serves as
       // SelectedGraphicCardId.
-      foreach (AdapterBase adapter in this.systemInfo.DxAdapterSysInfo.abt()) {
-        GraphicCardList.Add(adapter.wt());
+      foreach (AdapterBase adapter in this.systemInfo.DxAdapterSysInfo.GetDevices()) {
+        GraphicCardList.Add(adapter.GpuName);
       }
 
       // If any stored value is missing or of the wrong type, every option is reloaded from asn,
@@ -159,7 +159,7 @@ namespace App.Charts {
         settingsStore[StringTable.baa(1344277848)] = value;
         // An id outside the adapter list throws here, after the test and store have already taken
         // the new value.
-        ResolutionList = systemInfo.DxAdapterSysInfo.abt()[value].wt();
+        ResolutionList = systemInfo.DxAdapterSysInfo.GetDevices()[value].AvailableMonitorResolutions;
         RaisePropertyChanged(StringTable.baa(1344278183));
       }
     }

@@ -29,8 +29,8 @@ namespace App.Charts
             this.Lang = lang;
             InstructionSetList = GetInstructionSetDictionary();
             GraphicCardList = new List<string>();
-            foreach (AdapterBase adapter in systemInfo.DxAdapterSysInfo.AdapterList)
-                GraphicCardList.Add(adapter.GraphicCardName);
+            foreach (AdapterBase adapter in systemInfo.DxAdapterSysInfo.GetDevices())
+                GraphicCardList.Add(adapter.GpuName);
             // Any failure in the indexer, a failed cast included, restarts all four reads through
             // GetValue.
             try
@@ -99,13 +99,13 @@ namespace App.Charts
         /// </summary>
         private AvxSupport GetInstructionSet()
         {
-            if (systemInfo.CpuSysInfo.CpuFeatureByteAray[(int)AES_NI.NotSupported] == 0)
+            if (!systemInfo.CpuSysInfo.IsFlag20Set)
                 return AvxSupport.NoAvx;
-            if (systemInfo.CpuSysInfo.Avx512Supported)
+            if (systemInfo.CpuSysInfo.IsFlag26Set)
                 return AvxSupport.Avx512;
-            if (systemInfo.CpuSysInfo.Avx2Supported)
+            if (systemInfo.CpuSysInfo.IsFlag21Set)
                 return AvxSupport.Avx2;
-            if (systemInfo.CpuSysInfo.Avx1Supported)
+            if (systemInfo.CpuSysInfo.IsFlag20Set)
                 return AvxSupport.Avx;
             else
                 return AvxSupport.NoAvx;
@@ -120,11 +120,11 @@ namespace App.Charts
             {   { "auto", Lang["InstructionSetAuto"]},
                 { "NoAvx", Lang["InstructionSetNoAvx"]}
             };
-            if (systemInfo.CpuSysInfo.Avx1Supported)
+            if (systemInfo.CpuSysInfo.IsFlag20Set)
                 instructionSetDictionary.Add("Avx", Lang["InstructionSetAvx"]);
-            if (systemInfo.CpuSysInfo.Avx2Supported)
+            if (systemInfo.CpuSysInfo.IsFlag21Set)
                 instructionSetDictionary.Add("Avx2", Lang["InstructionSetAvx2"]);
-            if (systemInfo.CpuSysInfo.Avx512Supported)
+            if (systemInfo.CpuSysInfo.IsFlag26Set)
                 instructionSetDictionary.Add("Avx512", Lang["InstructionSetAvx512"]);
             return instructionSetDictionary;
         }
@@ -184,7 +184,7 @@ namespace App.Charts
             {
                 test.GraphicCardId = value; settingsStore["SelectedGraphicCardId"] = value;
                 // Swaps in that adapter's resolutions. SelectedResolution is left unchanged.
-                ResolutionList = systemInfo.DxAdapterSysInfo.AdapterList[value].OutputResolutions;
+                ResolutionList = systemInfo.DxAdapterSysInfo.GetDevices()[value].AvailableMonitorResolutions;
                 RaisePropertyChanged("SelectedGraphicCardId");
             }
         }

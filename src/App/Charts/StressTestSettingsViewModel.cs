@@ -7,7 +7,7 @@ namespace App.Charts
     /// CPU test settings. Each setter writes the choice to settings and pushes the parsed value
     /// into the test at once, so the test always matches the UI.
     /// </summary>
-    public sealed class StressTestSettingsViewModel : ICpuOcctViewModel, ITestViewModel, INotifyPropertyChanged
+    public sealed class StressTestSettingsViewModel : ICpuLandaraViewModel, ITestViewModel, INotifyPropertyChanged
     {
         private readonly CpuTestBase test;
         private readonly SystemInfoModel systemInfo;
@@ -180,7 +180,7 @@ namespace App.Charts
                 // the thread count from the CPU info instead of a number.
                 if (value == StringTable.baa(1344283121))
                 {
-                    test.ThreadCount = systemInfo.CpuSysInfo.qj();
+                    test.ThreadCount = systemInfo.CpuSysInfo.ThreadCount;
                 }
                 else
                 {
@@ -222,17 +222,17 @@ namespace App.Charts
         {
             if (!(mode != StringTable.baa(1344302015)))
             {
-                return TestMode.Small;
+                return TestMode.SmallData;
             }
             else if (!(mode != StringTable.baa(1344301954)))
             {
-                return TestMode.Medium;
+                return TestMode.LargeData;
             }
             else if (!(mode != StringTable.baa(1344301160)))
             {
-                return TestMode.Large;
+                return TestMode.Power;
             }
-            return TestMode.Large;
+            return TestMode.Power;
         }
 
         /// <summary>
@@ -265,19 +265,19 @@ namespace App.Charts
         /// </summary>
         private AvxSupport DetectBestInstructionSet()
         {
-            if (!systemInfo.CpuSysInfo.qh())
+            if (!systemInfo.CpuSysInfo.IsFlag20Set)
             {
                 return AvxSupport.NoAvx;
             }
-            else if (systemInfo.CpuSysInfo.qj())
+            else if (systemInfo.CpuSysInfo.IsFlag26Set)
             {
                 return AvxSupport.Avx512;
             }
-            else if (systemInfo.CpuSysInfo.qi())
+            else if (systemInfo.CpuSysInfo.IsFlag21Set)
             {
                 return AvxSupport.Avx2;
             }
-            else if (!systemInfo.CpuSysInfo.qh())
+            else if (!systemInfo.CpuSysInfo.IsFlag20Set)
             {
                 return AvxSupport.NoAvx;
             }
@@ -304,15 +304,15 @@ namespace App.Charts
             dictionary[StringTable.baa(1344299346)] = localizer[StringTable.baa(1344301288)];
             // Optional entries are offered only when the matching CPU query returns true, so
             // unsupported sets never appear in the list.
-            if (systemInfo.CpuSysInfo.qh())
+            if (systemInfo.CpuSysInfo.IsFlag20Set)
             {
                 dictionary.Add(StringTable.baa(1344299376), localizer[StringTable.baa(1344301311)]);
             }
-            if (systemInfo.CpuSysInfo.qi())
+            if (systemInfo.CpuSysInfo.IsFlag21Set)
             {
                 dictionary.Add(StringTable.baa(1344299338), localizer[StringTable.baa(1344301249)]);
             }
-            if (systemInfo.CpuSysInfo.qj())
+            if (systemInfo.CpuSysInfo.IsFlag26Set)
             {
                 dictionary.Add(StringTable.baa(1344299335), localizer[StringTable.baa(1344301266)]);
             }

@@ -5,7 +5,7 @@ using System.ComponentModel;
 /// CPU test settings. The lists map keys to display text, and each Selected value should be a key
 /// in its list.
 /// </summary>
-public interface ICpuOcctViewModel : ITestViewModel, INotifyPropertyChanged
+public interface ICpuLandaraViewModel : ITestViewModel, INotifyPropertyChanged
 {
     IDictionary<string, string> TestModeList { get; }
 

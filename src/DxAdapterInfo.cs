@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+/// <summary>
+/// The graphics adapters, never empty.
+/// </summary>
+public interface DxAdapterInfo
+{
+    List<AdapterBase> GetDevices();
+}

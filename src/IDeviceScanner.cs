@@ -1,0 +1,6 @@
+/// <summary>
+/// Motherboard and BIOS details.
+/// </summary>
+public interface IDeviceScanner
+{
+}
