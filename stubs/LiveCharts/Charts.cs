@@ -18,7 +18,7 @@ namespace LiveCharts
     }
 
     /// <summary>One line of a chart: its title and values.</summary>
-    public abstract class Series : Control
+    public abstract class Series
     {
         public string Title { get; set; }
 
@@ -64,7 +64,10 @@ namespace LiveCharts.Geared
 
     public class GLineSeries : Series
     {
-        public Geometry PointGeometry { get; set; }
+        /// <summary>
+        /// The marker drawn at each point; null draws the line alone.
+        /// </summary>
+        public object PointGeometry { get; set; }
 
         public Brush Stroke { get; set; }
 

@@ -34,8 +34,8 @@ namespace App.Charts {
         GraphicCardList.Add(adapter.GpuName);
       }
 
-      // If any stored value is missing or of the wrong type, every option is reloaded from asn,
-      // including those already read.
+      // If any stored value is missing or of the wrong type, every option is reloaded from the
+      // declared defaults, including those already read.
       try {
         IsFullScreen = (bool)this.settingsStore[StringTable.baa(1344277769)];
         IsErrorDetection = (bool)this.settingsStore[StringTable.baa(1344277791)];

@@ -32,7 +32,7 @@ namespace App.Charts
             foreach (AdapterBase adapter in systemInfo.DxAdapterSysInfo.GetDevices())
                 GraphicCardList.Add(adapter.GpuName);
             // Any failure in the indexer, a failed cast included, restarts all four reads through
-            // GetValue.
+            // GetDefaultValue.
             try
             {
                 SelectedInstructionSet = (string)settingsStore["SelectedInstructionSet"];

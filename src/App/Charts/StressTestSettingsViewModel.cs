@@ -32,8 +32,8 @@ namespace App.Charts
             ThreadCountList = CreateThreadCountList();
             TestModeList = CreateTestModeList();
             InstructionSetList = CreateInstructionSetList();
-            // If reading or casting any stored value fails, all three selections fall back to what
-            // settings.asn returns for the same keys.
+            // If reading or casting any stored value fails, all three selections fall back to the
+            // declared defaults of the same keys.
             try
             {
                 SelectedTestMode = (string)settings[StringTable.baa(1344277715)];
@@ -216,7 +216,7 @@ namespace App.Charts
         }
 
         /// <summary>
-        /// Maps the stored mode key to a TestMode; an unknown or null key falls back to Large.
+        /// Maps the stored mode key to a TestMode; an unknown or null key falls back to Power.
         /// </summary>
         private TestMode ParseTestMode(string mode)
         {

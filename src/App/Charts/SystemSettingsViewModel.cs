@@ -24,7 +24,7 @@ namespace App.Charts {
       this.localizer = localizer;
       versionList = new List<string> { StringTable.baa(1344302507), StringTable.baa(1344299370), StringTable.baa(1344299367) };
       // If any stored value is missing or of the wrong type, all three options are reloaded from
-      // asn.
+      // the declared defaults.
       try {
         SelectedVersion = (string)this.settingsStore[StringTable.baa(1344277689)];
         UseLogicalCores =

@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+
+/// <summary>A tick that only the test raises.</summary>
+sealed class ManualClock : ApplicationState
+{
+    private EventHandler<EmptyEventArgs> tick;
+
+    public void Subscribe(EventHandler<EmptyEventArgs> handler) => tick += handler;
+
+    public void Save()
+    {
+    }
+
+    public void Tick() => tick?.Invoke(this, new EmptyEventArgs());
+}
+
+/// <summary>Settings held in memory; the hidden setting names are filled by the test.</summary>
+sealed class MemorySettings : SettingsStore2
+{
+    public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+
+    public object this[string name]
+    {
+        get => Values.TryGetValue(name, out var value) ? value : null;
+        set => Values[name] = value;
+    }
+
+    public object GetDefaultValue(string name) => null;
+
+    public void SaveSettings()
+    {
+    }
+}
+
+/// <summary>Answers every text key with the key itself.</summary>
+sealed class KeyLocalizer : ILocalizer
+{
+    public string this[string key] => key;
+
+    public List<string> Languages { get; } = new List<string>();
+
+    public void SetLanguage(string language) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+
+    public event PropertyChangedEventHandler PropertyChanged;
+}
+
+/// <summary>Memory figures that the test sets, since the machine's are read through Windows.</summary>
+sealed class FixedMemory : ILogSink
+{
+    public void qe()
+    {
+    }
+
+    public float qa() => 16384f;
+
+    public GaugeValue GetUsedMemorySensor() => new BasicGauge("Memory", "Used", () => 4096f);
+}
+
+/// <summary>Gives the device stand-in its input: one record a line, as stubs/occtaux/occtaux.c reads it.</summary>
+static class Device
+{
+    [DllImport("occtaux.dll")]
+    private static extern void SetDeviceInput(string path);
+
+    public static void Input(params string[] records)
+    {
+        var path = Path.Combine(Path.GetTempPath(), "device-input-" + Environment.ProcessId + ".txt");
+        File.WriteAllLines(path, records);
+        SetDeviceInput(path);
+    }
+
+    public static void None() => SetDeviceInput(null);
+
+    public static readonly string[] Machine =
+    {
+        "cpu|Test CPU 8000|8|16|37.5|4200",
+        "gpu|Test GPU 900|61",
+        "status|0",
+        "counter|4214784|55",
+        "counter|4251648|1.25",
+        "counter|4198400|95",
+        "counter|20979712|80",
+        "device|32|Test GPU 900",
+        "device|16|Test Board",
+        "sensor|0|8192|GPU Core|61|40|70",
+        "sensor|1|8192|CPU Package|55|30|80",
+        "sensor|1|8192|Chipset|45|40|50",
+        "sensor|1|4096|Vcore|1.25|1.1|1.3",
+        "sensor|1|12288|CPU Fan|1200|900|1500",
+    };
+
+    /// <summary>The program's hardware model on the stand-in device, with the test's clock.</summary>
+    public static SystemSensors Sensors(ApplicationState clock)
+    {
+        var hardware = new HardwareInfo();
+        return new SystemSensors(clock, hardware, new SensorReader(hardware), new GpuMetrics(hardware),
+            new DeviceScanner(hardware), new FixedMemory(), new GpuDeviceEnumerator());
+    }
+}
