@@ -1,0 +1,282 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Threading;
+using App.Charts;
+using Xunit;
+
+/// <summary>
+/// Running a test: the schedule's state machine, the schedule and option view models, and what
+/// follows the run. The option view models read the hardware, so they share the device.
+/// </summary>
+[Collection("Device")]
+public class TestRunTests
+{
+    private static (TestController Runner, TestSchedule Schedule, TestRunContext Test) Runner(ScheduleKind kind)
+    {
+        var schedule = new TestSchedule { ScheduleType = kind };
+        var test = new TestRunContext();
+        return (new TestController(new ManualClock(), schedule) { Test = test }, schedule, test);
+    }
+
+    [Fact]
+    public void InfiniteRunTestsUntilStoppedAndStartsAgain()
+    {
+        var (runner, _, test) = Runner(ScheduleKind.Infinite);
+
+        runner.StartTest();
+        Assert.Equal(TestState.Testing, runner.State);
+        Assert.True(runner.IsTestInProgress);
+
+        test.Errors = 3;
+        runner.CancelTest();
+        Assert.Equal(TestState.Testing, runner.State);
+        Assert.Equal(3, runner.Errors);
+
+        runner.SaveReport();
+        Assert.Equal(TestState.Cancelled, runner.State);
+        Assert.False(runner.IsTestInProgress);
+
+        runner.StartTest();
+        Assert.Equal(TestState.Testing, runner.State);
+        Assert.True(runner.ElapsedTime < TimeSpan.FromSeconds(1));
+    }
+
+    [Fact]
+    public void TimedRunEndsOnTimeWithTheTotalAsItsTime()
+    {
+        var (runner, schedule, _) = Runner(ScheduleKind.Timed);
+        schedule.TimedTestTime = TimeSpan.FromMilliseconds(200);
+
+        runner.StartTest();
+        runner.CancelTest();
+        Assert.Equal(TestState.Testing, runner.State);
+
+        Thread.Sleep(300);
+        runner.CancelTest();
+        Assert.Equal(TestState.Finished, runner.State);
+        Assert.Equal(schedule.TotalTestTime, runner.ElapsedTime);
+
+        runner.StartTest();
+        Assert.Equal(TestState.Testing, runner.State);
+    }
+
+    [Fact]
+    public void TimedWithIdlePeriodsIdlesTestsAndIdlesAgain()
+    {
+        var (runner, schedule, _) = Runner(ScheduleKind.TimedWithIdlePeriods);
+        schedule.TimedWithIdlePeriodTestTime = TimeSpan.FromMilliseconds(900);
+        schedule.IdlePeriodAtTheBeginning = TimeSpan.FromMilliseconds(300);
+        schedule.IdlePeriodAtTheEnd = TimeSpan.FromMilliseconds(300);
+
+        runner.StartTest();
+        Assert.Equal(TestState.FirstIdlePeriod, runner.State);
+        Assert.True(runner.IsTestInProgress);
+
+        Thread.Sleep(350);
+        runner.CancelTest();
+        Assert.Equal(TestState.Testing, runner.State);
+
+        Thread.Sleep(300);
+        runner.CancelTest();
+        Assert.Equal(TestState.SecondIdlePeriod, runner.State);
+
+        Thread.Sleep(300);
+        runner.CancelTest();
+        Assert.Equal(TestState.Finished, runner.State);
+
+        runner.StartTest();
+        Assert.Equal(TestState.FirstIdlePeriod, runner.State);
+        runner.SaveReport();
+        Assert.Equal(TestState.Cancelled, runner.State);
+    }
+
+    [Fact]
+    public void OverheatStopsOnlyATestThatIsRunning()
+    {
+        var (runner, _, _) = Runner(ScheduleKind.Infinite);
+
+        runner.StartTest("CPU Package");
+        Assert.Equal(TestState.Idle, runner.State);
+
+        runner.StartTest();
+        runner.StartTest("CPU Package");
+        Assert.Equal(TestState.Overheat, runner.State);
+        Assert.Equal("CPU Package", runner.OverheatSensorName);
+        Assert.False(runner.IsTestInProgress);
+
+        runner.StartTest();
+        Assert.Equal(TestState.Testing, runner.State);
+    }
+
+    [Fact]
+    public void TestProgramsStartAndTheirOutputIsQueuedForTheTick()
+    {
+        var process = new ProcessRunner("/bin/echo", "result 1.5", true, true);
+
+        Assert.True(process.Start());
+        process.WaitForCompletion();
+        var output = process.GetOutput();
+        string line = null;
+        for (var tries = 0; line == null && tries < 50; tries++, Thread.Sleep(20))
+            line = output.qu();
+
+        Assert.Equal("result 1.5", line);
+        Assert.Null(output.qu());
+        Assert.False(process.IsRunning());
+    }
+
+    [Fact]
+    public void ChoosingAScheduleWritesTheScheduleAndItsSetting()
+    {
+        var schedule = new TestSchedule();
+        var settings = new MemorySettings();
+        settings["RadioButton_Type"] = "Timed";
+        var totalChanges = 0;
+        schedule.PropertyChanged += (sender, e) => totalChanges += e.PropertyName == nameof(schedule.TotalTestTime) ? 1 : 0;
+
+        var choice = new ScheduleTypeViewModel(schedule, null, null, settings, null, new KeyLocalizer());
+        Assert.Equal(ScheduleKind.Timed, schedule.ScheduleType);
+        Assert.True(choice.IsTimed);
+
+        var raised = new List<string>();
+        choice.PropertyChanged += (sender, e) => raised.Add(e.PropertyName);
+        choice.IsTimedWithIdlePeriods = true;
+        Assert.Equal(ScheduleKind.TimedWithIdlePeriods, schedule.ScheduleType);
+        Assert.Equal("TimedWithIdlePeriods", settings["RadioButton_Type"]);
+        Assert.Contains(nameof(choice.IsTimed), raised);
+        Assert.Contains(nameof(choice.IsTimedWithIdlePeriods), raised);
+        Assert.Equal(2, totalChanges);
+
+        choice.IsInfinite = false;
+        Assert.Equal(ScheduleKind.TimedWithIdlePeriods, schedule.ScheduleType);
+    }
+
+    [Fact]
+    public void DurationsWriteTheScheduleAndIdlePeriodsFitTheTimedWithIdleDuration()
+    {
+        var schedule = new TestSchedule { ScheduleType = ScheduleKind.Infinite };
+        var settings = new MemorySettings();
+        settings[StringTable.Get(1344277152)] = true;
+        settings[StringTable.Get(1344277188)] = "2";
+        settings[StringTable.Get(1344277360)] = false;
+        settings[StringTable.Get(1344277127)] = "30";
+        settings[StringTable.Get(1344277284)] = "0";
+
+        new TimedTestViewModel(schedule, settings, new KeyLocalizer());
+        var withIdle = new TestScheduleViewModel(schedule, settings, new KeyLocalizer());
+        Assert.Equal(TimeSpan.FromHours(2), schedule.TimedTestTime);
+        Assert.Equal(TimeSpan.FromMinutes(30), schedule.TimedWithIdlePeriodTestTime);
+
+        // 20 + 20 minutes of idle do not fit a 30-minute run, whatever the selected schedule.
+        withIdle.IdlePeriods = "20";
+        Assert.Equal(TimeSpan.FromMinutes(5), schedule.IdlePeriodAtTheBeginning);
+        Assert.Equal(TimeSpan.FromMinutes(5), schedule.IdlePeriodAtTheEnd);
+        Assert.Equal("5", settings[StringTable.Get(1344277284)]);
+
+        withIdle.TestDuration = "3";
+        Assert.Equal(TimeSpan.FromMinutes(5), schedule.TimedWithIdlePeriodTestTime);
+        Assert.Equal(TimeSpan.FromMinutes(1), schedule.IdlePeriodAtTheBeginning);
+    }
+
+    [Fact]
+    public void CpuOptionsReachTheCpuTest()
+    {
+        Device.Input(Device.Machine);
+        var test = new StressTestRunner();
+        var settings = new MemorySettings();
+        var options = new StressTestSettingsViewModel(test, Device.Sensors(new ManualClock()), settings, new KeyLocalizer());
+
+        options.ThreadCount = "4";
+        Assert.Equal(4, test.ThreadCount);
+        Assert.Equal(4 * 224, test.Memory);
+        options.ThreadCount = StringTable.baa(1344283121);
+        Assert.Equal(16, test.ThreadCount);
+        options.SelectedTestMode = StringTable.baa(1344302015);
+        Assert.Equal(TestMode.SmallData, test.TestMode);
+        Assert.Equal(StringTable.baa(1344302015), settings[StringTable.baa(1344277715)]);
+        Assert.Same(test, options.Test);
+    }
+
+    [Fact]
+    public void LinpackOptionsReachTheLinpackTest()
+    {
+        Device.Input(Device.Machine);
+        var sensors = Device.Sensors(new ManualClock());
+        var test = new BenchmarkRunner(new ManualClock(), sensors);
+        var settings = new MemorySettings();
+        settings[StringTable.baa(1344277689)] = StringTable.baa(1344299370);
+        settings[StringTable.baa(1344277633)] = false;
+        settings[StringTable.baa(1344277857)] = "1024";
+        string changed = null;
+        test.PropertyChanged += (sender, e) => changed = e.PropertyName;
+
+        var options = new SystemSettingsViewModel(test, settings, sensors, new KeyLocalizer());
+        Assert.Equal(RuntimeTarget.v2012, test.Version);
+        Assert.Equal(1024, test.Memory);
+        Assert.Equal(nameof(test.Memory), changed);
+
+        options.UseLogicalCores = true;
+        options.MemoryMb = "2048";
+        Assert.True(test.UseLogicalCores);
+        Assert.Equal(2048, test.Memory);
+        Assert.Equal("2048", settings[StringTable.baa(1344277857)]);
+    }
+
+    [Fact]
+    public void GpuOptionsReachTheGpuTest()
+    {
+        Device.Input(Device.Machine);
+        var test = new FileStore();
+        var settings = new MemorySettings();
+        settings[StringTable.baa(1344277769)] = true;
+        settings[StringTable.baa(1344277791)] = false;
+        settings[StringTable.baa(1344277795)] = "1920x1080";
+        settings[StringTable.baa(1344278009)] = "3";
+        settings[StringTable.baa(1344277848)] = 0;
+        settings[StringTable.baa(1344277957)] = "60";
+
+        var options = new GraphicsSettingsViewModel(test, Device.Sensors(new ManualClock()), settings, new KeyLocalizer());
+        Assert.True(test.IsFullScreen);
+        Assert.Equal((1920, 1080), (test.ResX, test.ResY));
+        Assert.Equal(3, test.ShaderComplexity);
+
+        options.SelectedResolution = "800x600";
+        options.FpsLimit = "1500";
+        Assert.Equal((800, 600), (test.ResX, test.ResY));
+        Assert.Equal(999, test.FpsLimit);
+        Assert.Equal("999", settings[StringTable.baa(1344277957)]);
+    }
+
+    [Fact]
+    public void PowerSupplyOptionsReachThePowerSupplyTest()
+    {
+        Device.Input(Device.Machine);
+        var test = new PowerSupplyTest();
+        var options = new SmbiosReader(test, Device.Sensors(new ManualClock()), new SettingsStore(), new KeyLocalizer());
+
+        options.SelectedResolution = "1280x720";
+        options.IsFullScreen = true;
+        options.SelectedInstructionSet = "NoAvx";
+        Assert.Equal((1280, 720), (test.ResX, test.ResY));
+        Assert.True(test.IsFullScreen);
+        Assert.Equal(AvxSupport.NoAvx, test.CpuOcctInstructionSet);
+    }
+
+    /// <summary>The power supply test runs both stress programs, which need Windows; its options are what is checked.</summary>
+    private sealed class PowerSupplyTest : IThemeProvider
+    {
+        public bool IsFullScreen { get; set; }
+        public int ResX { get; set; }
+        public int ResY { get; set; }
+        public int GraphicCardId { get; set; }
+        public AvxSupport CpuOcctInstructionSet { get; set; }
+        public void UpdateSensors(List<SensorReading> readings) { }
+        public void Start() { }
+        public void Stop() { }
+        public bool IsRunning => false;
+        public bool IsCrashed => false;
+        public int Errors => 0;
+        public event PropertyChangedEventHandler PropertyChanged;
+    }
+}
