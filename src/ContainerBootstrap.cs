@@ -44,7 +44,7 @@ public static class ContainerBootstrap
         container.Register<ILinkCardViewModel, LinkCardViewModel>(Lifestyle.Singleton);
         container.Register<IAboutTexts, LicenseViewModel>(Lifestyle.Singleton);
         container.Register<AboutViewModelBase, AboutViewModel>(Lifestyle.Singleton);
-        container.Register<IWaitingViewModel, WaitingViewModel>(Lifestyle.Singleton);
+        container.Register<IWaitingViewModel, CountdownViewModel>(Lifestyle.Singleton);
         container.Register<ISettingsViewModel, SettingsViewModel>(Lifestyle.Singleton);
         container.Register<ICpuOcctSummaryViewModel, CpuLandaraSummaryViewModel>(Lifestyle.Singleton);
         container.Register<IThreadInfoViewModel, SystemInfoViewModel>(Lifestyle.Singleton);

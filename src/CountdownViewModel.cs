@@ -263,11 +263,13 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     }
 
     /// <summary>
-    /// Opens the link that the view passes as the command parameter in the default browser.
+    /// Opens the link that the view passes as the command parameter in the default browser; with
+    /// no link there is nothing to open.
     /// </summary>
     internal void OpenBrowser(object link)
     {
-      System.Diagnostics.Process.Start((string) link);
+      if (link is string address)
+        System.Diagnostics.Process.Start(address);
     }
   }
 }

@@ -67,6 +67,8 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 		// IsLoading stays true while the property setters below write the values they have just
 		// read back into settings.
 		this.IsLoading = true;
+		// The title is the one by which a second start finds this window.
+		Title = StringTable.Get(1344278400);
 		TestAggregatorUserControlViewModel = testAggregatorUserControlViewModel;
 		TestScheduleUserControlViewModel = testScheduleUserControlViewModel;
 		UsageAggregatorUserControlViewModel = usageAggregatorUserControlViewModel;

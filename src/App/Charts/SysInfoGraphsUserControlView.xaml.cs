@@ -3,40 +3,11 @@ using System.Windows.Controls;
 
 namespace App.Charts
 {
-    public sealed class DelegateHostView : UserControl, System.Windows.Markup.IComponentConnector
+    public sealed partial class DelegateHostView : UserControl
     {
         public DelegateHostView()
         {
             InitializeComponent();
-        }
-
-        private bool contentLoaded;
-
-        [System.Diagnostics.DebuggerNonUserCode]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        public void InitializeComponent()
-        {
-            if (!contentLoaded)
-            {
-                contentLoaded = true;
-                var resourceLocator = new System.Uri(StringTable.baa(1344281202), System.UriKind.Relative);
-                Application.LoadComponent(this, resourceLocator);
-            }
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        internal System.Delegate CreateHandler(System.Type delegateType, string handler)
-        {
-            return System.Delegate.CreateDelegate(delegateType, this, handler);
-        }
-
-        [System.Diagnostics.DebuggerNonUserCode]
-        [System.CodeDom.Compiler.GeneratedCode("PresentationBuildTasks", "4.0.0.0")]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Never)]
-        void System.Windows.Markup.IComponentConnector.Connect(int connectionId, object target)
-        {
-            contentLoaded = true;
         }
     }
 }
