@@ -112,7 +112,7 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     public string MaxValueStr => _formatter(MaxValue);
 
     /// <summary>
-    /// Because GetMemory always returns zero, this is always Collapsed.
+    /// Visible when the device reports a reading for the sensor; the CPU and GPU gauges report none.
     /// </summary>
     public System.Windows.Visibility IsValueAvailable => Sensor.GetMemory() > 0 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 

@@ -32,13 +32,13 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
       // State property change.
       this.machine = new StateMachine<TestState, TestTrigger> (new Func<TestState> (this.GetState), new Action<TestState> (this.SetState));
       // Where a state has two PermitIf guards on the same trigger, the guards are exact
-      // complements, so only one can match; Stop-and-go starts with an idle period, every other
-      // schedule goes straight to testing.
+      // complements, so only one can match; timed with idle periods starts with an idle period,
+      // every other schedule goes straight to testing.
       this.machine.Configure (TestState.Idle).OnEntry (this.OnIdleEntry).PermitIf (TestTrigger.StartPressed, TestState.FirstIdlePeriod, this.CanStartWithIdle).PermitIf (TestTrigger.StartPressed, TestState.Testing, this.CanStartWithTesting).Ignore (TestTrigger.TimerExpired).Ignore (TestTrigger.StopPressed).Ignore (TestTrigger.CrashDetected).Ignore (TestTrigger.OverheatDetected).OnExit (this.RestartClock);
       this.machine.Configure (TestState.FirstIdlePeriod).OnEntry (this.OnFirstIdleEntry).PermitIf (TestTrigger.TimerExpired, TestState.Testing, this.IsFirstIdleOver).IgnoreIf (TestTrigger.TimerExpired, this.IsFirstIdleRunning).Permit (TestTrigger.StopPressed, TestState.Cancelled).Ignore (TestTrigger.StartPressed).Ignore (TestTrigger.CrashDetected).Ignore (TestTrigger.OverheatDetected);
-      // The TimerExpired guards cover three schedule kinds: stop-and-go moves to the second idle
-      // period, sinus-wave stop-and-go moves straight to Finished, and continuous sinus wave only
-      // ignores it, so it ends only through stop, crash or overheat.
+      // The TimerExpired guards cover three schedule kinds: timed with idle periods moves to the
+      // second idle period, timed moves straight to Finished, and infinite only ignores it, so it
+      // ends only through stop, crash or overheat.
       this.machine.Configure (TestState.Testing).OnEntry (this.OnTestingEntry).OnExit (this.OnTestingExit).PermitIf (TestTrigger.TimerExpired, TestState.SecondIdlePeriod, this.IsTestingOverBeforeIdle).IgnoreIf (TestTrigger.TimerExpired, this.IsTestingRunningBeforeIdle).PermitIf (TestTrigger.TimerExpired, TestState.Finished, this.IsTestingOver).IgnoreIf (TestTrigger.TimerExpired, this.IsTestingRunning).IgnoreIf (TestTrigger.TimerExpired, this.IsContinuous).Permit (TestTrigger.StopPressed, TestState.Cancelled).Permit (TestTrigger.CrashDetected, TestState.Crashed).Permit (TestTrigger.OverheatDetected, TestState.Overheat).Ignore (TestTrigger.StartPressed);
       this.machine.Configure (TestState.SecondIdlePeriod).OnEntry (this.OnSecondIdleEntry).PermitIf (TestTrigger.TimerExpired, TestState.Finished, this.IsSecondIdleOver).IgnoreIf (TestTrigger.TimerExpired, this.IsSecondIdleRunning).Permit (TestTrigger.StopPressed, TestState.Cancelled).Ignore (TestTrigger.StartPressed).Ignore (TestTrigger.CrashDetected).Ignore (TestTrigger.OverheatDetected);
       // In these states, leaving resets the stopwatch, so each new run measures elapsed time from
@@ -95,7 +95,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     public TimeSpan ElapsedTime {
       get => this.elapsedTime;
       private set {
-        // In the two stop-and-go schedules, once the stored time is past the total it is clamped
+        // In the two timed schedules, once the stored time is past the total it is clamped
         // back to the total and the incoming value is dropped.
         if (this.Schedule.ScheduleType == ScheduleKind.TimedWithIdlePeriods || this.Schedule.ScheduleType == ScheduleKind.Timed) {
           if (this.elapsedTime > this.Schedule.TotalTestTime) {
