@@ -62,13 +62,14 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 	private ICommand m_testCommand;
 	private readonly AutoStartService m_externalActionHandler;
 	private bool m_IsLoading;
-	public MainViewModel(ITestSelectionViewModel testAggregatorUserControlViewModel, ITestScheduleViewModel testScheduleUserControlViewModel, ISysInfoViewModel sysInfoUserControlViewModel, CardViewModelBase usageAggregatorUserControlViewModel, ITestProgressViewModel testProgressUserControlViewModel, IErrorStatus testStatusUserControlViewModel, ITestRunner testRunner, ITestSummaryViewModel testSummaryUserControlViewModel, SettingsStore2 settings, IReportFileStore testReportProvider, ITestReportViewModel testReportUserControlViewModel, IWaitingViewModel waitingUserControlViewModel, AutoStartService externalActionHandler, ISettingsViewModel settingsUserControlViewModel, ILocalizer strings, IAboutTexts aboutUserControlViewModel, AboutViewModelBase versionUpdateUserControlViewModel, ApplicationState applicationContext)
+	public MainViewModel(ITestSelectionViewModel testAggregatorUserControlViewModel, ITestScheduleViewModel testScheduleUserControlViewModel, ISysInfoViewModel sysInfoUserControlViewModel, CardViewModelBase usageAggregatorUserControlViewModel, ITestProgressViewModel testProgressUserControlViewModel, IErrorStatus testStatusUserControlViewModel, ITestRunner testRunner, ITestSummaryViewModel testSummaryUserControlViewModel, SettingsStore2 settings, IReportFileStore testReportProvider, ITestReportViewModel testReportUserControlViewModel, IWaitingViewModel waitingUserControlViewModel, AutoStartService externalActionHandler, ISettingsViewModel settingsUserControlViewModel, ILocalizer strings, IAboutTexts aboutUserControlViewModel, AboutViewModelBase versionUpdateUserControlViewModel, ApplicationState applicationContext, SystemInfoModel sysInfo)
 	{
 		// IsLoading stays true while the property setters below write the values they have just
 		// read back into settings.
 		this.IsLoading = true;
 		// The title is the one by which a second start finds this window.
 		Title = StringTable.Get(1344278400);
+		SysInfo = sysInfo;
 		TestAggregatorUserControlViewModel = testAggregatorUserControlViewModel;
 		TestScheduleUserControlViewModel = testScheduleUserControlViewModel;
 		UsageAggregatorUserControlViewModel = usageAggregatorUserControlViewModel;
