@@ -46,13 +46,13 @@ public class TestRunTests
     public void TimedRunEndsOnTimeWithTheTotalAsItsTime()
     {
         var (runner, schedule, _) = Runner(ScheduleKind.Timed);
-        schedule.TimedTestTime = TimeSpan.FromMilliseconds(200);
+        schedule.TimedTestTime = TimeSpan.FromMilliseconds(800);
 
         runner.StartTest();
         runner.CancelTest();
         Assert.Equal(TestState.Testing, runner.State);
 
-        Thread.Sleep(300);
+        Thread.Sleep(900);
         runner.CancelTest();
         Assert.Equal(TestState.Finished, runner.State);
         Assert.Equal(schedule.TotalTestTime, runner.ElapsedTime);
