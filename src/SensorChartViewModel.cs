@@ -114,7 +114,7 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     /// <summary>
     /// Visible when the device reports a reading for the sensor; the CPU and GPU gauges report none.
     /// </summary>
-    public System.Windows.Visibility IsValueAvailable => Sensor.GetMemory() > 0 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+    public System.Windows.Visibility IsValueAvailable => PolledEnabled ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
     /// <summary>
     /// Whether the device reports a reading for the sensor.
@@ -163,9 +163,11 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
         }
     }
 
+    /// <summary>
+    /// Takes the sensor's reading; the hardware model reads the device on each tick.
+    /// </summary>
     public void UpdateFromSensor()
     {
-        Sensor.Update();
         CurrentValue = Sensor.Value;
     }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading.Tasks;
 
 /// <summary>
@@ -29,6 +30,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
   private readonly IDeviceScanner deviceScanner;
   private readonly ILogSink logSink;
   private readonly DxAdapterInfo dxAdapterInfo;
+  private readonly List<GaugeValue> allSensors;
   private PropertyChangedEventHandler propertyChanged;
 
   [MethodTrace]
@@ -53,6 +55,14 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     this.clockSensors = this.CreateSensors(61440);
     this.usageSensors = this.CreateSensors(57344);
     this.powerSensors = this.CreateSensors(20480);
+    // Every sensor that the model hands out, the processor, graphics card and memory gauges
+    // included, so that one refresh reads them all.
+    this.allSensors = new[] { this.temperatureSensors, this.voltageSensors, this.fanSensors, this.clockSensors, this.usageSensors, this.powerSensors }
+      .SelectMany(sensors => sensors)
+      .Concat(new[] { cpuInfo.LoadGauge, cpuInfo.CounterAGauge, cpuInfo.CounterBGauge, cpuInfo.CounterCGauge, cpuInfo.FrequencyGauge })
+      .Concat(new[] { gpuInfo.LoadGauge, gpuInfo.SecondaryLoadGauge, gpuInfo.PowerGauge, gpuInfo.MemoryUsageGauge, gpuInfo.TemperatureGauge })
+      .Concat(new[] { logSink.GetUsedMemorySensor() })
+      .ToList();
     // Refresh runs only after all six lists exist, so listeners notified here see complete lists.
     this.RefreshSensors();
     // Subscribing last means a state change cannot trigger a refresh before construction has
@@ -118,10 +128,9 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
   [MethodTrace]
   public void RefreshSensors()
   {
-    // Every sensor of the six lists reads the device again.
-    foreach (List<GaugeValue> sensors in new[] { this.temperatureSensors, this.voltageSensors, this.fanSensors, this.clockSensors, this.usageSensors, this.powerSensors })
-      sensors.ForEach(sensor => sensor.Update());
+    // The memory figures are read first, since the used-memory gauge is computed from them.
     this.MemorySysInfo.qe();
+    this.allSensors.ForEach(sensor => sensor.Update());
     // An empty property name tells WPF bindings that every property on this object may have
     // changed.
     this.NotifyPropertyChanged(string.Empty);
