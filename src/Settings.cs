@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Specialized;
 using System.Configuration;
 
 namespace BRIRORA.Properties
@@ -8,6 +10,53 @@ namespace BRIRORA.Properties
     internal sealed class Settings : ApplicationSettingsBase
     {
         public static Settings Default { get; } = (Settings)Synchronized(new Settings());
+
+        /// <summary>
+        /// Declares the settings that the program reads under hidden names, through the same calls
+        /// as their readers.
+        /// </summary>
+        public Settings()
+        {
+            Declare(StringTable.Get(1344277483), typeof(StringCollection), null);
+            Declare(StringTable.Get(1344277046), typeof(StringCollection), null);
+            Declare(StringTable.Get(1344277010), typeof(StringCollection), null);
+            Declare(StringTable.Get(1344277242), typeof(StringCollection), null);
+            Declare(StringTable.Get(1344277152), typeof(bool), "False");
+            Declare(StringTable.Get(1344277188), typeof(string), "60");
+            Declare(StringTable.Get(1344277360), typeof(bool), "False");
+            Declare(StringTable.Get(1344277127), typeof(string), "60");
+            Declare(StringTable.Get(1344277284), typeof(string), "0");
+            Declare(StringTable.baa(1344277032), typeof(int), "0");
+            Declare(StringTable.baa(1344277715), typeof(string), StringTable.baa(1344301160));
+            Declare(StringTable.baa(1344276577), typeof(string), StringTable.baa(1344283121));
+            Declare(StringTable.baa(1344277704), typeof(string), StringTable.baa(1344283121));
+            Declare(StringTable.baa(1344277689), typeof(string), StringTable.baa(1344302507));
+            Declare(StringTable.baa(1344277633), typeof(bool), "False");
+            Declare(StringTable.baa(1344277857), typeof(string), "1024");
+            Declare(StringTable.baa(1344277769), typeof(bool), "False");
+            Declare(StringTable.baa(1344277791), typeof(bool), "False");
+            Declare(StringTable.baa(1344277795), typeof(string), "800x600");
+            Declare(StringTable.baa(1344278009), typeof(string), StringTable.baa(1344274757));
+            Declare(StringTable.baa(1344277848), typeof(int), "0");
+            Declare(StringTable.baa(1344277957), typeof(string), "0");
+        }
+
+        /// <summary>
+        /// Adds a user setting as a copy of a declared one, so the provider and scope come with it;
+        /// a name that is already declared keeps its declaration.
+        /// </summary>
+        private void Declare(string name, Type type, string defaultValue)
+        {
+            if (Properties[name] != null)
+                return;
+            Properties.Add(new SettingsProperty(Properties[nameof(CurrentLanguage)])
+            {
+                Name = name,
+                PropertyType = type,
+                DefaultValue = defaultValue,
+                SerializeAs = type == typeof(StringCollection) ? SettingsSerializeAs.Xml : SettingsSerializeAs.String
+            });
+        }
 
         [UserScopedSetting]
         [DefaultSettingValue("False")]

@@ -1,10 +1,40 @@
 using System;
 using System.ComponentModel;
+using System.Configuration;
 using System.Threading;
+using App.Charts;
 using Xunit;
 
 public class CoreServicesTests
 {
+    [Fact]
+    public void StartBuildsTheViewModelsThatReadSettingsUnderHiddenNamesAndTheirChangesAreKept()
+    {
+        Device.Input(Device.Machine);
+        SettingsStore2 store = new SettingsStore();
+        var localizer = new KeyLocalizer();
+        var sensors = Device.Sensors(new ManualClock());
+        var schedule = new TestSchedule();
+
+        var timed = new TimedTestViewModel(schedule, store, localizer);
+        new TestScheduleViewModel(schedule, store, localizer);
+        new StressTestSettingsViewModel(new StressTestRunner(), sensors, store, localizer);
+        var linpack = new SystemSettingsViewModel(new BenchmarkRunner(new ManualClock(), sensors), store, sensors, localizer);
+        new GraphicsSettingsViewModel(new GpuTest(), sensors, store, localizer);
+        var monitor = new SysInfoMonitorViewModel(null, null, null, null, null, null, null, null, new SensorTrackers(), store, localizer);
+
+        timed.IsTestDurationInHours = true;
+        linpack.MemoryMb = "512";
+        monitor.SelectedMonitoringIndex = 2;
+        store.SaveSettings();
+        var settings = (ApplicationSettingsBase)typeof(SettingsStore).Assembly.GetType("BRIRORA.Properties.Settings").GetProperty("Default").GetValue(null);
+        settings.Reload();
+
+        Assert.Equal(true, store[StringTable.Get(1344277152)]);
+        Assert.Equal("512", store[StringTable.baa(1344277857)]);
+        Assert.Equal(2, store[StringTable.baa(1344277032)]);
+    }
+
     [Fact]
     public void TickReachesASubscriberOffTheCallingThreadUntilSaved()
     {

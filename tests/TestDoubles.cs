@@ -4,6 +4,9 @@ using System.ComponentModel;
 using System.IO;
 using System.Runtime.InteropServices;
 
+// The device stand-in's input and the program's settings are shared by the whole process.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 /// <summary>A tick that only the test raises.</summary>
 sealed class ManualClock : ApplicationState
 {
@@ -18,22 +21,57 @@ sealed class ManualClock : ApplicationState
     public void Tick() => tick?.Invoke(this, new EmptyEventArgs());
 }
 
-/// <summary>Settings held in memory; the hidden setting names are filled by the test.</summary>
-sealed class MemorySettings : SettingsStore2
+/// <summary>The GPU 3D test's options; the test itself maps Windows shared memory in its constructor.</summary>
+sealed class GpuTest : DisplayInfo
 {
-    public readonly Dictionary<string, object> Values = new Dictionary<string, object>();
+    public bool IsFullScreen { get; set; }
+    public bool IsErrorDetection { get; set; }
+    public int ResX { get; set; }
+    public int ResY { get; set; }
+    public int GraphicCardId { get; set; }
+    public bool IsMemoryUsageForced { get; set; }
+    public int MemoryToUse { get; set; }
+    public int FpsLimit { get; set; }
+    public int ShaderComplexity { get; set; }
+    public void SetSensorValues(List<SensorReading> readings) { }
+    public void Start() { }
+    public void Stop() { }
+    public bool IsRunning => false;
+    public bool IsCrashed => false;
+    public int Errors => 0;
+    public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
+}
 
-    public object this[string name]
-    {
-        get => Values.TryGetValue(name, out var value) ? value : null;
-        set => Values[name] = value;
-    }
-
-    public object GetDefaultValue(string name) => null;
-
-    public void SaveSettings()
-    {
-    }
+/// <summary>The sensor monitor's alert settings; its trackers build WPF brushes.</summary>
+sealed class SensorTrackers : ISensorTrackersViewModel
+{
+    public double TemperatureAlertValue { get; set; }
+    public bool IsTemperatureAlertValueEnabled { get; set; }
+    public void ApplyAlertSettings() { }
+    public SensorChartViewModel CpuUsageTracker => null;
+    public SensorChartViewModel CpuTemperatureTracker => null;
+    public SensorChartViewModel CpuVoltageTracker => null;
+    public SensorChartViewModel CpuPowerTracker => null;
+    public SensorChartViewModel CpuFrequencyTracker => null;
+    public SensorChartViewModel GpuUsageTracker => null;
+    public SensorChartViewModel GpuTemperatureTracker => null;
+    public SensorChartViewModel GpuVoltageTracker => null;
+    public SensorChartViewModel GpuPowerTracker => null;
+    public SensorChartViewModel GpuFrequencyTracker => null;
+    public SensorChartViewModel MemoryUsedTracker => null;
+    public TrackerChartViewModel TemperatureSensorTrackerCollection => null;
+    public TrackerChartViewModel VoltageSensorTrackerCollection => null;
+    public TrackerChartViewModel FanSensorTrackerCollection => null;
+    public TrackerChartViewModel PowerSensorTrackerCollection => null;
+    public TrackerChartViewModel FrequencySensorTrackerCollection => null;
+    public Func<double, string> TemperatureFormatter => null;
+    public Func<double, string> VoltageFormatter => null;
+    public Func<double, string> PowerFormatter => null;
+    public Func<double, string> FanFormatter => null;
+    public Func<double, string> UsageFormatter => null;
+    public Func<double, string> MemoryUsageFormatter => null;
+    public Func<double, string> FrequencyFormatter => null;
+    public event PropertyChangedEventHandler PropertyChanged { add { } remove { } }
 }
 
 /// <summary>Answers every text key with the key itself.</summary>

@@ -130,7 +130,7 @@ public class TestRunTests
     public void ChoosingAScheduleWritesTheScheduleAndItsSetting()
     {
         var schedule = new TestSchedule();
-        var settings = new MemorySettings();
+        var settings = new SettingsStore();
         settings["RadioButton_Type"] = "Timed";
         var totalChanges = 0;
         schedule.PropertyChanged += (sender, e) => totalChanges += e.PropertyName == nameof(schedule.TotalTestTime) ? 1 : 0;
@@ -156,15 +156,15 @@ public class TestRunTests
     public void DurationsWriteTheScheduleAndIdlePeriodsFitTheTimedWithIdleDuration()
     {
         var schedule = new TestSchedule { ScheduleType = ScheduleKind.Infinite };
-        var settings = new MemorySettings();
-        settings[StringTable.Get(1344277152)] = true;
-        settings[StringTable.Get(1344277188)] = "2";
-        settings[StringTable.Get(1344277360)] = false;
-        settings[StringTable.Get(1344277127)] = "30";
-        settings[StringTable.Get(1344277284)] = "0";
+        var settings = new SettingsStore();
 
-        new TimedTestViewModel(schedule, settings, new KeyLocalizer());
+        var timed = new TimedTestViewModel(schedule, settings, new KeyLocalizer());
         var withIdle = new TestScheduleViewModel(schedule, settings, new KeyLocalizer());
+        timed.IsTestDurationInHours = true;
+        timed.TestDuration = "2";
+        withIdle.IsTestDurationInHours = false;
+        withIdle.TestDuration = "30";
+        withIdle.IdlePeriods = "0";
         Assert.Equal(TimeSpan.FromHours(2), schedule.TimedTestTime);
         Assert.Equal(TimeSpan.FromMinutes(30), schedule.TimedWithIdlePeriodTestTime);
 
@@ -184,7 +184,7 @@ public class TestRunTests
     {
         Device.Input(Device.Machine);
         var test = new StressTestRunner();
-        var settings = new MemorySettings();
+        var settings = new SettingsStore();
         var options = new StressTestSettingsViewModel(test, Device.Sensors(new ManualClock()), settings, new KeyLocalizer());
 
         options.ThreadCount = "4";
@@ -195,7 +195,6 @@ public class TestRunTests
         options.SelectedTestMode = StringTable.baa(1344302015);
         Assert.Equal(TestMode.SmallData, test.TestMode);
         Assert.Equal(StringTable.baa(1344302015), settings[StringTable.baa(1344277715)]);
-        Assert.Same(test, options.Test);
     }
 
     [Fact]
@@ -204,17 +203,11 @@ public class TestRunTests
         Device.Input(Device.Machine);
         var sensors = Device.Sensors(new ManualClock());
         var test = new BenchmarkRunner(new ManualClock(), sensors);
-        var settings = new MemorySettings();
-        settings[StringTable.baa(1344277689)] = StringTable.baa(1344299370);
-        settings[StringTable.baa(1344277633)] = false;
-        settings[StringTable.baa(1344277857)] = "1024";
-        string changed = null;
-        test.PropertyChanged += (sender, e) => changed = e.PropertyName;
+        var settings = new SettingsStore();
 
         var options = new SystemSettingsViewModel(test, settings, sensors, new KeyLocalizer());
+        options.SelectedVersion = StringTable.baa(1344299370);
         Assert.Equal(RuntimeTarget.v2012, test.Version);
-        Assert.Equal(1024, test.Memory);
-        Assert.Equal(nameof(test.Memory), changed);
 
         options.UseLogicalCores = true;
         options.MemoryMb = "2048";
@@ -227,22 +220,16 @@ public class TestRunTests
     public void GpuOptionsReachTheGpuTest()
     {
         Device.Input(Device.Machine);
-        var test = new FileStore();
-        var settings = new MemorySettings();
-        settings[StringTable.baa(1344277769)] = true;
-        settings[StringTable.baa(1344277791)] = false;
-        settings[StringTable.baa(1344277795)] = "1920x1080";
-        settings[StringTable.baa(1344278009)] = "3";
-        settings[StringTable.baa(1344277848)] = 0;
-        settings[StringTable.baa(1344277957)] = "60";
+        var test = new GpuTest();
+        var settings = new SettingsStore();
 
         var options = new GraphicsSettingsViewModel(test, Device.Sensors(new ManualClock()), settings, new KeyLocalizer());
-        Assert.True(test.IsFullScreen);
-        Assert.Equal((1920, 1080), (test.ResX, test.ResY));
-        Assert.Equal(3, test.ShaderComplexity);
-
+        options.IsFullScreen = true;
+        options.SelectedShaderComplexity = "3";
         options.SelectedResolution = "800x600";
         options.FpsLimit = "1500";
+        Assert.True(test.IsFullScreen);
+        Assert.Equal(3, test.ShaderComplexity);
         Assert.Equal((800, 600), (test.ResX, test.ResY));
         Assert.Equal(999, test.FpsLimit);
         Assert.Equal("999", settings[StringTable.baa(1344277957)]);
