@@ -61,9 +61,8 @@ public sealed class AboutHost : IPowerGraphViewModel, INotifyPropertyChanged
 
     private void OnSensorTrackersChanged(object sender, PropertyChangedEventArgs e)
     {
-        // This string must match the trackers' property name exactly. If it is renamed, the card
-        // stops refreshing and nothing reports it.
-        if (e.PropertyName == "SelectedTestViewModel")
+        // Compared with the same call that the trackers raise the power collection's change through.
+        if (e.PropertyName == StringTable.Get(1344300110))
         {
             RaisePropertyChanged(nameof(IsVisible));
             RaisePropertyChanged(nameof(SensorCollection));

@@ -90,12 +90,12 @@ public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
     {
         // An empty name means every property changed, so the count is copied then too. A State
         // change only refreshes bindings and does not re-read Errors.
-        if (e.PropertyName == nameof(ITestRunner.Errors) || e.PropertyName == string.Empty)
+        if (e.PropertyName == StringTable.baa(1344278055U) || e.PropertyName == string.Empty)
         {
             Errors = m_testResultsViewModel.Errors;
         }
 
-        if (e.PropertyName == nameof(ITestRunner.State))
+        if (e.PropertyName == StringTable.baa(1344278059U))
         {
             RaisePropertyChanged(string.Empty); // UpdateAll
         }

@@ -73,7 +73,7 @@ public sealed class TestSchedule : ScheduleConfig, INotifyPropertyChanged
         set
         {
             _scheduleType = value;
-            RaisePropertyChanged(nameof(ScheduleType));
+            RaisePropertyChanged(StringTable.Get(1344286284));
             RaisePropertyChanged(nameof(TotalTestTime));
         }
     }

@@ -132,12 +132,11 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     }
     
     /// <summary>
-    /// Only ElapsedTime changes are handled; they mark a run starting or a stop/rewind of the
-    /// elapsed clock.
+    /// Only changes of the in-progress flag are handled; they mark a run starting or stopping.
     /// </summary>
     private void OnTestViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName != nameof(_testViewModel.ElapsedTime))
+        if (e.PropertyName != StringTable.baa(1344278082U))
             return;
 
         // On start the previous run is discarded and the chart restarts at X = 0 with the latest

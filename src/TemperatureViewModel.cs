@@ -74,8 +74,9 @@ public sealed class TemperatureViewModel : ITemperatureGraphViewModel, System.Co
 
     private void OnTrackersPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
-        // Only the "Temperature" change touches this graph; other tracker changes are ignored.
-        if (e.PropertyName == "Temperature")
+        // Only the temperature collection's change touches this graph; other tracker changes are
+        // ignored.
+        if (e.PropertyName == StringTable.Get(1344301009))
         {
             this.RaisePropertyChanged("SensorCollection");
             // IsVisible depends on SensorCollection.IsActive, so it must be raised along with the

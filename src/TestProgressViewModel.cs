@@ -216,29 +216,31 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
         // thread. If the application is shutting down (no Current), the event is dropped.
         Application.Current?.Dispatcher.Invoke(() =>
         {
-            switch (e.PropertyName)
+            // The runner raises its changes through the string table, so they are compared with
+            // the same calls.
+            if (e.PropertyName == StringTable.baa(1344278066U))
             {
-                case nameof(ITestRunner.ElapsedTime):
-                    Elapsed = _mValues.ElapsedTime;
-                    break;
-                case nameof(ITestRunner.IsTestInProgress):
-                    IsBusyAnimated = _mValues.IsTestInProgress;
-                    // The accent turns red while a CPU test runs with AVX instructions.
-                    CurrentColor = _mValues.Test is CpuTestBase cpuTest && cpuTest.InstructionSet != AvxSupport.NoAvx
-                        ? _avxColor
-                        : _nonAvxColor;
-                    RaisePropertyChanged(nameof(IsInfiniteTestInProgressVisibility));
-                    RaisePropertyChanged(nameof(IsTimedTestInProgressVisibility));
-                    RaisePropertyChanged(nameof(IsFinishedVisibility));
-                    RaisePropertyChanged(nameof(Max));
-                    RaisePropertyChanged(nameof(TotalTestTime));
-                    RaisePropertyChanged(nameof(TotalTestTimeSeconds));
-                    break;
-                case nameof(ITestRunner.State):
-                    RaisePropertyChanged(nameof(State));
-                    RaisePropertyChanged(nameof(OverheatSensorName));
-                    RaisePropertyChanged(nameof(OverheatSensorNameVisibility));
-                    break;
+                Elapsed = _mValues.ElapsedTime;
+            }
+            else if (e.PropertyName == StringTable.baa(1344278082U))
+            {
+                IsBusyAnimated = _mValues.IsTestInProgress;
+                // The accent turns red while a CPU test runs with AVX instructions.
+                CurrentColor = _mValues.Test is CpuTestBase cpuTest && cpuTest.InstructionSet != AvxSupport.NoAvx
+                    ? _avxColor
+                    : _nonAvxColor;
+                RaisePropertyChanged(nameof(IsInfiniteTestInProgressVisibility));
+                RaisePropertyChanged(nameof(IsTimedTestInProgressVisibility));
+                RaisePropertyChanged(nameof(IsFinishedVisibility));
+                RaisePropertyChanged(nameof(Max));
+                RaisePropertyChanged(nameof(TotalTestTime));
+                RaisePropertyChanged(nameof(TotalTestTimeSeconds));
+            }
+            else if (e.PropertyName == StringTable.baa(1344278059U))
+            {
+                RaisePropertyChanged(nameof(State));
+                RaisePropertyChanged(nameof(OverheatSensorName));
+                RaisePropertyChanged(nameof(OverheatSensorNameVisibility));
             }
         });
     }

@@ -31,12 +31,12 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
         {
             // Days are folded into hours so runs longer than a day keep counting. For example, 1
             // day 3 h 5 m shows as "27h5m", and seconds are dropped.
-            int elapsedHours = _displayLogic.ElapsedTime.Days * 24 + _displayLogic.ElapsedTime.Hours;
-            return $"{elapsedHours}h{_displayLogic.ElapsedTime.Minutes}m";
+            int elapsedHours = _testLogic.TotalTestTime.Days * 24 + _testLogic.TotalTestTime.Hours;
+            return $"{elapsedHours}h{_testLogic.TotalTestTime.Minutes}m";
         }
     }
 
-    public string Errors => $"{ _displayLogic.Errors} ({ _monitoringLogic["ErrorsLabel"]}";
+    public string Errors => $"{ _displayLogic.Errors} ({ _monitoringLogic["ErrorsLabel"]})";
     /// <summary>
     /// Shows minutes and seconds only, so an idle period of an hour or more loses its hours.
     /// </summary>
@@ -54,13 +54,9 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
 
     private void _displayLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(_displayLogic.Errors))
+        if (e.PropertyName == StringTable.baa(1344278055U))
         {
             RaisePropertyChanged(nameof(Errors));
-        }
-        else if (e.PropertyName == nameof(_displayLogic.ElapsedTime))
-        {
-            RaisePropertyChanged(nameof(ElapsedTime));
         }
     }
 

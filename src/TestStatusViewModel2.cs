@@ -23,8 +23,8 @@ public sealed class TestStatusViewModel2 : ITimedSummaryViewModel, INotifyProper
         get {
             // Whole days are folded into hours so that long runs are not truncated. For example, 1
             // day, 2 h and 5 min gives "26h5m". Seconds are dropped.
-            int num = testRunner.ElapsedTime.Days * 24 + testRunner.ElapsedTime.Hours;
-            return num + "h" + testRunner.ElapsedTime.Minutes + "m";
+            int num = scheduleConfig.TotalTestTime.Days * 24 + scheduleConfig.TotalTestTime.Hours;
+            return num + "h" + scheduleConfig.TotalTestTime.Minutes + "m";
         }
     }
 
@@ -55,11 +55,8 @@ public sealed class TestStatusViewModel2 : ITimedSummaryViewModel, INotifyProper
     }
 
     private void OnTestRunnerPropertyChanged(object sender, PropertyChangedEventArgs e) {
-        if(e.PropertyName == "Errors") {
+        if(e.PropertyName == StringTable.baa(1344278055U)) {
             RaisePropertyChanged("Errors");
-        }
-        else if(e.PropertyName == "ElapsedTime") {
-            RaisePropertyChanged("ElapsedTime");
         }
     }
 

@@ -43,8 +43,8 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
     /// <param name="useDefaultSelection">Limite la selection initiale aux capteurs par defaut.</param>
     public TrackerChartViewModel(ITestRunner runner, List<GaugeValue> gauges, int offset, Func<double, string> formatter, StringCollection enabled, bool useDefaultSelection) : this(offset, formatter) {
         // Subscription happens only after the initial selection is applied. That way the IsEnabled
-        // changes made during setup neither rewrite enabledTrackers nor raise
-        // ValuesSelectedEdited.
+        // changes made during setup neither rewrite enabledTrackers nor raise the selection
+        // change.
         enabledTrackers = new StringCollection();
         foreach(GaugeValue item in gauges) {
             Trackers.Add(new SensorChartViewModel(item, runner, offset, formatter));
@@ -172,7 +172,7 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
             foreach(SensorChartViewModel item in enabled) {
                 enabledTrackers.Add(item.Sensor.GetTdp() + "," + item.Sensor.GetCount() + "," + item.Sensor.GetId());
             }
-            RaisePropertyChanged("ValuesSelectedEdited");
+            RaisePropertyChanged(StringTable.Get(1344301003));
         }
     }
 

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Threading;
 using App.Charts;
+using LiveCharts.Defaults;
 using Xunit;
 
 /// <summary>
@@ -110,6 +112,56 @@ public class TestRunTests
     }
 
     [Fact]
+    public void ProgressAndErrorsFollowTheRun()
+    {
+        var (runner, schedule, test) = Runner(ScheduleKind.Infinite);
+        var localizer = new KeyLocalizer();
+        var errorCard = new DisplayFormatter(runner, localizer);
+        var timedSummary = new TestStatusViewModel2(runner, schedule, localizer);
+        var infiniteSummary = new UptimeViewModel(runner, localizer);
+        var raised = new List<string>();
+        errorCard.PropertyChanged += (sender, e) => raised.Add("card " + e.PropertyName);
+        timedSummary.PropertyChanged += (sender, e) => raised.Add("timed " + e.PropertyName);
+        infiniteSummary.PropertyChanged += (sender, e) => raised.Add("infinite " + e.PropertyName);
+
+        runner.StartTest();
+        test.Errors = 3;
+        Thread.Sleep(1050);
+        runner.CancelTest();
+
+        Assert.Contains("card ", raised);
+        Assert.Contains("timed Errors", raised);
+        Assert.Contains("infinite ", raised);
+        Assert.Equal("3 Errors", errorCard.ErrorsStr);
+        Assert.Equal("3 Stats_Errors", timedSummary.Errors);
+        Assert.Equal("3 Stats_Errors", infiniteSummary.Errors);
+        Assert.Equal(runner.ElapsedTime.Seconds + "s.", infiniteSummary.ElapsedTime);
+    }
+
+    [Fact]
+    public void EachRunsSensorSeriesStartsAtZeroAndClosesAtTheStopTime()
+    {
+        Device.Input(Device.Machine);
+        var (runner, _, _) = Runner(ScheduleKind.Infinite);
+        var chart = new SensorChartViewModel(Device.Sensors(new ManualClock()).TemperatureSensors[1], runner, 15, value => value + "°C");
+        chart.UpdateFromSensor();
+
+        for (var run = 0; run < 2; run++)
+        {
+            runner.StartTest();
+            var start = Assert.IsType<ObservablePoint>(Assert.Single(chart.ValueSeries[0].Values));
+            Assert.Equal((0d, 55d), (start.X, start.Y));
+
+            runner.CancelTest();
+            chart.UpdateFromSensor();
+            runner.SaveReport();
+            var points = chart.ValueSeries[0].Values.Cast<ObservablePoint>().ToList();
+            Assert.Equal(3, points.Count);
+            Assert.Equal(runner.ElapsedTime.TotalSeconds, points[^1].X);
+        }
+    }
+
+    [Fact]
     public void TestProgramsStartAndTheirOutputIsQueuedForTheTick()
     {
         var process = new ProcessRunner("/bin/echo", "result 1.5", true, true);
@@ -187,14 +239,14 @@ public class TestRunTests
         var settings = new SettingsStore();
         var options = new StressTestSettingsViewModel(test, Device.Sensors(new ManualClock()), settings, new KeyLocalizer());
 
-        options.ThreadCount = "4";
-        Assert.Equal(4, test.ThreadCount);
-        Assert.Equal(4 * 224, test.Memory);
-        options.ThreadCount = StringTable.baa(1344283121);
-        Assert.Equal(16, test.ThreadCount);
         options.SelectedTestMode = StringTable.baa(1344302015);
         Assert.Equal(TestMode.SmallData, test.TestMode);
         Assert.Equal(StringTable.baa(1344302015), settings[StringTable.baa(1344277715)]);
+        options.ThreadCount = "4";
+        Assert.Equal(4, test.ThreadCount);
+        Assert.Equal(4 * 8, test.Memory);
+        options.ThreadCount = StringTable.baa(1344283121);
+        Assert.Equal(16, test.ThreadCount);
     }
 
     [Fact]
