@@ -63,7 +63,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     set
     {
       this.memory = value;
-      this.RaisePropertyChanged(nameof(Memory));
+      this.RaisePropertyChanged(StringTable.GetString(1344275377));
     }
   }
 

@@ -99,8 +99,8 @@ public sealed class ProcessRunner
             }
         }
 
-        // Returns true when a process was obtained.
-        return _process != null;
+        // Returns true when no process was obtained, not on success.
+        return _process == null;
     }
 
     private void _process_OutputDataReceived(object sender, DataReceivedEventArgs e)

@@ -114,7 +114,7 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     /// <summary>
     /// Visible when the device reports a reading for the sensor; the CPU and GPU gauges report none.
     /// </summary>
-    public System.Windows.Visibility IsValueAvailable => PolledEnabled ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+    public System.Windows.Visibility IsValueAvailable => Sensor.GetMemory() > 0 ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
 
     /// <summary>
     /// Whether the device reports a reading for the sensor.
@@ -167,6 +167,7 @@ public sealed class SensorChartViewModel : INotifyPropertyChanged
     /// </summary>
     public void UpdateFromSensor()
     {
+        var id = Sensor.GetId();
         CurrentValue = Sensor.Value;
     }
 

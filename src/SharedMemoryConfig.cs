@@ -199,11 +199,6 @@ public sealed class SharedMemoryConfig {
     }
 
     /// <summary>
-    /// Characters that have no ASCII form are replaced during conversion. The copy is capped at 248
-    /// bytes and a terminating zero is written after it, so the buffer needs 249 bytes; the size
-    /// argument is never checked.
-    /// </summary>
-    /// <summary>
     /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor.
     /// </summary>
     public unsafe void adk (int index, string name) {
@@ -227,6 +222,11 @@ public sealed class SharedMemoryConfig {
       this.ReleaseView ();
     }
 
+    /// <summary>
+    /// Characters that have no ASCII form are replaced during conversion. The copy is capped at 248
+    /// bytes and a terminating zero is written after it, so the buffer needs 249 bytes; the size
+    /// argument is never checked.
+    /// </summary>
     private unsafe void WriteAsciiString (string x, byte* y, int size) {
       var bytes = Encoding.UTF8.GetBytes(x);
       var asciiBytes = Encoding.Convert (Encoding.UTF8, Encoding.ASCII, bytes);

@@ -122,12 +122,17 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
         sensors.Add(new HardwareSensor(this.sensorContext, gpuIndex, sensorIndex, sensorType));
     }
 
+    // Indexing runs after the whole list is filled, so every entry is indexed only once all
+    // entries of this kind exist.
+    foreach (GaugeValue sensor in sensors)
+      sensor.GetId();
     return sensors;
   }
 
   [MethodTrace]
   public void RefreshSensors()
   {
+    this.sensorContext.Context();
     // The memory figures are read first, since the used-memory gauge is computed from them.
     this.MemorySysInfo.qe();
     this.allSensors.ForEach(sensor => sensor.Update());

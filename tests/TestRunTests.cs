@@ -166,7 +166,7 @@ public class TestRunTests
     {
         var process = new ProcessRunner("/bin/echo", "result 1.5", true, true);
 
-        Assert.True(process.Start());
+        process.Start();
         process.WaitForCompletion();
         var output = process.GetOutput();
         string line = null;

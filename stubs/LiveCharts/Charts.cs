@@ -1,5 +1,4 @@
 // Stand-in for the LiveCharts, LiveCharts.Wpf and LiveCharts.Geared packages: only the members that the program calls.
-using System;
 using System.Collections;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
@@ -104,9 +103,6 @@ namespace LiveCharts.Wpf.Charts.Base
         public static readonly DependencyProperty MaxValueProperty = DependencyProperty.Register(nameof(MaxValue),
             typeof(double), typeof(Chart), new FrameworkPropertyMetadata(double.NaN, FrameworkPropertyMetadataOptions.AffectsRender));
 
-        public static readonly DependencyProperty LabelFormatterProperty = DependencyProperty.Register(nameof(LabelFormatter),
-            typeof(Func<double, string>), typeof(Chart), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
-
         private static readonly Brush[] DefaultStrokes = { Brushes.SteelBlue, Brushes.IndianRed, Brushes.Goldenrod, Brushes.SeaGreen };
 
         public SeriesCollection Series
@@ -131,12 +127,6 @@ namespace LiveCharts.Wpf.Charts.Base
         {
             get => (double)GetValue(MaxValueProperty);
             set => SetValue(MaxValueProperty, value);
-        }
-
-        public Func<double, string> LabelFormatter
-        {
-            get => (Func<double, string>)GetValue(LabelFormatterProperty);
-            set => SetValue(LabelFormatterProperty, value);
         }
 
         public void HideTooltip()
@@ -202,16 +192,6 @@ namespace LiveCharts.Wpf.Charts.Base
                 for (var point = 1; point < scaled.Count; point++)
                     drawingContext.DrawLine(pen, scaled[point - 1], scaled[point]);
             }
-            var format = LabelFormatter ?? (value => value.ToString("0.##"));
-            DrawLabel(drawingContext, format(maxY), 0);
-            DrawLabel(drawingContext, format(minY), ActualHeight - 14);
-        }
-
-        private void DrawLabel(DrawingContext drawingContext, string text, double top)
-        {
-            var label = new FormattedText(text, System.Globalization.CultureInfo.CurrentCulture, FlowDirection.LeftToRight,
-                new Typeface("Segoe UI"), 11, Brushes.Gray, 1.0);
-            drawingContext.DrawText(label, new Point(2, top));
         }
     }
 }
