@@ -66,9 +66,9 @@ public sealed class ProcessRunner
             {
                 foreach (DictionaryEntry entry in EnvironmentVariables)
                 {
-                    // Keys are upper-cased before adding, so the same name given in two cases
-                    // collides and Add throws.
-                    pinfo.EnvironmentVariables.Add(((string)entry.Key).ToUpper(), (string)entry.Value);
+                    // Keys are upper-cased; a variable that is already set, or the same name
+                    // given in two cases, takes the last value.
+                    pinfo.EnvironmentVariables[((string)entry.Key).ToUpper()] = (string)entry.Value;
                 }
             }
 

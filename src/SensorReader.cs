@@ -52,11 +52,11 @@ public sealed class SensorReader : CpuInfo {
 
     public string ProcessorFamily => this.context.Context ().ReadAnsiTextDirect (0);
 
-    public string CodeName => this.context.Context ().GetAnsiLabel (0);
+    public string CodeName => this.context.Context ().GetTextByIndex (0);
 
-    public int CoreCount => this.context.Context ().GetIntByIndex (0);
+    public int CoreCount => this.context.Context ().GetIntByKey (0);
 
-    public int ThreadCount => this.context.Context ().GetIntByKey (0);
+    public int ThreadCount => this.context.Context ().GetIntByCode (0);
 
     /// <summary>
     /// With hyper-threading this is always twice the core count, e.g. 8 cores give 16, even when
@@ -64,18 +64,18 @@ public sealed class SensorReader : CpuInfo {
     /// </summary>
     public int LogicalCoreCount => !this.HasHyperThreading () ? this.CoreCount : this.CoreCount * 2;
 
-    public bool HasHyperThreading () { return this.context.Context ().GetIntByKey (0) > this.context.Context ().GetIntByIndex (0); }
+    public bool HasHyperThreading () { return this.context.Context ().GetIntByCode (0) > this.context.Context ().GetIntByKey (0); }
 
     public float Temperature {
       get {
-        var va = this.context.Context ().GetFloatByIndex (0);
+        var va = this.context.Context ().GetFloatByKey (0);
         // Rounds to two decimals, e.g. 65.437 becomes (int)(6543.7 + 0.5) / 100 = 65.44; a reading
         // the context rejects comes back as 0.
         return !this.context.Context ().IsPositiveFloat (va) ? 0.0f : (int) (va * 100.0 + 0.5) / 100f;
       }
     }
 
-    public string ProcessorRevision => this.context.Context ().GetTextByIndex (0);
+    public string ProcessorRevision => this.context.Context ().GetAnsiLabel (0);
 
     public string Description => this.description;
 

@@ -199,15 +199,20 @@ public sealed class SharedMemoryConfig {
     }
 
     /// <summary>
-    /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor.
+    /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor. Each adk
+    /// writes nothing for an index outside the thirty slots.
     /// </summary>
     public unsafe void adk (int index, string name) {
+      if (index < 0 || index >= 30)
+        return;
       this.MapView ();
       this.WriteAsciiString (name, (byte*) &this.layout->Block02 + index * 250, 250);
       this.ReleaseView ();
     }
 
     public unsafe void adk (int index, SensorKind kind) {
+      if (index < 0 || index >= 30)
+        return;
       this.MapView ();
       (&this.layout->Block01.Value)[index] = (ushort) kind;
       this.ReleaseView ();
@@ -217,6 +222,8 @@ public sealed class SharedMemoryConfig {
     /// Values are kept in the last block, one 32-bit slot a sensor.
     /// </summary>
     public unsafe void adk (int index, float value) {
+      if (index < 0 || index >= 30)
+        return;
       this.MapView ();
       ((float*) &this.layout->Block32.Value)[index] = value;
       this.ReleaseView ();

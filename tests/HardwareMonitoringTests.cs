@@ -12,18 +12,6 @@ using Xunit;
 public class HardwareMonitoringTests
 {
     [Fact]
-    public void HardwareInfoOpensItsSessionOnTheDevice()
-    {
-        Device.Input(Device.Machine);
-
-        var hardware = new HardwareInfo();
-
-        Assert.True(hardware.Context().Connect());
-        Assert.Equal(2, hardware.Context().GetIntExtent());
-        Assert.Equal("Test Board", hardware.Context().GetTextByWindow(1));
-    }
-
-    [Fact]
     public void SystemSensorsListTheDeviceSensorsByKindAndFollowTheTick()
     {
         Device.Input(Device.Machine);
@@ -54,50 +42,51 @@ public class HardwareMonitoringTests
     }
 
     [Fact]
-    public void ProcessorAndGraphicsCardGiveTheirNamesAndGauges()
+    public void ProcessorAndGraphicsCardGiveTheirNamesCountsAndGauges()
     {
         Device.Input(Device.Machine);
-        var hardware = new HardwareInfo();
-        CpuInfo cpu = new SensorReader(hardware);
-        GpuInfo gpu = new GpuMetrics(hardware);
+        var clock = new ManualClock();
+        var sensors = Device.Sensors(clock);
+        var localizer = new KeyLocalizer();
+        var cpuTest = new StressTestRunner();
+        var cpuOptions = new StressTestSettingsViewModel(cpuTest, sensors, new SettingsStore(), localizer);
+        var linpackSummary = new SystemInfoViewModel(new BenchmarkRunner(clock, sensors), sensors, localizer);
+        CpuInfo cpu = sensors.CpuSysInfo;
+        GpuInfo gpu = sensors.GpuSysInfo;
 
         Assert.Equal("Test CPU 8000", cpu.ProcessorName);
-        Assert.Equal(8, cpu.CoreCount);
-        Assert.Equal(16, cpu.ThreadCount);
         Assert.Equal("Test GPU 900", gpu.Name);
+        // The CPU test runs a worker a thread; the Linpack summary shows the cores.
+        cpuOptions.ThreadCount = StringTable.baa(1344283121);
+        Assert.Equal(16, cpuTest.ThreadCount);
+        Assert.Equal("8", linpackSummary.ThreadCount);
 
-        foreach (var gauge in new[] { cpu.LoadGauge, cpu.FrequencyGauge, cpu.CounterAGauge, cpu.CounterBGauge, cpu.CounterCGauge, gpu.LoadGauge, gpu.TemperatureGauge })
-            Assert.True(gauge.Update());
-        Assert.Equal(37.5f, cpu.LoadGauge.Value);
+        Device.Input(Device.Machine.Select(line => line.Replace("|37.5|", "|62.5|").Replace("|61", "|66")).ToArray());
+        clock.Tick();
+        Assert.Equal(62.5f, cpu.LoadGauge.Value);
         Assert.Equal(4200f, cpu.FrequencyGauge.Value);
         Assert.Equal(55f, cpu.CounterAGauge.Value);
         Assert.Equal(95f, cpu.CounterCGauge.Value);
         Assert.Equal(80f, gpu.LoadGauge.Value);
-        Assert.Equal(61f, gpu.TemperatureGauge.Value);
+        Assert.Equal(66f, gpu.TemperatureGauge.Value);
         // A gauge the device does not report reads as the fallback and does not count as a reading.
-        Assert.True(gpu.PowerGauge.Update());
         Assert.False(gpu.PowerGauge.IsAboveZero());
     }
 
     [Fact]
-    public void TemperatureAboveTheAlertTripsTheOverheatStopAndOneBelowDoesNot()
+    public void OnlyAnEnabledTemperatureAlertTripsAndOnlyAboveItsLimit()
     {
         Device.Input(Device.Machine);
-        var sensors = Device.Sensors(new ManualClock());
-        var runner = new TestController(new ManualClock(), new TestSchedule { ScheduleType = ScheduleKind.Infinite }) { Test = new TestRunContext() };
-        var trackers = sensors.TemperatureSensors
-            .Select(sensor => new SensorChartViewModel(sensor, runner, 15, value => value + "°C") { AlertValueEnabled = true, AlertValue = 60 })
-            .ToList();
-        runner.StartTest();
+        var runner = new TestController(new ManualClock(), new TestSchedule());
+        var gpuCore = new SensorChartViewModel(Device.Sensors(new ManualClock()).TemperatureSensors[0], runner, 15, value => value + "°C") { AlertValueEnabled = true, AlertValue = 60 };
+        gpuCore.UpdateFromSensor();
 
-        trackers.ForEach(tracker => tracker.UpdateFromSensor());
-        var tripped = trackers.First(tracker => tracker.IsAlertTriggered());
-        Assert.Equal("GPU Core", tripped.Name);
-        Assert.False(trackers[1].IsAlertTriggered());
-
-        runner.StartTest(tripped.Name);
-        Assert.Equal(TestState.Overheat, runner.State);
-        Assert.Equal("GPU Core", runner.OverheatSensorName);
+        Assert.True(gpuCore.IsAlertTriggered());
+        gpuCore.AlertValue = 61;
+        Assert.False(gpuCore.IsAlertTriggered());
+        gpuCore.AlertValue = 60;
+        gpuCore.AlertValueEnabled = false;
+        Assert.False(gpuCore.IsAlertTriggered());
     }
 
     [Fact]

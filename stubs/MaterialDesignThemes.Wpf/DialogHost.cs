@@ -1,5 +1,6 @@
 // Stand-in for MaterialDesignThemes.Wpf.DialogHost: shows one dialog at a time over its content,
 // found by its Identifier, until the dialog runs CloseDialogCommand.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -57,11 +58,14 @@ namespace MaterialDesignThemes.Wpf
 
         /// <summary>
         /// Shows the content on the loaded host with that identifier; the task ends with the close
-        /// command's parameter when the dialog is closed.
+        /// command's parameter when the dialog is closed. A host already showing a dialog refuses
+        /// another.
         /// </summary>
         public static Task<object> Show(object content, object identifier)
         {
             var host = LoadedHosts.Single(candidate => Equals(candidate.Identifier, identifier));
+            if (host.IsOpen)
+                throw new InvalidOperationException("DialogHost is already open.");
             host.closed = new TaskCompletionSource<object>();
             host.DialogContent = content;
             host.IsOpen = true;

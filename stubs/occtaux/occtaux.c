@@ -176,8 +176,8 @@ void *QueryInterface(unsigned int id)
     case 1866915469u: return (void *)read_sensor;
     case 2957598866u: return (void *)counter;
     case 1840044889u: return (void *)cpu_name;
-    case 3918648099u: return (void *)cpu_cores;
-    case 4237818159u: return (void *)cpu_threads;
+    case 4237818159u: return (void *)cpu_cores;
+    case 2777631518u: return (void *)cpu_threads;
     case 3581651703u: return (void *)cpu_load;
     case 1388225917u: return (void *)cpu_frequency;
     case 1326620197u: return (void *)gpu_name;
