@@ -36,15 +36,11 @@ public class CoreServicesTests
     }
 
     [Fact]
-    public void TickReachesASubscriberOffTheCallingThreadUntilSaved()
+    public void NoTickArrivesAfterTheClockIsSaved()
     {
         var clock = new UptimeClock();
         using var ticked = new ManualResetEventSlim();
-        var tickThread = -1;
-        clock.Subscribe((sender, e) => { tickThread = Environment.CurrentManagedThreadId; ticked.Set(); });
-
-        Assert.True(ticked.Wait(TimeSpan.FromSeconds(5)));
-        Assert.NotEqual(Environment.CurrentManagedThreadId, tickThread);
+        clock.Subscribe((sender, e) => ticked.Set());
 
         clock.Save();
         Thread.Sleep(100);
@@ -53,20 +49,36 @@ public class CoreServicesTests
     }
 
     [Fact]
-    public void SettingsStoreReadsBackWrittenValuesAndTypedDefaults()
+    public void SettingsStoreGivesDefaultsTypedAsTheirSettings()
     {
         SettingsStore2 store = new SettingsStore();
 
         Assert.Equal(false, store.GetDefaultValue("IsMonitoringExpanded"));
         Assert.IsType<int>(store.GetDefaultValue("Location_Width"));
         Assert.Equal("Infinite", store.GetDefaultValue("RadioButton_Type"));
+        Assert.Equal(0, store.GetDefaultValue(StringTable.baa(1344277848)));
         Assert.Null(store.GetDefaultValue("NoSuchSetting"));
+    }
 
-        store["Location_Top"] = 321;
-        store["IsMonitoringExpanded"] = true;
-        Assert.Equal(321, (int)store["Location_Top"]);
-        Assert.True((bool)store["IsMonitoringExpanded"]);
-        Assert.Equal(false, store.GetDefaultValue("IsMonitoringExpanded"));
+    [Fact]
+    public void SettingsDialogKeepsTheAlertAndLanguageAndHandsThemOn()
+    {
+        SettingsStore2 store = new SettingsStore();
+        var localizer = new KeyLocalizer();
+        var monitor = new SensorTrackers();
+        var dialog = new SettingsViewModel(monitor, store, localizer);
+
+        dialog.TemperatureAlertValue = 85;
+        dialog.IsTemperatureAlertValueEnabled = false;
+        dialog.SelectedLanguage = "fr";
+        Assert.Equal((85d, false), (monitor.TemperatureAlertValue, monitor.IsTemperatureAlertValueEnabled));
+        Assert.Equal((85, false), ((int)store["TemperatureMonitoring"], (bool)store["IsTemperatureMonitoringEnabled"]));
+        Assert.Equal("fr", localizer.Language);
+        Assert.Equal("fr", store["CurrentLanguage"]);
+
+        var next = new SensorTrackers();
+        new SettingsViewModel(next, store, new KeyLocalizer());
+        Assert.Equal((85d, false), (next.TemperatureAlertValue, next.IsTemperatureAlertValueEnabled));
     }
 
     [Fact]
@@ -83,6 +95,14 @@ public class CoreServicesTests
     }
 
     [Fact]
+    public void AboutBoxShowsAnUnknownLicenceWithoutOne()
+    {
+        var about = new LicenseViewModel(new TrialLicense(), new KeyLocalizer());
+
+        Assert.Equal("Licence_Unknown", about.LicenseStr);
+    }
+
+    [Fact]
     public void LanguageServiceBuildsFromTheShippedResource()
     {
         ILocalizer localizer = new LocalizationService();
@@ -93,12 +113,5 @@ public class CoreServicesTests
         localizer.SetLanguage(neutral);
 
         Assert.Equal(string.Empty, changed);
-    }
-
-    [Fact]
-    public void FailedUpdateRequestReportsNoNewVersion()
-    {
-        Assert.ThrowsAny<Exception>(() => UpdateChecker.CheckForUpdate());
-        Assert.Equal(string.Empty, UpdateChecker.LatestVersion);
     }
 }

@@ -81,7 +81,13 @@ sealed class KeyLocalizer : ILocalizer
 
     public List<string> Languages { get; } = new List<string>();
 
-    public void SetLanguage(string language) => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+    public string Language { get; private set; }
+
+    public void SetLanguage(string language)
+    {
+        Language = language;
+        PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(string.Empty));
+    }
 
     public event PropertyChangedEventHandler PropertyChanged;
 }

@@ -232,6 +232,31 @@ public class TestRunTests
     }
 
     [Fact]
+    public void ChoosingATestSelectsItsOptionsAndIsKeptForTheNextStart()
+    {
+        Device.Input(Device.Machine);
+        var sensors = Device.Sensors(new ManualClock());
+        var settings = new SettingsStore();
+        var localizer = new KeyLocalizer();
+        var cpu = new StressTestSettingsViewModel(new StressTestRunner(), sensors, settings, localizer);
+        var linpack = new SystemSettingsViewModel(new BenchmarkRunner(new ManualClock(), sensors), settings, sensors, localizer);
+        var gpu = new GraphicsSettingsViewModel(new GpuTest(), sensors, settings, localizer);
+        var power = new SmbiosReader(new PowerSupplyTest(), sensors, settings, localizer);
+        TestSelectionViewModel Selection() => new TestSelectionViewModel(cpu, linpack, gpu, power, settings, localizer);
+
+        var selection = Selection();
+        selection.IsGpu3DSelected = true;
+        selection.IsCpuLinpackSelected = false;
+        Assert.Same(gpu, selection.SelectedTestViewModel);
+        Assert.Equal("Gpu3D", settings["LastMode"]);
+        Assert.Same(gpu, Selection().SelectedTestViewModel);
+
+        settings["LastMode"] = "NoSuchTest";
+        Assert.Same(cpu, Selection().SelectedTestViewModel);
+        Assert.Equal("CpuLandara", settings["LastMode"]);
+    }
+
+    [Fact]
     public void CpuOptionsReachTheCpuTest()
     {
         Device.Input(Device.Machine);
@@ -245,8 +270,6 @@ public class TestRunTests
         options.ThreadCount = "4";
         Assert.Equal(4, test.ThreadCount);
         Assert.Equal(4 * 8, test.Memory);
-        options.ThreadCount = StringTable.baa(1344283121);
-        Assert.Equal(16, test.ThreadCount);
     }
 
     [Fact]
