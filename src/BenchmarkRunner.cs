@@ -300,9 +300,10 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
   /// </summary>
   private void ExtractArchive(byte[] archive, string targetDirectory)
   {
-    foreach (ZipArchiveEntry zipArchiveEntry in new ZipArchive((Stream) new MemoryStream(archive)).Entries)
+    using (ZipArchive zipArchive = new ZipArchive((Stream) new MemoryStream(archive)))
+    foreach (ZipArchiveEntry zipArchiveEntry in zipArchive.Entries)
     {
-      Stream stream = zipArchiveEntry.Open();
+      using (Stream stream = zipArchiveEntry.Open())
       using (FileStream fileStream = File.Create(Path.Combine(targetDirectory, zipArchiveEntry.FullName)))
         stream.CopyTo((Stream) fileStream);
     }

@@ -172,13 +172,16 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
   }
 
   /// <summary>
-  /// Starts from MaxElapsedSeconds in red, with one tick per second. Each call creates a new timer.
+  /// Starts from MaxElapsedSeconds in red, with one tick per second. Each call stops the previous
+  /// timer and creates a new one.
   /// </summary>
   public void ResetWaiting()
   {
     this.RemainingSeconds = (double) this.MaxElapsedSeconds;
     this.IsWaitingDone = false;
     this.CurrentColor = Colors.Red;
+    if (this.timer != null)
+      this.timer.IsEnabled = false;
     this.timer = new DispatcherTimer()
     {
       Interval = TimeSpan.FromMilliseconds(1000.0)

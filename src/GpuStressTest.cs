@@ -210,13 +210,13 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
 
     private void ExtractZip(byte[] data, string targetFolder)
     {
-        var memoryStream = new MemoryStream(data);
-        var archive = new ZipArchive(memoryStream);
+        using (var memoryStream = new MemoryStream(data))
+        using (var archive = new ZipArchive(memoryStream))
         foreach (ZipArchiveEntry entry in archive.Entries)
         {
-            Stream entryStream = entry.Open();
             // Entry names are combined directly with the target folder, so entries with subfolder
             // paths need those folders to exist already.
+            using (Stream entryStream = entry.Open())
             using (FileStream file = File.Create(Path.Combine(targetFolder, entry.FullName)))
             {
                 entryStream.CopyTo(file);

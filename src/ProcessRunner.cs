@@ -90,17 +90,18 @@ public sealed class ProcessRunner
             _process = System.Diagnostics.Process.Start(pinfo);
 
 
-            // Only stdout is read asynchronously; stderr and stdin are redirected but left to the
-            // caller.
+            // Stdout is queued; stderr is drained and dropped, so a full error pipe cannot stop
+            // the child. Stdin is left to the caller.
             if (RedirectOutput && _process != null)
             {
                 _process.OutputDataReceived += _process_OutputDataReceived;
                 _process.BeginOutputReadLine();
+                _process.BeginErrorReadLine();
             }
         }
 
-        // Returns true when no process was obtained, not on success.
-        return _process == null;
+        // Returns true when a process was obtained.
+        return _process != null;
     }
 
     private void _process_OutputDataReceived(object sender, DataReceivedEventArgs e)

@@ -20,6 +20,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     private BenchmarkTest test;
     private ScheduleConfig schedule;
     private string overheatSensorName;
+    private TimeSpan testingStart;
 
     public TestController (ApplicationState x, ScheduleConfig y) {
       this.applicationState = x;
@@ -119,7 +120,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
 
     private void OnFirstIdleEntry () { this.IsTestInProgress = true; }
 
-    private void OnTestingEntry () { this.Test?.Start (); this.IsTestInProgress = true; }
+    private void OnTestingEntry () { this.testingStart = this.elapsedTime; this.Test?.Start (); this.IsTestInProgress = true; }
 
     /// <summary>
     /// Leaving testing stops the workers, but the run still counts as in progress because an idle
@@ -148,9 +149,10 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
       {
         if (this.state == TestState.Testing && !this.Test.IsRunning)
         {
-          // Dead workers in the first five seconds are ignored, which leaves time for the
-          // processes to come up before IsRunning is trusted.
-          if (ElapsedTime.TotalSeconds > 5.0)
+          // Dead workers in the first five seconds of testing are ignored, which leaves time for
+          // the processes to come up before IsRunning is trusted; a first idle period does not
+          // count.
+          if ((ElapsedTime - this.testingStart).TotalSeconds > 5.0)
             this.machine.Fire(Test.IsCrashed ? TestTrigger.CrashDetected : TestTrigger.StopPressed);
         }
         if (!this.IsTestInProgress)

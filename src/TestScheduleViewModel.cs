@@ -38,7 +38,7 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       // Zero shows as an empty field rather than "0".
       return this.testDuration == 0 ? (string) null : this.testDuration.ToString((IFormatProvider) null);
     }
-    // Non-numeric or null input parses as 0. Values are capped at 9999; in minutes mode anything
+    // Non-numeric, negative or null input gives 0. Values are capped at 9999; in minutes mode anything
     // under 5 becomes 5, so "abc" gives 5 minutes, while in hours mode it stays 0.
     set
     {
@@ -46,6 +46,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       int.TryParse(value, out result);
       if (result > 9999)
         result = 9999;
+      if (result < 0)
+        result = 0;
       this.testDuration = result;
       // The 5-minute floor applies only in minutes mode; hours mode keeps any value from 0 to
       // 9999.
@@ -84,8 +86,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
     {
       return (int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes == 0 ? (string) null : ((int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes).ToString((IFormatProvider) null);
     }
-    // Unparseable text becomes 0 and values are capped at 99 minutes; the same span is written to
-    // both the start and end idle periods.
+    // Unparseable or negative text becomes 0 and values are capped at 99 minutes; the same span is
+    // written to both the start and end idle periods.
     set
     {
       int result;
@@ -93,6 +95,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
         result = 0;
       if (result > 99)
         result = 99;
+      if (result < 0)
+        result = 0;
       // Null clears both idle periods; a non-numeric string also yields zero through the failed
       // parse.
       TimeSpan timeSpan = value != null ? new TimeSpan(0, result, 0) : new TimeSpan(0, 0, 0);

@@ -50,6 +50,10 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
         {
             RaisePropertyChanged(nameof(ElapsedTime));
         }
+        else if (e.PropertyName == nameof(_testLogic.IdlePeriodAtTheBeginning))
+        {
+            RaisePropertyChanged(nameof(IdlePeriod));
+        }
     }
 
     private void _displayLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -68,10 +68,11 @@ public sealed class TimedTestViewModel : ITimedScheduleViewModel, INotifyPropert
         }
         set
         {
-            // Unparsable text becomes 0 and values cap at 9999, e.g. "abc" in minutes mode stores
-            // "5".
+            // Unparsable or negative text becomes 0 and values cap at 9999, e.g. "abc" in minutes
+            // mode stores "5".
             if (!int.TryParse(value, out var num)) num = 0;
             if (num > 9999) num = 9999;
+            if (num < 0) num = 0;
             testDuration = num;
             if (!isTestDurationInHours && testDuration < 5)
                 testDuration = 5;

@@ -1,8 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using App.Charts;
 using LiveCharts.Defaults;
 using Xunit;
@@ -118,10 +120,12 @@ public class TestRunTests
         var localizer = new KeyLocalizer();
         var errorCard = new DisplayFormatter(runner, localizer);
         var timedSummary = new TestStatusViewModel2(runner, schedule, localizer);
+        var idleSummary = new TestStatusViewModel(runner, schedule, localizer);
         var infiniteSummary = new UptimeViewModel(runner, localizer);
         var raised = new List<string>();
         errorCard.PropertyChanged += (sender, e) => raised.Add("card " + e.PropertyName);
         timedSummary.PropertyChanged += (sender, e) => raised.Add("timed " + e.PropertyName);
+        idleSummary.PropertyChanged += (sender, e) => raised.Add("idle " + e.PropertyName);
         infiniteSummary.PropertyChanged += (sender, e) => raised.Add("infinite " + e.PropertyName);
 
         runner.StartTest();
@@ -131,6 +135,7 @@ public class TestRunTests
 
         Assert.Contains("card ", raised);
         Assert.Contains("timed Errors", raised);
+        Assert.Contains("idle Errors", raised);
         Assert.Contains("infinite ", raised);
         Assert.Equal("3 Errors", errorCard.ErrorsStr);
         Assert.Equal("3 Stats_Errors", timedSummary.Errors);
@@ -164,16 +169,25 @@ public class TestRunTests
     [Fact]
     public void TestProgramsStartAndTheirOutputIsQueuedForTheTick()
     {
-        var process = new ProcessRunner("/bin/echo", "result 1.5", true, true);
+        // The program's variable replaces an inherited one, and a full error pipe does not stop it.
+        var environment = new StringDictionary { { "Path", "/usr/bin:/bin" } };
+        var process = new ProcessRunner("/bin/sh", "-c \"head -c 200000 /dev/zero >&2; echo result $PATH\"", true, true, environment);
 
-        process.Start();
-        process.WaitForCompletion();
+        Assert.True(process.Start());
+        try
+        {
+            Assert.True(Task.Run(process.WaitForCompletion).Wait(TimeSpan.FromSeconds(10)));
+        }
+        finally
+        {
+            process.Stop();
+        }
         var output = process.GetOutput();
         string line = null;
         for (var tries = 0; line == null && tries < 50; tries++, Thread.Sleep(20))
             line = output.qu();
 
-        Assert.Equal("result 1.5", line);
+        Assert.Equal("result /usr/bin:/bin", line);
         Assert.Null(output.qu());
         Assert.False(process.IsRunning());
     }
