@@ -5,7 +5,7 @@ using System.Windows.Data;
 
 /// <summary>
 /// Shows an enum value as the text of its DescriptionAttribute, or its plain name when it has no
-/// attributes.
+/// such attribute.
 /// </summary>
 public sealed class EnumDescriptionConverter : IValueConverter
 {
@@ -13,12 +13,12 @@ public sealed class EnumDescriptionConverter : IValueConverter
     {
         var fi = value.GetType().GetField(value.ToString());
 
-        var attributes = fi.GetCustomAttributes(false);
+        var attributes = fi.GetCustomAttributes(typeof(DescriptionAttribute), false);
 
         if (attributes.Length > 0)
         {
-            // Only the first attribute is read; if that one is not a DescriptionAttribute, the
-            // next line throws.
+            // Only description attributes are read, so the first one is always a
+            // DescriptionAttribute.
             var attribute = attributes[0] as DescriptionAttribute;
             return attribute.Description;
         }

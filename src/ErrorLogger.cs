@@ -9,10 +9,9 @@ public static class ErrorLogger
     /// </summary>
     public static void LogException(Exception e)
     {
-        // The "hh" format is a 12-hour clock, so two crashes twelve hours apart on the same day
-        // overwrite one report.
+        // The "HH" format is a 24-hour clock, so crashes twelve hours apart keep their own reports.
         var path = Path.GetFileNameWithoutExtension(System.Reflection.Assembly.GetExecutingAssembly().Location) + "_CrashReport_" +
-                   DateTime.Now.ToString("yyMMdd_hhmmss") + Path.GetExtension(System.Reflection.Assembly.GetExecutingAssembly().Location);
+                   DateTime.Now.ToString("yyMMdd_HHmmss") + Path.GetExtension(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
         File.WriteAllText(path, DateTime.Now + "\r\n" + e);
     }

@@ -14,7 +14,7 @@ public sealed class GpuDeviceEnumerator : DxAdapterInfo
         try
         {
             _devices = new List<AdapterBase>();
-            var factory = new Factory1();
+            using var factory = new Factory1();
             for (var i = 0; i < factory.Adapters.Length; i++)
             {
                 var adapter = factory.Adapters[i];

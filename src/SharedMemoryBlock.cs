@@ -11,6 +11,11 @@ public sealed partial class SharedMemoryBlock : IDisposable
   private string name;
   private IntPtr mappingHandle;
   private IntPtr viewPointer;
+  /// <summary>
+  /// The handle that created the mapping keeps it, and what was written to it, alive between views;
+  /// Dispose closes it.
+  /// </summary>
+  private IntPtr createdHandle;
 
   [DllImport("kernel32.dll", EntryPoint = "CreateFileMapping", SetLastError = true)]
   private static extern IntPtr CreateFileMapping(IntPtr p0, int p1, SharedMemoryBlock.PageProtection p2, uint p3, uint p4, string p5);
@@ -33,7 +38,7 @@ public sealed partial class SharedMemoryBlock : IDisposable
   /// </summary>
   public SharedMemoryBlock(string name, uint size)
   {
-    this.mappingHandle = SharedMemoryBlock.CreateFileMapping(SharedMemoryBlock.InvalidHandleValue, 0, SharedMemoryBlock.PageProtection.ReadWrite, 0U, size, name);
+    this.createdHandle = SharedMemoryBlock.CreateFileMapping(SharedMemoryBlock.InvalidHandleValue, 0, SharedMemoryBlock.PageProtection.ReadWrite, 0U, size, name);
     this.name = name;
   }
 
@@ -73,6 +78,9 @@ public sealed partial class SharedMemoryBlock : IDisposable
   public void Dispose()
   {
     this.Release();
+    if (this.createdHandle != IntPtr.Zero)
+      SharedMemoryBlock.CloseHandle(this.createdHandle);
+    this.createdHandle = IntPtr.Zero;
   }
 
   /// <summary>
