@@ -3,12 +3,13 @@ namespace App.Charts {
   public sealed partial class ChartView2 {
     public ChartView2()
     {
+      SetCurrentValue(SeriesProperty, new LiveCharts.SeriesCollection());
       InitializeComponent();
     }
 
     /// <summary>
-    /// The default collection in the metadata is one instance shared by every ChartView2 that never
-    /// sets Series, so adding to it affects them all.
+    /// The default collection in the metadata is one instance shared by every ChartView2, so each
+    /// instance sets its own in its constructor.
     /// </summary>
     public static readonly System.Windows.DependencyProperty SeriesProperty = System.Windows.DependencyProperty.Register(StringTable.baa(1344276918), typeof(LiveCharts.SeriesCollection), typeof(ChartView2), new System.Windows.PropertyMetadata(new LiveCharts.SeriesCollection()));
 

@@ -6,8 +6,8 @@ namespace App.Charts
     public sealed partial class SeriesChartView
     {
         /// <summary>
-        /// The default collection is created once and shared by every instance that never sets
-        /// Series, so adding to it affects them all.
+        /// The metadata's default collection is shared, so each instance sets its own in its
+        /// constructor.
         /// </summary>
         public static readonly DependencyProperty SeriesProperty = DependencyProperty.Register("Series", typeof(SeriesCollection), typeof(SeriesChartView), new PropertyMetadata(new SeriesCollection()));
 
@@ -41,6 +41,7 @@ namespace App.Charts
 
         public SeriesChartView()
         {
+            SetCurrentValue(SeriesProperty, new SeriesCollection());
             InitializeComponent();
         }
     }

@@ -8,12 +8,13 @@ namespace App.Charts
     {
         public SeriesChartView2()
         {
+            this.SetCurrentValue(SeriesProperty, new SeriesCollection());
             this.InitializeComponent();
         }
 
         /// <summary>
-        /// The default SeriesCollection is created once and shared by every instance that never
-        /// sets Series.
+        /// The default SeriesCollection is created once and shared, so each instance sets its own in
+        /// its constructor.
         /// </summary>
         public static readonly DependencyProperty SeriesProperty = DependencyProperty.Register(StringTable.GetString(1344276918), typeof(SeriesCollection), typeof(SeriesChartView2), new PropertyMetadata(new SeriesCollection()));
 

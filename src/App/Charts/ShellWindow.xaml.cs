@@ -302,8 +302,11 @@ namespace App.Charts
             // reflow as the width changes.
             mainGrid.ColumnDefinitions[0].Width = new GridLength(sideWidth, GridUnitType.Pixel);
             mainGrid.ColumnDefinitions[2].Width = new GridLength(sideWidth, GridUnitType.Pixel);
-            var expandAnimation = new DoubleAnimation(ActualWidth, targetWidth, TimeSpan.FromMilliseconds(500));
+            // The animation lets go of Width when it ends, so the window keeps the target width and
+            // can be resized afterwards.
+            var expandAnimation = new DoubleAnimation(ActualWidth, targetWidth, TimeSpan.FromMilliseconds(500)) { FillBehavior = FillBehavior.Stop };
             expandAnimation.Completed += OnExpandAnimationCompleted;
+            Width = targetWidth;
             BeginAnimation(WidthProperty, expandAnimation);
         }
 
@@ -328,8 +331,9 @@ namespace App.Charts
             mainGrid.ColumnDefinitions[0].Width = new GridLength(firstWidth, GridUnitType.Pixel);
             mainGrid.ColumnDefinitions[2].Width = new GridLength(lastWidth, GridUnitType.Pixel);
 
-            var collapseAnimation = new DoubleAnimation(ActualWidth, ActualWidth - lastWidth, TimeSpan.FromMilliseconds(500));
+            var collapseAnimation = new DoubleAnimation(ActualWidth, ActualWidth - lastWidth, TimeSpan.FromMilliseconds(500)) { FillBehavior = FillBehavior.Stop };
             collapseAnimation.Completed += OnCollapseAnimationCompleted;
+            Width = ActualWidth - lastWidth;
             BeginAnimation(WidthProperty, collapseAnimation);
         }
 

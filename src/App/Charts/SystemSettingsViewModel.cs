@@ -79,10 +79,10 @@ namespace App.Charts {
     public string MemoryMb {
       get => memoryMb;
       set {
+        // Non-numeric or empty text throws here before anything is set, so field, test and store
+        // stay in step.
+        test.Memory = int.Parse(value);
         memoryMb = value;
-        // Non-numeric or empty text throws here after memoryMb is already set, leaving field and
-        // test out of step and the store unwritten.
-        test.Memory = int.Parse(memoryMb);
         settingsStore[StringTable.baa(1344277857)] = memoryMb;
         RaisePropertyChanged(StringTable.baa(1344301742));
       }
