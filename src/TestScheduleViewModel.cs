@@ -38,8 +38,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       // Zero shows as an empty field rather than "0".
       return this.testDuration == 0 ? (string) null : this.testDuration.ToString((IFormatProvider) null);
     }
-    // Non-numeric, negative or null input gives 0. Values are capped at 9999; in minutes mode anything
-    // under 5 becomes 5, so "abc" gives 5 minutes, while in hours mode it stays 0.
+    // Non-numeric, negative or null input gives 0. Values are capped at 9999; in minutes mode
+    // anything under 5 becomes 5, so "abc" gives 5 minutes, while in hours mode it stays 0.
     set
     {
       int result;
