@@ -216,13 +216,11 @@ internal static class NativeLibraryLoader
     {
         using (SHA1CryptoServiceProvider sha1CryptoServiceProvider = new SHA1CryptoServiceProvider())
         {
-            byte[] array = sha1CryptoServiceProvider.ComputeHash(stream);
+            byte[] hash = sha1CryptoServiceProvider.ComputeHash(stream);
             // Two hex digits per byte, so a 20-byte SHA-1 gives a 40-character string.
-            StringBuilder stringBuilder = new StringBuilder(2 * array.Length);
-            byte[] array2 = array;
-            for (int i = 0; i < array2.Length; i++)
+            StringBuilder stringBuilder = new StringBuilder(2 * hash.Length);
+            foreach (byte b in hash)
             {
-                byte b = array2[i];
                 stringBuilder.AppendFormat("{0:X2}", b);
             }
             return stringBuilder.ToString();
@@ -232,11 +230,11 @@ internal static class NativeLibraryLoader
     private static void CopyStream(Stream source, Stream destination)
     {
         // An 81920-byte buffer stays below the large-object-heap threshold.
-        byte[] array = new byte[81920];
+        byte[] buffer = new byte[81920];
         int read;
-        while ((read = source.Read(array, 0, array.Length)) != 0)
+        while ((read = source.Read(buffer, 0, buffer.Length)) != 0)
         {
-            destination.Write(array, 0, read);
+            destination.Write(buffer, 0, read);
         }
     }
 
@@ -261,24 +259,24 @@ internal static class NativeLibraryLoader
         return executingAssembly.GetManifestResourceStream(resourceName);
     }
 
-    private static void ExtractAndPreload(string globalDirectory, IList<string> files, Dictionary<string, string> globalEntryAssembly)
+    private static void ExtractAndPreload(string globalDirectory, IList<string> files, Dictionary<string, string> fileHashes)
     {
         string fileName;
         List<FileStream> lockedFiles = new List<FileStream>();
         try
         {
-            foreach (string current in files)
+            foreach (string resourceName in files)
             {
-                fileName = NativeLibraryLoader.ResourceNameToFileName(current);
+                fileName = NativeLibraryLoader.ResourceNameToFileName(resourceName);
                 string path = Path.Combine(globalDirectory, fileName);
                 // A stale or tampered copy is deleted and extracted again.
-                if (File.Exists(path) && NativeLibraryLoader.ComputeFileHash(path) != globalEntryAssembly[current])
+                if (File.Exists(path) && NativeLibraryLoader.ComputeFileHash(path) != fileHashes[resourceName])
                 {
                     File.Delete(path);
                 }
                 if (!File.Exists(path))
                 {
-                    using (Stream source = NativeLibraryLoader.OpenResourceStream(current))
+                    using (Stream source = NativeLibraryLoader.OpenResourceStream(resourceName))
                     {
                         using (FileStream destination = File.OpenWrite(path))
                         {
@@ -292,7 +290,7 @@ internal static class NativeLibraryLoader
                 lockedFiles.Add(lockedFile);
                 // Hashed again through the locked handle, so the check covers the exact bytes that
                 // will be loaded.
-                if (NativeLibraryLoader.ComputeStreamHash(lockedFile) != globalEntryAssembly[current])
+                if (NativeLibraryLoader.ComputeStreamHash(lockedFile) != fileHashes[resourceName])
                 {
                     throw new InvalidDataException("Extracted file does not match the embedded resource: " + path);
                 }
@@ -300,10 +298,10 @@ internal static class NativeLibraryLoader
             // Dependencies between the extracted DLLs are then found in this folder.
             NativeLibraryLoader.SetDllDirectory(globalDirectory);
             // Suppresses system error dialogs while loading; the old mode is restored afterwards.
-            uint num = NativeLibraryLoader.SetErrorMode(32771u);
-            foreach (string current2 in files)
+            uint previousErrorMode = NativeLibraryLoader.SetErrorMode(32771u);
+            foreach (string resourceName in files)
             {
-                fileName = NativeLibraryLoader.ResourceNameToFileName(current2);
+                fileName = NativeLibraryLoader.ResourceNameToFileName(resourceName);
                 if (fileName.EndsWith(".dll"))
                 {
                     // The load result is not checked; a failure shows up only when the library is
@@ -311,7 +309,7 @@ internal static class NativeLibraryLoader
                     NativeLibraryLoader.LoadLibrary(Path.Combine(globalDirectory, fileName));
                 }
             }
-            NativeLibraryLoader.SetErrorMode(num);
+            NativeLibraryLoader.SetErrorMode(previousErrorMode);
         }
         finally
         {
@@ -322,20 +320,20 @@ internal static class NativeLibraryLoader
         }
     }
 
-    private static void ExtractWithMutex(string executingAssemblyHash, string globalDirectory, List<string> localFiles1, Dictionary<string, string> localEntryAssembly2)
+    private static void ExtractWithMutex(string executingAssemblyHash, string globalDirectory, List<string> files, Dictionary<string, string> fileHashes)
     {
         // A Global\ name serialises extraction across all sessions that share this hash.
         string name = "Global\\" + executingAssemblyHash;
         using (Mutex mutex = new Mutex(false, name))
         {
-            bool flag = false;
+            bool ownsMutex = false;
             try
             {
                 try
                 {
                     // Waits up to 60 s, then gives up with a timeout.
-                    flag = mutex.WaitOne(60000, false);
-                    if (!flag)
+                    ownsMutex = mutex.WaitOne(60000, false);
+                    if (!ownsMutex)
                     {
                         throw new TimeoutException("Не удается получить блокировку для распаковки сборок, так как выполняется другая программа");
                     }
@@ -343,16 +341,16 @@ internal static class NativeLibraryLoader
                 catch (AbandonedMutexException)
                 {
                     // An abandoned mutex is still owned, so it must still be released.
-                    flag = true;
+                    ownsMutex = true;
                 }
-                string name2 = (IntPtr.Size == 8) ? "x64" : "x86";
-                NativeLibraryLoader.EnsureDirectory(Path.Combine(globalDirectory, name2));
-                NativeLibraryLoader.ExtractAndPreload(globalDirectory, localFiles1, localEntryAssembly2);
+                string platform = (IntPtr.Size == 8) ? "x64" : "x86";
+                NativeLibraryLoader.EnsureDirectory(Path.Combine(globalDirectory, platform));
+                NativeLibraryLoader.ExtractAndPreload(globalDirectory, files, fileHashes);
                 return;
             }
             finally
             {
-                if (flag)
+                if (ownsMutex)
                 {
                     mutex.ReleaseMutex();
                 }
@@ -371,14 +369,14 @@ internal static class NativeLibraryLoader
                 executingAssemblyHash
             );
 
-            List<string> list = IntPtr.Size == 8 ? NativeLibraryLoader.x64Files : NativeLibraryLoader.x86Files;
-            List<string> list2 = new List<string>(list.Count + NativeLibraryLoader.commonFiles.Count);
-            list2.AddRange(list);
-            list2.AddRange(NativeLibraryLoader.commonFiles);
-            NativeLibraryLoader.ExtractWithMutex(executingAssemblyHash, NativeLibraryLoader.tempDirectory, list2, NativeLibraryLoader.fileHashes);
+            List<string> platformFiles = IntPtr.Size == 8 ? NativeLibraryLoader.x64Files : NativeLibraryLoader.x86Files;
+            List<string> files = new List<string>(platformFiles.Count + NativeLibraryLoader.commonFiles.Count);
+            files.AddRange(platformFiles);
+            files.AddRange(NativeLibraryLoader.commonFiles);
+            NativeLibraryLoader.ExtractWithMutex(executingAssemblyHash, NativeLibraryLoader.tempDirectory, files, NativeLibraryLoader.fileHashes);
             // The resolver is registered only after extraction, so it never looks in an empty
             // folder.
-            AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(NativeLibraryLoader.ResolveAssembly);
+            AppDomain.CurrentDomain.AssemblyResolve += NativeLibraryLoader.ResolveAssembly;
         }
     }
 }

@@ -18,8 +18,7 @@ internal sealed class Resources2
     {
         if (_resourceManager == null)
         {
-            var manager = new ResourceManager("Resources2", typeof(Resources2).Assembly);
-            _resourceManager = manager;
+            _resourceManager = new ResourceManager("Resources2", typeof(Resources2).Assembly);
         }
         return _resourceManager;
     }
@@ -36,121 +35,101 @@ internal sealed class Resources2
 
     internal static byte[] GetBinaryResource01()
     {
-        var obj = GetResourceManager().GetObject("Resource01", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource01", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource02()
     {
-        var obj = GetResourceManager().GetObject("Resource02", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource02", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource03()
     {
-        var obj = GetResourceManager().GetObject("Resource03", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource03", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource04()
     {
-        var obj = GetResourceManager().GetObject("en", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("en", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource05()
     {
-        var obj = GetResourceManager().GetObject("Resource05", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource05", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource06()
     {
-        var obj = GetResourceManager().GetObject("Resource06", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource06", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource07()
     {
-        var obj = GetResourceManager().GetObject("Resource07", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource07", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource08()
     {
-        var obj = GetResourceManager().GetObject("Resource08", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource08", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource09()
     {
-        var obj = GetResourceManager().GetObject("Resource09", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource09", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource10()
     {
-        var obj = GetResourceManager().GetObject("Resource10", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource10", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource11()
     {
-        var obj = GetResourceManager().GetObject("Resource11", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource11", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource12()
     {
-        var obj = GetResourceManager().GetObject("Resource12", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource12", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource13()
     {
-        var obj = GetResourceManager().GetObject("Resource13", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource13", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource14()
     {
-        var obj = GetResourceManager().GetObject("Resource14", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource14", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource15()
     {
-        var obj = GetResourceManager().GetObject("Resource15", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource15", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource16()
     {
-        var obj = GetResourceManager().GetObject("Resource16", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource16", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource17()
     {
-        var obj = GetResourceManager().GetObject("Resource17", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource17", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource18()
     {
-        var obj = GetResourceManager().GetObject("Resource18", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource18", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource19()
     {
-        var obj = GetResourceManager().GetObject("Resource19", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource19", _resourceCulture);
     }
 
     internal static byte[] GetBinaryResource20()
     {
-        var obj = GetResourceManager().GetObject("Resource20", _resourceCulture);
-        return (byte[])obj;
+        return (byte[])GetResourceManager().GetObject("Resource20", _resourceCulture);
     }
 }
