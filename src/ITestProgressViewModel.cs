@@ -36,12 +36,12 @@ public interface ITestProgressViewModel : INotifyPropertyChanged
     double Max { get; }
     TimeSpan Elapsed { get; }
     string DisplayTimeStr { get; }
-    double ElapsedSeconds { get; set; }
-    double ElapsedPercent { get; set; }
     /// <summary>
     /// ElapsedSeconds and ElapsedPercent are settable while Elapsed is read-only, so progress can
     /// be pushed as plain numbers.
     /// </summary>
+    double ElapsedSeconds { get; set; }
+    double ElapsedPercent { get; set; }
     bool IsBusyAnimated { get; }
     TimeSpan TotalTestTime { get; }
     double TotalTestTimeSeconds { get; }
