@@ -193,7 +193,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
       return;
     OutputBuffer output = this.process.GetOutput();
     string text;
-    while ((text = output.qu()) != null)
+    while ((text = output.ReadLine()) != null)
     {
       if (this.resultsStarted)
       {

@@ -12,25 +12,25 @@ public interface CpuInfo
     /// <summary>
     /// AVX support.
     /// </summary>
-    bool IsFlag20Set { get; }
+    bool HasAvx { get; }
 
     /// <summary>
     /// AVX2 support.
     /// </summary>
-    bool IsFlag21Set { get; }
+    bool HasAvx2 { get; }
 
     /// <summary>
     /// AVX-512 support.
     /// </summary>
-    bool IsFlag26Set { get; }
+    bool HasAvx512 { get; }
 
     GaugeValue LoadGauge { get; }
 
-    GaugeValue CounterAGauge { get; }
+    GaugeValue TemperatureGauge { get; }
 
-    GaugeValue CounterBGauge { get; }
+    GaugeValue VoltageGauge { get; }
 
-    GaugeValue CounterCGauge { get; }
+    GaugeValue PowerGauge { get; }
 
     GaugeValue FrequencyGauge { get; }
 }

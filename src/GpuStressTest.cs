@@ -194,9 +194,9 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
         for (int index = 0; index < readings.Count; index++)
         {
             SensorReading reading = readings[index];
-            _sharedMemory.adk(index, reading.Name);
-            _sharedMemory.adk(index, reading.GetComponent());
-            _sharedMemory.adk(index, reading.Value);
+            _sharedMemory.WriteSensor(index, reading.Name);
+            _sharedMemory.WriteSensor(index, reading.GetComponent());
+            _sharedMemory.WriteSensor(index, reading.Value);
         }
 
         _sharedMemory.SetClampedParameter13((ushort)readings.Count);

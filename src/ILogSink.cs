@@ -1,11 +1,11 @@
 /// <summary>
-/// The machine's memory in MB: qe reads it again, qa gives the total, and the gauge the part in use.
+/// The machine's memory in MB: Refresh reads it again, GetTotalMemory gives the total, and the gauge the part in use.
 /// </summary>
 public interface ILogSink
 {
-    void qe();
+    void Refresh();
 
-    float qa();
+    float GetTotalMemory();
 
     GaugeValue GetUsedMemorySensor();
 }

@@ -25,7 +25,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         {
             this.managerArray.Add(new LanguageResource((byte[])entry.Value));
         }
-        this.managerArray = this.managerArray.OrderBy(DelegateCache.orderSelector ?? (DelegateCache.orderSelector = new Func<LanguageResource, string>(DelegateCache.Instance.aaw))).ToList();
+        this.managerArray = this.managerArray.OrderBy(DelegateCache.orderSelector ?? (DelegateCache.orderSelector = new Func<LanguageResource, string>(DelegateCache.Instance.GetOrderKey))).ToList();
 
         // External language files are searched next to the entry executable.
         string directory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
@@ -43,7 +43,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
                     {
                         // A built-in language with the same identity is replaced, so the external
                         // file wins.
-                        this.managerArray.RemoveAll(new Predicate<LanguageResource>(holder.aaz));
+                        this.managerArray.RemoveAll(new Predicate<LanguageResource>(holder.IsSameLanguage));
                     }
                     // The file is read a second time; the added object is not the one compared
                     // above.
@@ -54,7 +54,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
                 }
             }
         }
-        this.managerArray = this.managerArray.OrderBy(DelegateCache.sortSelector ?? (DelegateCache.sortSelector = new Func<LanguageResource, string>(DelegateCache.Instance.aax))).ToList();
+        this.managerArray = this.managerArray.OrderBy(DelegateCache.sortSelector ?? (DelegateCache.sortSelector = new Func<LanguageResource, string>(DelegateCache.Instance.GetSortKey))).ToList();
         // The first entry is the neutral choice, so it is always listed ahead of the loaded
         // languages.
         this.languages = new List<string>() { StringTable.baa(1344283121) };
@@ -63,7 +63,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
             this.Languages.Add(resource.GetPrimaryValue());
         }
         // If no resource matches, default stays null and lookups that fall back to it will throw.
-        this.defaultResourceManager = this.managerArray.Find(DelegateCache.defaultLanguagePredicate ?? (DelegateCache.defaultLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.brj)));
+        this.defaultResourceManager = this.managerArray.Find(DelegateCache.defaultLanguagePredicate ?? (DelegateCache.defaultLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.IsDefaultLanguage)));
         this.selectedResourceManager = this.defaultResourceManager;
     }
 
@@ -75,14 +75,14 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         selector.languageName = x;
         if (selector.languageName == StringTable.baa(1344283121))
         {
-            LanguageResource neutral = this.managerArray.Find(DelegateCache.neutralLanguagePredicate ?? (DelegateCache.neutralLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.brk)));
+            LanguageResource neutral = this.managerArray.Find(DelegateCache.neutralLanguagePredicate ?? (DelegateCache.neutralLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.IsSystemLanguage)));
             // Falls back to the default resource when no neutral one is found.
             this.selectedResourceManager = neutral ?? this.defaultResourceManager;
             this.RaisePropertyChanged(string.Empty);
             return;
         }
         // An unknown name leaves the selection null, so every lookup goes to the default resource.
-        this.selectedResourceManager = this.managerArray.Find(new Predicate<LanguageResource>(selector.abb));
+        this.selectedResourceManager = this.managerArray.Find(new Predicate<LanguageResource>(selector.HasSelectedName));
         this.RaisePropertyChanged(string.Empty);
     }
 
@@ -153,28 +153,28 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         public static readonly DelegateCache Instance = new DelegateCache();
 
         /// <summary>Languages are listed in the order of their names.</summary>
-        internal string aaw(LanguageResource x) => x.GetPrimaryValue();
+        internal string GetOrderKey(LanguageResource x) => x.GetPrimaryValue();
 
-        internal string aax(LanguageResource x) => x.GetPrimaryValue();
+        internal string GetSortKey(LanguageResource x) => x.GetPrimaryValue();
 
         /// <summary>The default language is the one that an external file may not replace.</summary>
-        internal bool brj(LanguageResource x) => x.GetPrimaryValue() == StringTable.baa(1344282900);
+        internal bool IsDefaultLanguage(LanguageResource x) => x.GetPrimaryValue() == StringTable.baa(1344282900);
 
         /// <summary>The neutral choice follows the system's user interface language.</summary>
-        internal bool brk(LanguageResource x) => x.GetPrimaryValue() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
+        internal bool IsSystemLanguage(LanguageResource x) => x.GetPrimaryValue() == CultureInfo.CurrentUICulture.TwoLetterISOLanguageName;
     }
 
     private sealed partial class ExternalLanguageHolder
     {
         public LanguageResource language;
 
-        internal bool aaz(LanguageResource x) => x.GetPrimaryValue() == this.language.GetPrimaryValue();
+        internal bool IsSameLanguage(LanguageResource x) => x.GetPrimaryValue() == this.language.GetPrimaryValue();
     }
 
     private sealed partial class LanguageSelector
     {
         public string languageName;
 
-        internal bool abb(LanguageResource x) => x.GetPrimaryValue() == this.languageName;
+        internal bool HasSelectedName(LanguageResource x) => x.GetPrimaryValue() == this.languageName;
     }
 }

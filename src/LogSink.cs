@@ -13,16 +13,16 @@ public sealed class LogSink : ILogSink
     public LogSink()
     {
         this.usedMemory = new BasicGauge("Memory", "Used", () => (this.status.TotalPhys - this.status.AvailPhys) / BytesPerMegabyte);
-        this.qe();
+        this.Refresh();
     }
 
-    public void qe()
+    public void Refresh()
     {
         this.status.Length = (uint)Marshal.SizeOf(typeof(MemoryStatus));
         GlobalMemoryStatusEx(this.status);
     }
 
-    public float qa()
+    public float GetTotalMemory()
     {
         return this.status.TotalPhys / BytesPerMegabyte;
     }

@@ -19,7 +19,7 @@ public sealed class MemoryViewModel : IResultStore, System.ComponentModel.INotif
         this.parentProgramSettings = z;
         this.parentCustomSettings.PropertyChanged += new global::System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
         // Read once at construction; a later change in the memory info does not move MaxY.
-        this.maxY = this.parentPresentation.MemorySysInfo.qa();
+        this.maxY = this.parentPresentation.MemorySysInfo.GetTotalMemory();
         this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
     }
 

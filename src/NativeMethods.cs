@@ -18,8 +18,8 @@ internal static class NativeMethods
     }
 
     [DllImport("netapi32.dll", EntryPoint = "NetGetJoinInformation", CharSet = CharSet.Unicode)]
-    public static extern int pw(string server, out IntPtr name, out NativeResultCode status);
+    public static extern int NetGetJoinInformation(string server, out IntPtr name, out NativeResultCode status);
 
     [DllImport("netapi32.dll", EntryPoint = "NetApiBufferFree")]
-    public static extern int pw(IntPtr buffer);
+    public static extern int NetApiBufferFree(IntPtr buffer);
 }

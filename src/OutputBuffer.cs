@@ -15,7 +15,7 @@ public sealed class OutputBuffer
     /// <summary>
     /// The oldest line not yet read, or null when there is none.
     /// </summary>
-    public string qu()
+    public string ReadLine()
     {
         return lines.TryDequeue(out var line) ? line : null;
     }

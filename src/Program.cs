@@ -82,7 +82,7 @@ internal static class Startup
 
             // Settings are validated before the shell window is resolved, since its view models
             // read settings in their constructors.
-            IniEditor();
+            ValidateSettings();
 
             var mainWindow = container.GetInstance<ShellWindow>();
 
@@ -106,7 +106,7 @@ internal static class Startup
     }
 
     [MethodTrace]
-    private static void IniEditor()
+    private static void ValidateSettings()
     {
         try
         {

@@ -43,13 +43,13 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
             new SensorChartViewModel(systemInfo.CpuSysInfo.LoadGauge, testRunner,
                 15, UsageFormatter);
         CpuTemperatureTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterAGauge, testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.TemperatureGauge, testRunner,
                 15, TemperatureFormatter);
         CpuVoltageTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterBGauge, testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.VoltageGauge, testRunner,
                 15, VoltageFormatter);
         CpuPowerTracker =
-            new SensorChartViewModel(systemInfo.CpuSysInfo.CounterCGauge, testRunner,
+            new SensorChartViewModel(systemInfo.CpuSysInfo.PowerGauge, testRunner,
                 15, PowerFormatter);
         CpuFrequencyTracker =
             new SensorChartViewModel(systemInfo.CpuSysInfo.FrequencyGauge, testRunner,

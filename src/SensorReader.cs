@@ -8,14 +8,14 @@ public sealed class SensorReader : CpuInfo {
     private readonly SensorContext context;
     private int scratch;
     private string description;
-    private bool flag20;
-    private bool flag21;
-    private bool flag26;
+    private bool hasAvx;
+    private bool hasAvx2;
+    private bool hasAvx512;
     private CoolingMode coolingMode;
     private readonly GaugeValue loadGauge;
-    private readonly GaugeValue counterBGauge;
-    private readonly GaugeValue counterCGauge;
-    private readonly GaugeValue counterAGauge;
+    private readonly GaugeValue voltageGauge;
+    private readonly GaugeValue powerGauge;
+    private readonly GaugeValue temperatureGauge;
     private readonly GaugeValue frequencyGauge;
 
     [MethodTrace]
@@ -24,15 +24,15 @@ public sealed class SensorReader : CpuInfo {
       // Each gauge holds a delegate, so it reads a fresh value from the context every time it is
       // sampled rather than a snapshot taken here.
       this.loadGauge = new BasicGauge (StringTable.baa (1344274975U), StringTable.baa (1344275177U), new Func<float> (this.ReadLoad));
-      this.counterBGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275195U), new Func<float> (this.ReadCounterB));
-      this.counterCGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275191U), new Func<float> (this.ReadCounterC));
-      this.counterAGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275160U), new Func<float> (this.ReadCounterA));
+      this.voltageGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275195U), new Func<float> (this.ReadSensorVoltage));
+      this.powerGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275191U), new Func<float> (this.ReadSensorPower));
+      this.temperatureGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275160U), new Func<float> (this.ReadSensorTemperature));
       this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), new Func<float> (this.ReadFrequency));
       // The three flags and the cooling mode are read once at construction and never refreshed
       // afterwards.
-      this.SetFlag20 (x.Context ().IsPairValid (0, 20));
-      this.SetFlag21 (x.Context ().IsPairValid (0, 21));
-      this.SetFlag26 (x.Context ().IsPairValid (0, 26));
+      this.SetHasAvx (x.Context ().IsPairValid (0, 20));
+      this.SetHasAvx2 (x.Context ().IsPairValid (0, 21));
+      this.SetHasAvx512 (x.Context ().IsPairValid (0, 26));
       // Only the top byte of the value is compared: 0x01000000 gives Overheat, 0x02000000 gives
       // Crash, and any other top byte, including zero, gives None.
       switch (x.Context ().GetUIntByIndex (0) & 4278190080U) {
@@ -116,23 +116,23 @@ public sealed class SensorReader : CpuInfo {
     /// All three counters pass the same scratch field for both ref arguments, so whatever the call
     /// writes back is overwritten and never read here.
     /// </summary>
-    public float CounterA => this.context.Context ().GetFloatByWindow (4214784, ref this.scratch, ref this.scratch);
+    public float SensorTemperature => this.context.Context ().GetFloatByWindow (4214784, ref this.scratch, ref this.scratch);
 
-    public float CounterB => this.context.Context ().GetFloatByWindow (4251648, ref this.scratch, ref this.scratch);
+    public float SensorVoltage => this.context.Context ().GetFloatByWindow (4251648, ref this.scratch, ref this.scratch);
 
-    public float CounterC => this.context.Context ().GetFloatByWindow (4198400, ref this.scratch, ref this.scratch);
+    public float SensorPower => this.context.Context ().GetFloatByWindow (4198400, ref this.scratch, ref this.scratch);
 
-    public bool IsFlag20Set => this.flag20;
+    public bool HasAvx => this.hasAvx;
 
-    private void SetFlag20 (bool x) { this.flag20 = x; }
+    private void SetHasAvx (bool x) { this.hasAvx = x; }
 
-    public bool IsFlag21Set => this.flag21;
+    public bool HasAvx2 => this.hasAvx2;
 
-    private void SetFlag21 (bool x) { this.flag21 = x; }
+    private void SetHasAvx2 (bool x) { this.hasAvx2 = x; }
 
-    public bool IsFlag26Set => this.flag26;
+    public bool HasAvx512 => this.hasAvx512;
 
-    private void SetFlag26 (bool x) { this.flag26 = x; }
+    private void SetHasAvx512 (bool x) { this.hasAvx512 = x; }
 
     public CoolingMode CoolingMode => this.coolingMode;
 
@@ -140,21 +140,21 @@ public sealed class SensorReader : CpuInfo {
 
     public GaugeValue LoadGauge => this.loadGauge;
 
-    public GaugeValue CounterBGauge => this.counterBGauge;
+    public GaugeValue VoltageGauge => this.voltageGauge;
 
-    public GaugeValue CounterCGauge => this.counterCGauge;
+    public GaugeValue PowerGauge => this.powerGauge;
 
-    public GaugeValue CounterAGauge => this.counterAGauge;
+    public GaugeValue TemperatureGauge => this.temperatureGauge;
 
     public GaugeValue FrequencyGauge => this.frequencyGauge;
 
     private float ReadLoad () => this.CoreLoad;
 
-    private float ReadCounterB () => this.CounterB;
+    private float ReadSensorVoltage () => this.SensorVoltage;
 
-    private float ReadCounterC () => this.CounterC;
+    private float ReadSensorPower () => this.SensorPower;
 
-    private float ReadCounterA () => this.CounterA;
+    private float ReadSensorTemperature () => this.SensorTemperature;
 
     private float ReadFrequency () => this.CoreFrequency;
 }

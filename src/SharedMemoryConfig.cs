@@ -199,10 +199,10 @@ public sealed class SharedMemoryConfig {
     }
 
     /// <summary>
-    /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor. Each adk
+    /// Names are kept in the thirty 250-byte blocks that follow the kinds, one a sensor. Each WriteSensor
     /// writes nothing for an index outside the thirty slots.
     /// </summary>
-    public unsafe void adk (int index, string name) {
+    public unsafe void WriteSensor (int index, string name) {
       if (index < 0 || index >= 30)
         return;
       this.MapView ();
@@ -210,7 +210,7 @@ public sealed class SharedMemoryConfig {
       this.ReleaseView ();
     }
 
-    public unsafe void adk (int index, SensorKind kind) {
+    public unsafe void WriteSensor (int index, SensorKind kind) {
       if (index < 0 || index >= 30)
         return;
       this.MapView ();
@@ -221,7 +221,7 @@ public sealed class SharedMemoryConfig {
     /// <summary>
     /// Values are kept in the last block, one 32-bit slot a sensor.
     /// </summary>
-    public unsafe void adk (int index, float value) {
+    public unsafe void WriteSensor (int index, float value) {
       if (index < 0 || index >= 30)
         return;
       this.MapView ();

@@ -4,15 +4,15 @@
 /// </summary>
 internal unsafe struct SharedRecord
 {
-    public ushort asv;
-    public ushort asw;
-    public ushort asx;
-    public ushort asy;
-    public ushort asz;
-    public ushort ata;
-    public ushort atb;
-    public ushort atc;
-    public ushort atd;
+    public ushort Sample;
+    public ushort Interval;
+    public ushort Threshold;
+    public ushort Capacity;
+    public ushort DataOffset;
+    public ushort Length;
+    public ushort InstructionSet;
+    public ushort Mode;
+    public ushort Flags;
     public ushort AffinityBase;
     public fixed ushort Errors[64];
 }

@@ -17,7 +17,7 @@ public sealed partial class SharedSensorBlock
   {
     this.name = name;
     this.memoryBlock = new SharedMemoryBlock(this.Name, (uint) Marshal.SizeOf(typeof (SharedRecord)));
-    this.ajp();
+    this.Clear();
   }
 
   public string Name => this.name;
@@ -32,7 +32,7 @@ public sealed partial class SharedSensorBlock
   public unsafe ushort ReadSample()
   {
     this.MapView();
-    ushort num = this.record->asv;
+    ushort num = this.record->Sample;
     this.ReleaseView();
     return num;
   }
@@ -40,14 +40,14 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteSample(ushort value)
   {
     this.MapView();
-    this.record->asv = value;
+    this.record->Sample = value;
     this.ReleaseView();
   }
 
   public unsafe ushort ReadInterval()
   {
     this.MapView();
-    ushort interval = this.record->asw;
+    ushort interval = this.record->Interval;
     this.ReleaseView();
     return interval;
   }
@@ -55,14 +55,14 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteInterval(ushort value)
   {
     this.MapView();
-    this.record->asw = value;
+    this.record->Interval = value;
     this.ReleaseView();
   }
 
   public unsafe ushort ReadThreshold()
   {
     this.MapView();
-    ushort threshold = this.record->asx;
+    ushort threshold = this.record->Threshold;
     this.ReleaseView();
     return threshold;
   }
@@ -70,14 +70,14 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteThreshold(ushort value)
   {
     this.MapView();
-    this.record->asx = value;
+    this.record->Threshold = value;
     this.ReleaseView();
   }
 
   public unsafe ushort ReadCapacity()
   {
     this.MapView();
-    ushort capacity = this.record->asy;
+    ushort capacity = this.record->Capacity;
     this.ReleaseView();
     return capacity;
   }
@@ -85,7 +85,7 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteCapacity(ushort value)
   {
     this.MapView();
-    this.record->asy = value;
+    this.record->Capacity = value;
     this.ReleaseView();
   }
 
@@ -94,7 +94,7 @@ public sealed partial class SharedSensorBlock
     this.MapView();
     // The stored offset is 4 higher than the public value; a stored 10 reads back as 6. A stored
     // value below 4 wraps around in the ushort cast, e.g. stored 2 reads as 65534.
-    ushort num = (ushort) ((uint) this.record->asz - 4U);
+    ushort num = (ushort) ((uint) this.record->DataOffset - 4U);
     this.ReleaseView();
     return num;
   }
@@ -104,14 +104,14 @@ public sealed partial class SharedSensorBlock
     this.MapView();
     // Adds 4 before storing, the inverse of ReadDataOffset; public values above 65531 wrap, e.g.
     // 65534 is stored as 2.
-    this.record->asz = (ushort) ((uint) value + 4U);
+    this.record->DataOffset = (ushort) ((uint) value + 4U);
     this.ReleaseView();
   }
 
   public unsafe ushort ReadLength()
   {
     this.MapView();
-    ushort length = this.record->ata;
+    ushort length = this.record->Length;
     this.ReleaseView();
     return length;
   }
@@ -119,14 +119,14 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteLength(ushort value)
   {
     this.MapView();
-    this.record->ata = value;
+    this.record->Length = value;
     this.ReleaseView();
   }
 
   public unsafe ushort ReadFlags()
   {
     this.MapView();
-    ushort flags = this.record->atd;
+    ushort flags = this.record->Flags;
     this.ReleaseView();
     return flags;
   }
@@ -134,7 +134,7 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteFlags(ushort value)
   {
     this.MapView();
-    this.record->atd = value;
+    this.record->Flags = value;
     this.ReleaseView();
   }
 
@@ -143,7 +143,7 @@ public sealed partial class SharedSensorBlock
     get
     {
       this.MapView();
-      ushort instructionSet = this.record->atb;
+      ushort instructionSet = this.record->InstructionSet;
       this.ReleaseView();
       // The raw ushort is cast without validation, so a number with no matching AvxSupport member
       // still comes back as that number.
@@ -152,7 +152,7 @@ public sealed partial class SharedSensorBlock
     set
     {
       this.MapView();
-      this.record->atb = (ushort) value;
+      this.record->InstructionSet = (ushort) value;
       this.ReleaseView();
     }
   }
@@ -161,7 +161,7 @@ public sealed partial class SharedSensorBlock
   /// Clears the block, so a worker starts with no errors and no settings left from an earlier run
   /// under the same name.
   /// </summary>
-  private unsafe void ajp()
+  private unsafe void Clear()
   {
     this.MapView();
     *this.record = new SharedRecord();
@@ -195,7 +195,7 @@ public sealed partial class SharedSensorBlock
   public unsafe TestMode ReadMode()
   {
     this.MapView();
-    ushort mode = this.record->atc;
+    ushort mode = this.record->Mode;
     this.ReleaseView();
     return (TestMode) mode;
   }
@@ -203,7 +203,7 @@ public sealed partial class SharedSensorBlock
   public unsafe void WriteMode(TestMode mode)
   {
     this.MapView();
-    this.record->atc = (ushort) mode;
+    this.record->Mode = (ushort) mode;
     this.ReleaseView();
   }
 }

@@ -59,7 +59,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     // included, so that one refresh reads them all.
     this.allSensors = new[] { this.temperatureSensors, this.voltageSensors, this.fanSensors, this.clockSensors, this.usageSensors, this.powerSensors }
       .SelectMany(sensors => sensors)
-      .Concat(new[] { cpuInfo.LoadGauge, cpuInfo.CounterAGauge, cpuInfo.CounterBGauge, cpuInfo.CounterCGauge, cpuInfo.FrequencyGauge })
+      .Concat(new[] { cpuInfo.LoadGauge, cpuInfo.TemperatureGauge, cpuInfo.VoltageGauge, cpuInfo.PowerGauge, cpuInfo.FrequencyGauge })
       .Concat(new[] { gpuInfo.LoadGauge, gpuInfo.SecondaryLoadGauge, gpuInfo.PowerGauge, gpuInfo.MemoryUsageGauge, gpuInfo.TemperatureGauge })
       .Concat(new[] { logSink.GetUsedMemorySensor() })
       .ToList();
@@ -134,7 +134,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
   {
     this.sensorContext.Context();
     // The memory figures are read first, since the used-memory gauge is computed from them.
-    this.MemorySysInfo.qe();
+    this.MemorySysInfo.Refresh();
     this.allSensors.ForEach(sensor => sensor.Update());
     // An empty property name tells WPF bindings that every property on this object may have
     // changed.

@@ -65,8 +65,8 @@ public class HardwareMonitoringTests
         clock.Tick();
         Assert.Equal(62.5f, cpu.LoadGauge.Value);
         Assert.Equal(4200f, cpu.FrequencyGauge.Value);
-        Assert.Equal(55f, cpu.CounterAGauge.Value);
-        Assert.Equal(95f, cpu.CounterCGauge.Value);
+        Assert.Equal(55f, cpu.TemperatureGauge.Value);
+        Assert.Equal(95f, cpu.PowerGauge.Value);
         Assert.Equal(80f, gpu.LoadGauge.Value);
         Assert.Equal(66f, gpu.TemperatureGauge.Value);
         // A gauge the device does not report reads as the fallback and does not count as a reading.

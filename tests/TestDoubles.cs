@@ -95,11 +95,11 @@ sealed class KeyLocalizer : ILocalizer
 /// <summary>Memory figures that the test sets, since the machine's are read through Windows.</summary>
 sealed class FixedMemory : ILogSink
 {
-    public void qe()
+    public void Refresh()
     {
     }
 
-    public float qa() => 16384f;
+    public float GetTotalMemory() => 16384f;
 
     public GaugeValue GetUsedMemorySensor() => new BasicGauge("Memory", "Used", () => 4096f);
 }

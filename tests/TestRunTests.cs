@@ -185,10 +185,10 @@ public class TestRunTests
         var output = process.GetOutput();
         string line = null;
         for (var tries = 0; line == null && tries < 50; tries++, Thread.Sleep(20))
-            line = output.qu();
+            line = output.ReadLine();
 
         Assert.Equal("result /usr/bin:/bin", line);
-        Assert.Null(output.qu());
+        Assert.Null(output.ReadLine());
         Assert.False(process.IsRunning());
     }
 

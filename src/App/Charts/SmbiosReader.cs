@@ -99,13 +99,13 @@ namespace App.Charts
         /// </summary>
         private AvxSupport GetInstructionSet()
         {
-            if (!systemInfo.CpuSysInfo.IsFlag20Set)
+            if (!systemInfo.CpuSysInfo.HasAvx)
                 return AvxSupport.NoAvx;
-            if (systemInfo.CpuSysInfo.IsFlag26Set)
+            if (systemInfo.CpuSysInfo.HasAvx512)
                 return AvxSupport.Avx512;
-            if (systemInfo.CpuSysInfo.IsFlag21Set)
+            if (systemInfo.CpuSysInfo.HasAvx2)
                 return AvxSupport.Avx2;
-            if (systemInfo.CpuSysInfo.IsFlag20Set)
+            if (systemInfo.CpuSysInfo.HasAvx)
                 return AvxSupport.Avx;
             else
                 return AvxSupport.NoAvx;
@@ -120,11 +120,11 @@ namespace App.Charts
             {   { "auto", Lang["InstructionSetAuto"]},
                 { "NoAvx", Lang["InstructionSetNoAvx"]}
             };
-            if (systemInfo.CpuSysInfo.IsFlag20Set)
+            if (systemInfo.CpuSysInfo.HasAvx)
                 instructionSetDictionary.Add("Avx", Lang["InstructionSetAvx"]);
-            if (systemInfo.CpuSysInfo.IsFlag21Set)
+            if (systemInfo.CpuSysInfo.HasAvx2)
                 instructionSetDictionary.Add("Avx2", Lang["InstructionSetAvx2"]);
-            if (systemInfo.CpuSysInfo.IsFlag26Set)
+            if (systemInfo.CpuSysInfo.HasAvx512)
                 instructionSetDictionary.Add("Avx512", Lang["InstructionSetAvx512"]);
             return instructionSetDictionary;
         }

@@ -265,19 +265,19 @@ namespace App.Charts
         /// </summary>
         private AvxSupport DetectBestInstructionSet()
         {
-            if (!systemInfo.CpuSysInfo.IsFlag20Set)
+            if (!systemInfo.CpuSysInfo.HasAvx)
             {
                 return AvxSupport.NoAvx;
             }
-            else if (systemInfo.CpuSysInfo.IsFlag26Set)
+            else if (systemInfo.CpuSysInfo.HasAvx512)
             {
                 return AvxSupport.Avx512;
             }
-            else if (systemInfo.CpuSysInfo.IsFlag21Set)
+            else if (systemInfo.CpuSysInfo.HasAvx2)
             {
                 return AvxSupport.Avx2;
             }
-            else if (!systemInfo.CpuSysInfo.IsFlag20Set)
+            else if (!systemInfo.CpuSysInfo.HasAvx)
             {
                 return AvxSupport.NoAvx;
             }
@@ -304,15 +304,15 @@ namespace App.Charts
             dictionary[StringTable.baa(1344299346)] = localizer[StringTable.baa(1344301288)];
             // Optional entries are offered only when the matching CPU query returns true, so
             // unsupported sets never appear in the list.
-            if (systemInfo.CpuSysInfo.IsFlag20Set)
+            if (systemInfo.CpuSysInfo.HasAvx)
             {
                 dictionary.Add(StringTable.baa(1344299376), localizer[StringTable.baa(1344301311)]);
             }
-            if (systemInfo.CpuSysInfo.IsFlag21Set)
+            if (systemInfo.CpuSysInfo.HasAvx2)
             {
                 dictionary.Add(StringTable.baa(1344299338), localizer[StringTable.baa(1344301249)]);
             }
-            if (systemInfo.CpuSysInfo.IsFlag26Set)
+            if (systemInfo.CpuSysInfo.HasAvx512)
             {
                 dictionary.Add(StringTable.baa(1344299335), localizer[StringTable.baa(1344301266)]);
             }
