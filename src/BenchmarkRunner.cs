@@ -239,8 +239,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
   /// </summary>
   private int ComputeProblemSize()
   {
-    double num = (double) this.Memory;
-    double bytes = num * 1048576.0;
+    double bytes = this.Memory * 1048576.0;
     // Abs keeps the root real for tiny inputs. Memory = 0 gives |400 − 131072| = 130672 and n =
     // 21.
     double discriminant = Math.Abs(400.0 - (4096.0 - bytes) * 32.0);
@@ -300,12 +299,12 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
   /// </summary>
   private void ExtractArchive(byte[] archive, string targetDirectory)
   {
-    using (ZipArchive zipArchive = new ZipArchive((Stream) new MemoryStream(archive)))
+    using (ZipArchive zipArchive = new ZipArchive(new MemoryStream(archive)))
     foreach (ZipArchiveEntry zipArchiveEntry in zipArchive.Entries)
     {
       using (Stream stream = zipArchiveEntry.Open())
       using (FileStream fileStream = File.Create(Path.Combine(targetDirectory, zipArchiveEntry.FullName)))
-        stream.CopyTo((Stream) fileStream);
+        stream.CopyTo(fileStream);
     }
   }
 
@@ -324,7 +323,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
       do
       {
         eventHandler2 = eventHandler1;
-        PropertyChangedEventHandler eventHandler3 = (PropertyChangedEventHandler)Delegate.Combine((Delegate) eventHandler2, (Delegate) value);
+        PropertyChangedEventHandler eventHandler3 = (PropertyChangedEventHandler)Delegate.Combine(eventHandler2, value);
         eventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, eventHandler3, eventHandler2);
       }
       while (eventHandler1 != eventHandler2);
@@ -336,7 +335,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
       do
       {
         eventHandler2 = eventHandler1;
-        PropertyChangedEventHandler eventHandler3 = (PropertyChangedEventHandler)Delegate.Remove((Delegate) eventHandler2, (Delegate) value);
+        PropertyChangedEventHandler eventHandler3 = (PropertyChangedEventHandler)Delegate.Remove(eventHandler2, value);
         eventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, eventHandler3, eventHandler2);
       }
       while (eventHandler1 != eventHandler2);
@@ -348,7 +347,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     PropertyChangedEventHandler changedEventHandler = this.propertyChanged;
     if (changedEventHandler == null)
       return;
-    changedEventHandler((object) this, new PropertyChangedEventArgs(propertyName));
+    changedEventHandler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   [Serializable]

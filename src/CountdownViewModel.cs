@@ -218,7 +218,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
       do
       {
         changedEventHandler2 = changedEventHandler1;
-        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Combine((Delegate) changedEventHandler2, (Delegate) value);
+        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Combine(changedEventHandler2, value);
         changedEventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, changedEventHandler3, changedEventHandler2);
       }
       while (changedEventHandler1 != changedEventHandler2);
@@ -230,7 +230,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
       do
       {
         changedEventHandler2 = changedEventHandler1;
-        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Remove((Delegate) changedEventHandler2, (Delegate) value);
+        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Remove(changedEventHandler2, value);
         changedEventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, changedEventHandler3, changedEventHandler2);
       }
       while (changedEventHandler1 != changedEventHandler2);
@@ -242,7 +242,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     PropertyChangedEventHandler handler = this.propertyChanged;
     if (handler == null)
       return;
-    handler((object) this, new PropertyChangedEventArgs(propertyName));
+    handler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -78,8 +78,8 @@ public sealed class GpuChartsViewModel : IGpuGraphViewModel, INotifyPropertyChan
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler changedEventHandler1 =
-          (PropertyChangedEventHandler) Delegate.Combine((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Combine(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, changedEventHandler1, comparand);
@@ -93,8 +93,8 @@ public sealed class GpuChartsViewModel : IGpuGraphViewModel, INotifyPropertyChan
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler changedEventHandler1 =
-          (PropertyChangedEventHandler) Delegate.Remove((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Remove(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, changedEventHandler1, comparand);
@@ -107,7 +107,7 @@ public sealed class GpuChartsViewModel : IGpuGraphViewModel, INotifyPropertyChan
     PropertyChangedEventHandler handler = this.propertyChanged;
     if (handler == null)
       return;
-    handler((object) this, new PropertyChangedEventArgs(propertyName));
+    handler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   private void UpdateName()

@@ -22,7 +22,7 @@ public sealed class LanguageResource
     XDocument xdocument;
     using (MemoryStream memoryStream = new MemoryStream(data))
     {
-      xdocument = XDocument.Load((Stream) memoryStream);
+      xdocument = XDocument.Load(memoryStream);
     }
     // Null when either the element or the attribute is absent, not an exception.
     this.primaryValue = xdocument.XPathSelectElement(StringTable.GetString(1344282989))?.Attribute((XName) StringTable.GetString(1344283005))?.Value;

@@ -125,39 +125,37 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 		}));
 		SaveReportCommand = new RelayCommand((x =>
 		{
-			bool flag = true;
 			SaveFileDialog saveFileDialog = new SaveFileDialog
 			{
 				Filter = StringTable.Get(1344280711),
 				InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal)
 			};
-			string str = string.Empty;
+			string testSuffix = string.Empty;
 			switch (TestAggregatorUserControlViewModel.SelectedTestType)
 			{
 				case LoadTestKind.CpuLandara:
-					str = StringTable.Get(1344274920);
+					testSuffix = StringTable.Get(1344274920);
 					break;
 				case LoadTestKind.CpuLinpack:
-					str = StringTable.Get(1344300732);
+					testSuffix = StringTable.Get(1344300732);
 					break;
 				case LoadTestKind.Gpu3D:
-					str = StringTable.Get(1344300687);
+					testSuffix = StringTable.Get(1344300687);
 					break;
 				case LoadTestKind.PowerSupply:
-					str = StringTable.Get(1344300699);
+					testSuffix = StringTable.Get(1344300699);
 					break;
 				default:
-					str = StringTable.Get(1344300699);
+					testSuffix = StringTable.Get(1344300699);
 					break;
 			}
 			// The default name is the local time followed by a suffix for the selected test type;
 			// the dots in the time keep the name valid for Windows file paths.
-			saveFileDialog.FileName = DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss") + str + StringTable.Get(1344280915);
+			saveFileDialog.FileName = DateTime.Now.ToString("yyyy-MM-dd HH.mm.ss") + testSuffix + StringTable.Get(1344280915);
 			saveFileDialog.Title = StringTable.Get(1344300914);
-			bool? nullable = saveFileDialog.ShowDialog();
 			// ShowDialog returns null or false when the user cancels; charts are rendered and the
 			// file written only on an explicit true.
-			if (nullable.GetValueOrDefault() == flag & nullable.HasValue)
+			if (saveFileDialog.ShowDialog() == true)
 			{
 				// Charts are rendered before the file is saved so the report contains their
 				// current images.

@@ -43,7 +43,7 @@ public sealed class ReportWriter : IGpuUsageProvider, INotifyPropertyChanged
     PropertyChangedEventHandler handler = this.propertyChanged;
     if (handler == null)
       return;
-    handler((object) this, new PropertyChangedEventArgs(propertyName));
+    handler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public event PropertyChangedEventHandler PropertyChanged
@@ -57,7 +57,7 @@ public sealed class ReportWriter : IGpuUsageProvider, INotifyPropertyChanged
       do
       {
         changedEventHandler2 = changedEventHandler1;
-        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Combine((Delegate) changedEventHandler2, (Delegate) value);
+        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Combine(changedEventHandler2, value);
         changedEventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, changedEventHandler3, changedEventHandler2);
       }
       while (changedEventHandler1 != changedEventHandler2);
@@ -69,7 +69,7 @@ public sealed class ReportWriter : IGpuUsageProvider, INotifyPropertyChanged
       do
       {
         changedEventHandler2 = changedEventHandler1;
-        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Remove((Delegate) changedEventHandler2, (Delegate) value);
+        PropertyChangedEventHandler changedEventHandler3 = (PropertyChangedEventHandler) Delegate.Remove(changedEventHandler2, value);
         changedEventHandler1 = System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(ref this.propertyChanged, changedEventHandler3, changedEventHandler2);
       }
       while (changedEventHandler1 != changedEventHandler2);

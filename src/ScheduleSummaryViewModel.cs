@@ -88,8 +88,8 @@ public sealed class ScheduleSummaryViewModel : IScheduleSummaryViewModel, INotif
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Combine((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Combine(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -103,8 +103,8 @@ public sealed class ScheduleSummaryViewModel : IScheduleSummaryViewModel, INotif
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Remove((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Remove(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -117,7 +117,7 @@ public sealed class ScheduleSummaryViewModel : IScheduleSummaryViewModel, INotif
     PropertyChangedEventHandler handler = this.propertyChanged;
     if (handler == null)
       return;
-    handler((object) this, new PropertyChangedEventArgs(propertyName));
+    handler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)

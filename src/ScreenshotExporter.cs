@@ -23,7 +23,7 @@ public sealed class ScreenshotExporter : IReportFileStore
   {
     BarChartView chartView = new BarChartView()
     {
-      DataContext = (object) this.reportViewModel
+      DataContext = this.reportViewModel
     };
     // Charts must be rendered into the view model before layout, or the bitmap captures empty
     // charts.
@@ -37,7 +37,7 @@ public sealed class ScreenshotExporter : IReportFileStore
     renderTargetBitmap.Render((System.Windows.Media.Visual) chartView);
     PngBitmapEncoder bitmapEncoder = new PngBitmapEncoder();
     bitmapEncoder.Frames.Add(BitmapFrame.Create((BitmapSource) renderTargetBitmap));
-    using (Stream stream = (Stream) File.Create(path))
+    using (Stream stream = File.Create(path))
       bitmapEncoder.Save(stream);
   }
 

@@ -42,10 +42,10 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
       get {
         if (this.workers.Count == 0)
           return false;
-        var flag = true;
+        var allAlive = true;
         foreach (var worker in this.workers)
-          flag = flag && worker.IsProcessAlive ();
-        return flag;
+          allAlive = allAlive && worker.IsProcessAlive ();
+        return allAlive;
       }
     }
 
@@ -72,10 +72,10 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
 
     public int Errors {
       get {
-        var num = 0;
+        var errors = 0;
         foreach (var worker in this.workers)
-          num += worker.Errors;
-        return num;
+          errors += worker.Errors;
+        return errors;
       }
     }
 

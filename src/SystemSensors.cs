@@ -153,8 +153,8 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Combine((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Combine(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -168,8 +168,8 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Remove((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Remove(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -181,6 +181,6 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
   {
     // Delegates are immutable and the field is read once, so an unsubscribe on another thread
     // cannot cause a null call here.
-    this.propertyChanged?.Invoke((object) this, new PropertyChangedEventArgs(propertyName));
+    this.propertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
   }
 }

@@ -106,9 +106,9 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
         }
         // The notification fires only when the whole-second part changes, which keeps UI updates
         // to at most one per second.
-        var flag = (int) this.elapsedTime.TotalSeconds != (int) value.TotalSeconds;
+        var secondChanged = (int) this.elapsedTime.TotalSeconds != (int) value.TotalSeconds;
         this.elapsedTime = value;
-        if (!flag)
+        if (!secondChanged)
           return;
         this.OnPropertyChanged(StringTable.baa(1344278066U));
       }

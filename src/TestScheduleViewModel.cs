@@ -36,7 +36,7 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
     get
     {
       // Zero shows as an empty field rather than "0".
-      return this.testDuration == 0 ? (string) null : this.testDuration.ToString((IFormatProvider) null);
+      return this.testDuration == 0 ? null : this.testDuration.ToString((IFormatProvider) null);
     }
     // Non-numeric, negative or null input gives 0. Values are capped at 9999; in minutes mode
     // anything under 5 becomes 5, so "abc" gives 5 minutes, while in hours mode it stays 0.
@@ -53,7 +53,7 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       // 9999.
       if (!this.isTestDurationInHours && this.testDuration < 5)
         this.testDuration = 5;
-      this.settings[StringTable.Get(1344277127)] = (object) this.testDuration.ToString((IFormatProvider) null);
+      this.settings[StringTable.Get(1344277127)] = this.testDuration.ToString((IFormatProvider) null);
       this.UpdateTimedSchedule();
       this.RaisePropertyChanged(StringTable.Get(1344299785));
       this.RaisePropertyChanged(StringTable.Get(1344299802));
@@ -84,7 +84,7 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
   {
     get
     {
-      return (int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes == 0 ? (string) null : ((int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes).ToString((IFormatProvider) null);
+      return (int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes == 0 ? null : ((int) this.scheduleConfig.IdlePeriodAtTheBeginning.TotalMinutes).ToString((IFormatProvider) null);
     }
     // Unparseable or negative text becomes 0 and values are capped at 99 minutes; the same span is
     // written to both the start and end idle periods.
@@ -149,8 +149,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Combine((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Combine(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -164,8 +164,8 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
       {
         comparand = changedEventHandler;
         PropertyChangedEventHandler value2 =
-          (PropertyChangedEventHandler) Delegate.Remove((Delegate) comparand,
-            (Delegate) value);
+          (PropertyChangedEventHandler) Delegate.Remove(comparand,
+            value);
         changedEventHandler =
           System.Threading.Interlocked.CompareExchange<PropertyChangedEventHandler>(
             ref this.propertyChanged, value2, comparand);
@@ -178,7 +178,7 @@ public sealed class TestScheduleViewModel : ITimedWithIdleScheduleViewModel, INo
     PropertyChangedEventHandler handler = this.propertyChanged;
     if (handler == null)
       return;
-    handler((object) this, new PropertyChangedEventArgs(propertyName));
+    handler(this, new PropertyChangedEventArgs(propertyName));
   }
 
   private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)

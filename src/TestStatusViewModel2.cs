@@ -23,8 +23,8 @@ public sealed class TestStatusViewModel2 : ITimedSummaryViewModel, INotifyProper
         get {
             // Whole days are folded into hours so that long runs are not truncated. For example, 1
             // day, 2 h and 5 min gives "26h5m". Seconds are dropped.
-            int num = scheduleConfig.TotalTestTime.Days * 24 + scheduleConfig.TotalTestTime.Hours;
-            return num + "h" + scheduleConfig.TotalTestTime.Minutes + "m";
+            int hours = scheduleConfig.TotalTestTime.Days * 24 + scheduleConfig.TotalTestTime.Hours;
+            return hours + "h" + scheduleConfig.TotalTestTime.Minutes + "m";
         }
     }
 
