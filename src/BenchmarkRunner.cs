@@ -121,7 +121,7 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
   public BenchmarkRunner(ApplicationState state, SystemInfoModel systemInfo)
   {
     this.systemInfo = systemInfo;
-    state.Subscribe(new EventHandler<EmptyEventArgs>(this.OnTick));
+    state.Subscribe(this.OnTick);
   }
 
   private string GetWorkingRoot()

@@ -165,10 +165,10 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     this.localizer = localizer;
     // Default countdown length is 10 seconds.
     this.MaxElapsedSeconds = 10;
-    this.OpenBrowserCommand = (ICommand) new RelayCommand(CountdownViewModel.OpenBrowserHandler.OpenBrowserAction ?? (CountdownViewModel.OpenBrowserHandler.OpenBrowserAction = new Action<object>(CountdownViewModel.OpenBrowserHandler.Instance.OpenBrowser)));
+    this.OpenBrowserCommand = new RelayCommand(CountdownViewModel.OpenBrowserHandler.OpenBrowserAction ?? (CountdownViewModel.OpenBrowserHandler.OpenBrowserAction = CountdownViewModel.OpenBrowserHandler.Instance.OpenBrowser));
     this.IsWaitingAnimated = false;
     // The localizer holds a reference to this view model through this subscription.
-    this.localizer.PropertyChanged += new PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+    this.localizer.PropertyChanged += this.OnLocalizerPropertyChanged;
   }
 
   /// <summary>
@@ -186,7 +186,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     {
       Interval = TimeSpan.FromMilliseconds(1000.0)
     };
-    this.timer.Tick += new EventHandler(this.OnTimerTick);
+    this.timer.Tick += this.OnTimerTick;
     this.timer.IsEnabled = true;
     this.IsWaitingAnimated = true;
   }

@@ -40,11 +40,11 @@ public sealed class GpuMetrics : GpuInfo
 
         // Each gauge reads its value on demand, so the readings are only as fresh as the context
         // at the time of the call.
-        _loadGauge = new BasicGauge(StringTable.baa(1344275259), StringTable.baa(1344275177), new Func<float>(GetLoadValue));
-        _secondaryLoadGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275195), new Func<float>(GetSecondaryLoadValue));
-        _powerGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275191), new Func<float>(GetPowerValue));
-        _memoryUsageGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275160), new Func<float>(GetMemoryUsageValue));
-        _temperatureGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275253), new Func<float>(GetTemperatureValue));
+        _loadGauge = new BasicGauge(StringTable.baa(1344275259), StringTable.baa(1344275177), GetLoadValue);
+        _secondaryLoadGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275195), GetSecondaryLoadValue);
+        _powerGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275191), GetPowerValue);
+        _memoryUsageGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275160), GetMemoryUsageValue);
+        _temperatureGauge = new ThresholdGauge(StringTable.baa(1344275259), StringTable.baa(1344275253), GetTemperatureValue);
     }
 
     #endregion

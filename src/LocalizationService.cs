@@ -43,7 +43,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
                     {
                         // A built-in language with the same identity is replaced, so the external
                         // file wins.
-                        this.managerArray.RemoveAll(new Predicate<LanguageResource>(holder.IsSameLanguage));
+                        this.managerArray.RemoveAll(holder.IsSameLanguage);
                     }
                     // The file is read a second time; the added object is not the one compared
                     // above.
@@ -63,7 +63,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
             this.Languages.Add(resource.GetPrimaryValue());
         }
         // If no resource matches, default stays null and lookups that fall back to it will throw.
-        this.defaultResourceManager = this.managerArray.Find(DelegateCache.defaultLanguagePredicate ?? (DelegateCache.defaultLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.IsDefaultLanguage)));
+        this.defaultResourceManager = this.managerArray.Find(DelegateCache.defaultLanguagePredicate ?? (DelegateCache.defaultLanguagePredicate = DelegateCache.Instance.IsDefaultLanguage));
         this.selectedResourceManager = this.defaultResourceManager;
     }
 
@@ -75,14 +75,14 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         selector.languageName = x;
         if (selector.languageName == StringTable.baa(1344283121))
         {
-            LanguageResource neutral = this.managerArray.Find(DelegateCache.neutralLanguagePredicate ?? (DelegateCache.neutralLanguagePredicate = new Predicate<LanguageResource>(DelegateCache.Instance.IsSystemLanguage)));
+            LanguageResource neutral = this.managerArray.Find(DelegateCache.neutralLanguagePredicate ?? (DelegateCache.neutralLanguagePredicate = DelegateCache.Instance.IsSystemLanguage));
             // Falls back to the default resource when no neutral one is found.
             this.selectedResourceManager = neutral ?? this.defaultResourceManager;
             this.RaisePropertyChanged(string.Empty);
             return;
         }
         // An unknown name leaves the selection null, so every lookup goes to the default resource.
-        this.selectedResourceManager = this.managerArray.Find(new Predicate<LanguageResource>(selector.HasSelectedName));
+        this.selectedResourceManager = this.managerArray.Find(selector.HasSelectedName);
         this.RaisePropertyChanged(string.Empty);
     }
 

@@ -688,11 +688,11 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 		Transitioner.MoveNextCommand.Execute(null, (IInputElement)transition);
 		Task.Delay(this.SmallDialogCloseDelay).ContinueWith<bool>((t => _closeSmallDialogOnProgress = false));
 	}
-	private void OnTestServicePropertyChanged(object x, PropertyChangedEventArgs y)
+	private void OnTestServicePropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		// Only one property of the runner is forwarded; it raises change notifications for two
 		// dependent view properties.
-		if (y.PropertyName == StringTable.Get(1344278082))
+		if (e.PropertyName == StringTable.Get(1344278082))
 		{
 			this.RaisePropertyChanged(StringTable.Get(1344300744));
 			this.RaisePropertyChanged(StringTable.Get(1344300752));
@@ -780,7 +780,7 @@ public sealed class MainViewModel : DependencyObject, IMainWindowViewModel, INot
 			PerformTest(x);
 		}
 	}
-	private void OnPropertyChanged(object x, PropertyChangedEventArgs y)
+	private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 	{
 		this.RaisePropertyChanged(string.Empty);
 	}

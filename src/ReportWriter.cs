@@ -26,7 +26,7 @@ public sealed class ReportWriter : IGpuUsageProvider, INotifyPropertyChanged
     this.sensorTrackers = sensorTrackers;
     // The trackers hold a reference back to this object through this subscription, and nothing
     // here removes it.
-    this.sensorTrackers.PropertyChanged += new PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
+    this.sensorTrackers.PropertyChanged += this.OnTrackersPropertyChanged;
   }
 
   private void OnTrackersPropertyChanged(object sender, PropertyChangedEventArgs e)

@@ -185,7 +185,7 @@ public sealed class ScheduleTypeViewModel : ITestScheduleViewModel, INotifyPrope
     /// A language change raises an empty property name, which refreshes the card title and every
     /// label.
     /// </summary>
-    private void OnSettingsPropertyChanged(object x, PropertyChangedEventArgs y)
+    private void OnSettingsPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         this.RaiseScheduleChanged(string.Empty);
     }

@@ -68,10 +68,10 @@ public sealed class SensorReader : CpuInfo {
 
     public float Temperature {
       get {
-        var va = this.context.Context ().GetFloatByKey (0);
+        var temperature = this.context.Context ().GetFloatByKey (0);
         // Rounds to two decimals, e.g. 65.437 becomes (int)(6543.7 + 0.5) / 100 = 65.44; a reading
         // the context rejects comes back as 0.
-        return !this.context.Context ().IsPositiveFloat (va) ? 0.0f : (int) (va * 100.0 + 0.5) / 100f;
+        return !this.context.Context ().IsPositiveFloat (temperature) ? 0.0f : (int) (temperature * 100.0 + 0.5) / 100f;
       }
     }
 
@@ -83,11 +83,11 @@ public sealed class SensorReader : CpuInfo {
 
     public string VoltageText {
       get {
-        var vids = this.context.Context ().GetFloatByCode (0);
+        var voltage = this.context.Context ().GetFloatByCode (0);
         // Values under 0.1 are scaled by 1000 and rounded, e.g. 0.0456 becomes "46" plus the first
         // suffix; larger values are printed unscaled with the second suffix. A rejected reading
         // gives an empty string.
-        return !this.context.Context ().IsPositiveFloat (vids) ? string.Empty : vids < 0.1f ? Convert.ToString ((int) (vids * 1000f + 0.5f)) + StringTable.baa (1344275128U) : Convert.ToString (vids) + StringTable.baa (1344275122U);
+        return !this.context.Context ().IsPositiveFloat (voltage) ? string.Empty : voltage < 0.1f ? Convert.ToString ((int) (voltage * 1000f + 0.5f)) + StringTable.baa (1344275128U) : Convert.ToString (voltage) + StringTable.baa (1344275122U);
       }
     }
 
@@ -95,8 +95,8 @@ public sealed class SensorReader : CpuInfo {
 
     public string LoadText {
       get {
-        var proc0 = this.context.Context ().GetFloatByOffset (0);
-        return this.context.Context ().IsPositiveFloat (proc0) ? Convert.ToString (proc0) + StringTable.baa (1344275084U) : string.Empty;
+        var load = this.context.Context ().GetFloatByOffset (0);
+        return this.context.Context ().IsPositiveFloat (load) ? Convert.ToString (load) + StringTable.baa (1344275084U) : string.Empty;
       }
     }
 

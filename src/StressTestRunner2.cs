@@ -28,7 +28,7 @@ public sealed class StressTestRunner2 : IThemeProvider, BenchmarkTest, INotifyPr
             TestMode = default(TestMode),
             ThreadCount = _systemInfo.CpuSysInfo.ThreadCount
         };
-        _appState.Subscribe(new EventHandler<EmptyEventArgs>(OnTestEvent));
+        _appState.Subscribe(OnTestEvent);
     }
 
     public bool IsRunning

@@ -51,14 +51,14 @@ public sealed class SysInfoMonitorViewModel : ISysInfoViewModel, INotifyProperty
         sensorTrackers = trackers;
         settings = settingsStore;
         localizer = stringLocalizer;
-        MoveFromComponentsToTableCommand = new RelayCommand(new Action<object>(MoveFromComponentsToTable));
-        MoveFromComponentsToGraphsCommand = new RelayCommand(new Action<object>(MoveFromComponentsToGraphs));
-        MoveFromGraphsToComponentsCommand = new RelayCommand(new Action<object>(MoveFromGraphsToComponents));
-        MoveFromGraphsToTableCommand = new RelayCommand(new Action<object>(MoveFromGraphsToTable));
-        MoveFromTableToGraphsCommand = new RelayCommand(new Action<object>(MoveFromTableToGraphs));
-        MoveFromTableToComponentsCommand = new RelayCommand(new Action<object>(MoveFromTableToComponents));
-        sensorTrackers.PropertyChanged += new PropertyChangedEventHandler(OnSensorTrackersPropertyChanged);
-        localizer.PropertyChanged += new PropertyChangedEventHandler(OnLocalizerPropertyChanged);
+        MoveFromComponentsToTableCommand = new RelayCommand(MoveFromComponentsToTable);
+        MoveFromComponentsToGraphsCommand = new RelayCommand(MoveFromComponentsToGraphs);
+        MoveFromGraphsToComponentsCommand = new RelayCommand(MoveFromGraphsToComponents);
+        MoveFromGraphsToTableCommand = new RelayCommand(MoveFromGraphsToTable);
+        MoveFromTableToGraphsCommand = new RelayCommand(MoveFromTableToGraphs);
+        MoveFromTableToComponentsCommand = new RelayCommand(MoveFromTableToComponents);
+        sensorTrackers.PropertyChanged += OnSensorTrackersPropertyChanged;
+        localizer.PropertyChanged += OnLocalizerPropertyChanged;
         // Restores the last selected screen through the property setter, so the value is also
         // written straight back to settings and a change notification is raised. The cast throws
         // if the stored value is not a boxed int.

@@ -67,7 +67,7 @@ public sealed class SystemSensors : SystemInfoModel, INotifyPropertyChanged
     this.RefreshSensors();
     // Subscribing last means a state change cannot trigger a refresh before construction has
     // finished.
-    this.applicationState.Subscribe(new EventHandler<EmptyEventArgs>(this.OnApplicationStateChanged));
+    this.applicationState.Subscribe(this.OnApplicationStateChanged);
   }
 
   public List<GaugeValue> TemperatureSensors => this.temperatureSensors;

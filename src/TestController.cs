@@ -144,7 +144,7 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     /// The tick can come from another thread, so the work is marshalled onto the UI dispatcher; if
     /// there is no application, nothing happens.
     /// </summary>
-    private void OnApplicationTick (object x, EmptyEventArgs y) {
+    private void OnApplicationTick (object sender, EmptyEventArgs e) {
       Application.Current?.Dispatcher.Invoke(() =>
       {
         if (this.state == TestState.Testing && !this.Test.IsRunning)
