@@ -279,16 +279,16 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     switch (this.Version)
     {
       case RuntimeTarget.AMD64:
-        this.ExtractArchive(ResourceAccessor.BinaryResource3, this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.LinpackAmd64Archive, this.GetBenchmarkDirectory());
         break;
       case RuntimeTarget.v2012:
-        this.ExtractArchive(ResourceAccessor.BinaryResource4, this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.LinpackV2012Archive, this.GetBenchmarkDirectory());
         break;
       case RuntimeTarget.v2019:
-        this.ExtractArchive(ResourceAccessor.BinaryResource5, this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.LinpackV2019Archive, this.GetBenchmarkDirectory());
         break;
       default:
-        this.ExtractArchive(ResourceAccessor.BinaryResource5, this.GetBenchmarkDirectory());
+        this.ExtractArchive(ResourceAccessor.LinpackV2019Archive, this.GetBenchmarkDirectory());
         break;
     }
   }

@@ -165,12 +165,12 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
     {
         // Parameters must be written before the process starts so the renderer sees them at
         // launch. The ushort casts truncate values above 65535 or below 0.
-        _sharedMemory.SetParameter5((ushort)ResX);
-        _sharedMemory.SetParameter6((ushort)ResY);
-        _sharedMemory.SetParameter8((ushort)(IsErrorDetection ? 1 : 0));
-        _sharedMemory.SetParameter9((ushort)(IsFullScreen ? 1 : 0));
-        _sharedMemory.SetParameter10((ushort)ShaderComplexity);
-        _sharedMemory.SetParameter3((ushort)GraphicCardId);
+        _sharedMemory.SetResolutionX((ushort)ResX);
+        _sharedMemory.SetResolutionY((ushort)ResY);
+        _sharedMemory.SetErrorDetection((ushort)(IsErrorDetection ? 1 : 0));
+        _sharedMemory.SetFullScreen((ushort)(IsFullScreen ? 1 : 0));
+        _sharedMemory.SetShaderComplexity((ushort)ShaderComplexity);
+        _sharedMemory.SetGraphicCardId((ushort)GraphicCardId);
         _sharedMemory.FpsLimit = (ushort)FpsLimit;
         // Extracts on every start, overwriting existing files with File.Create.
         ExtractResources();
@@ -199,13 +199,13 @@ public sealed class GpuStressTest : DisplayInfo, BenchmarkTest, INotifyPropertyC
             _sharedMemory.WriteSensor(index, reading.Value);
         }
 
-        _sharedMemory.SetClampedParameter13((ushort)readings.Count);
+        _sharedMemory.SetSensorCount((ushort)readings.Count);
     }
 
     private void ExtractResources()
     {
         Directory.CreateDirectory(GetExtractFolder());
-        ExtractZip(ResourceAccessor.BinaryResource2, GetExtractFolder());
+        ExtractZip(ResourceAccessor.GpuTestArchive, GetExtractFolder());
     }
 
     private void ExtractZip(byte[] data, string targetFolder)

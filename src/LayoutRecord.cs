@@ -9,29 +9,29 @@ internal struct LayoutRecord
 
     public ushort Word02;
 
-    public ushort Word03;
+    public ushort GraphicCardId;
 
     public ushort Word04;
 
-    public ushort Word05;
+    public ushort ResolutionX;
 
-    public ushort Word06;
+    public ushort ResolutionY;
 
     public ushort Word07;
 
-    public ushort Word08;
+    public ushort ErrorDetection;
 
-    public ushort Word09;
+    public ushort FullScreen;
 
-    public ushort Word10;
+    public ushort ShaderComplexity;
 
-    public ushort Word11;
+    public ushort FpsLimit;
 
     public ushort Word12;
 
     public ushort Word13;
 
-    public ushort Word14;
+    public ushort SensorCount;
 
     /// <summary>
     /// Holds 60 bytes, so thirty 16-bit values, not sixty. The Size attribute on FixedUshortBlock60

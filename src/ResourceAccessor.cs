@@ -20,8 +20,7 @@ internal sealed class ResourceAccessor
     {
       if (resourceManager == null)
       {
-        ResourceManager manager = new ResourceManager(StringTable.Get(1344278429), typeof (ResourceAccessor).Assembly);
-        resourceManager = manager;
+        resourceManager = new ResourceManager(StringTable.Get(1344278429), typeof (ResourceAccessor).Assembly);
       }
       return resourceManager;
     }
@@ -33,48 +32,43 @@ internal sealed class ResourceAccessor
     set => resourceCulture = value;
   }
 
-  internal static byte[] BinaryResource1
+  internal static byte[] CpuTestArchive
   {
     get
     {
-      object resource = ResourceManager.GetObject(StringTable.Get(1344274856), resourceCulture);
-      return (byte[]) resource;
+      return (byte[]) ResourceManager.GetObject(StringTable.Get(1344274856), resourceCulture);
     }
   }
 
-  internal static byte[] BinaryResource2
+  internal static byte[] GpuTestArchive
   {
     get
     {
-      object resource = ResourceManager.GetObject(StringTable.Get(1344278422), resourceCulture);
-      return (byte[]) resource;
+      return (byte[]) ResourceManager.GetObject(StringTable.Get(1344278422), resourceCulture);
     }
   }
 
-  internal static byte[] BinaryResource3
+  internal static byte[] LinpackAmd64Archive
   {
     get
     {
-      object resource = ResourceManager.GetObject(StringTable.Get(1344277606), resourceCulture);
-      return (byte[]) resource;
+      return (byte[]) ResourceManager.GetObject(StringTable.Get(1344277606), resourceCulture);
     }
   }
 
-  internal static byte[] BinaryResource4
+  internal static byte[] LinpackV2012Archive
   {
     get
     {
-      object resource = ResourceManager.GetObject(StringTable.Get(1344277580), resourceCulture);
-      return (byte[]) resource;
+      return (byte[]) ResourceManager.GetObject(StringTable.Get(1344277580), resourceCulture);
     }
   }
 
-  internal static byte[] BinaryResource5
+  internal static byte[] LinpackV2019Archive
   {
     get
     {
-      object resource = ResourceManager.GetObject(StringTable.Get(1344277586), resourceCulture);
-      return (byte[]) resource;
+      return (byte[]) ResourceManager.GetObject(StringTable.Get(1344277586), resourceCulture);
     }
   }
 }

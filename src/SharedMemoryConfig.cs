@@ -21,167 +21,167 @@ public sealed class SharedMemoryConfig {
 
     private void ReleaseView () => this.sharedMemory.Release ();
 
-    public unsafe ushort GetParameter1 () {
+    public unsafe ushort GetWord01 () {
       this.MapView ();
       var value = this.layout->Word01;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter1 (ushort x) {
+    public unsafe void SetWord01 (ushort x) {
       this.MapView ();
       this.layout->Word01 = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter2 () {
+    public unsafe ushort GetWord02 () {
       this.MapView ();
       var value = this.layout->Word02;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter2 (ushort x) {
+    public unsafe void SetWord02 (ushort x) {
       this.MapView ();
       this.layout->Word02 = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter3 () {
+    public unsafe ushort GetGraphicCardId () {
       this.MapView ();
-      var value = this.layout->Word03;
+      var value = this.layout->GraphicCardId;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter3 (ushort x) {
+    public unsafe void SetGraphicCardId (ushort x) {
       this.MapView ();
-      this.layout->Word03 = x;
+      this.layout->GraphicCardId = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter4 () {
+    public unsafe ushort GetWord04 () {
       this.MapView ();
       var value = this.layout->Word04;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter4 (ushort x) {
+    public unsafe void SetWord04 (ushort x) {
       this.MapView ();
       this.layout->Word04 = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter5 () {
+    public unsafe ushort GetResolutionX () {
       this.MapView ();
-      var value = this.layout->Word05;
+      var value = this.layout->ResolutionX;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter5 (ushort x) {
+    public unsafe void SetResolutionX (ushort x) {
       this.MapView ();
-      this.layout->Word05 = x;
+      this.layout->ResolutionX = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter6 () {
+    public unsafe ushort GetResolutionY () {
       this.MapView ();
-      var value = this.layout->Word06;
+      var value = this.layout->ResolutionY;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter6 (ushort x) {
+    public unsafe void SetResolutionY (ushort x) {
       this.MapView ();
-      this.layout->Word06 = x;
+      this.layout->ResolutionY = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter7 () {
+    public unsafe ushort GetWord07 () {
       this.MapView ();
       var value = this.layout->Word07;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter7 (ushort x) {
+    public unsafe void SetWord07 (ushort x) {
       this.MapView ();
       this.layout->Word07 = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter8 () {
+    public unsafe ushort GetErrorDetection () {
       this.MapView ();
-      var value = this.layout->Word08;
+      var value = this.layout->ErrorDetection;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter8 (ushort x) {
+    public unsafe void SetErrorDetection (ushort x) {
       this.MapView ();
-      this.layout->Word08 = x;
+      this.layout->ErrorDetection = x;
       this.ReleaseView ();
     }
 
-    public unsafe ushort GetParameter9 () {
+    public unsafe ushort GetFullScreen () {
       this.MapView ();
-      var value = this.layout->Word09;
-      this.ReleaseView ();
-      return value;
-    }
-
-    public unsafe void SetParameter9 (ushort x) {
-      this.MapView ();
-      this.layout->Word09 = x;
-      this.ReleaseView ();
-    }
-
-    public unsafe ushort GetParameter10 () {
-      this.MapView ();
-      var value = this.layout->Word10;
+      var value = this.layout->FullScreen;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe void SetParameter10 (ushort x) {
+    public unsafe void SetFullScreen (ushort x) {
       this.MapView ();
-      this.layout->Word10 = x;
+      this.layout->FullScreen = x;
+      this.ReleaseView ();
+    }
+
+    public unsafe ushort GetShaderComplexity () {
+      this.MapView ();
+      var value = this.layout->ShaderComplexity;
+      this.ReleaseView ();
+      return value;
+    }
+
+    public unsafe void SetShaderComplexity (ushort x) {
+      this.MapView ();
+      this.layout->ShaderComplexity = x;
       this.ReleaseView ();
     }
 
     public unsafe ushort FpsLimit {
       get {
         this.MapView ();
-        var value = this.layout->Word11;
+        var value = this.layout->FpsLimit;
         this.ReleaseView ();
         return value;
       }
       set {
         this.MapView ();
-        this.layout->Word11 = value;
+        this.layout->FpsLimit = value;
         this.ReleaseView ();
       }
     }
 
-    public unsafe ushort GetParameter11 () {
+    public unsafe ushort GetWord12 () {
       this.MapView ();
       var value = this.layout->Word12;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe ushort GetParameter12 () {
+    public unsafe ushort GetWord13 () {
       this.MapView ();
       var value = this.layout->Word13;
       this.ReleaseView ();
       return value;
     }
 
-    public unsafe ushort GetParameter13 () {
+    public unsafe ushort GetSensorCount () {
       this.MapView ();
-      var value = this.layout->Word14;
+      var value = this.layout->SensorCount;
       this.ReleaseView ();
       return value;
     }
@@ -189,12 +189,12 @@ public sealed class SharedMemoryConfig {
     /// <summary>
     /// Values above 30 are stored as 30, e.g. 45 becomes 30.
     /// </summary>
-    public unsafe void SetClampedParameter13 (ushort x) {
+    public unsafe void SetSensorCount (ushort x) {
       this.MapView ();
       if (x > 30)
-        this.layout->Word14 = 30;
+        this.layout->SensorCount = 30;
       else
-        this.layout->Word14 = x;
+        this.layout->SensorCount = x;
       this.ReleaseView ();
     }
 

@@ -149,7 +149,7 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
       // If the second delete also failed, creation leaves the old folder in place and extraction
       // overwrites the existing files.
       Directory.CreateDirectory (sourcePath);
-      StressTestRunner.ExtractArchive (ResourceAccessor.BinaryResource1, sourcePath);
+      StressTestRunner.ExtractArchive (ResourceAccessor.CpuTestArchive, sourcePath);
       return str;
     }
 
