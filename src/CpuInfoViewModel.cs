@@ -6,8 +6,8 @@ using System;
 /// </summary>
 public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel.INotifyPropertyChanged
 {
-    private readonly SystemInfoModel parentPresentation;
-    private readonly ISensorTrackersViewModel parentCustomSettings;
+    private readonly SystemInfoModel systemInfo;
+    private readonly ISensorTrackersViewModel sensorTrackers;
     private string position;
     private LiveCharts.UpdaterState chartUpdaterState;
     private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
@@ -43,14 +43,14 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
         }
     }
 
-    public CpuInfoViewModel(SystemInfoModel x, ISensorTrackersViewModel y)
+    public CpuInfoViewModel(SystemInfoModel systemInfo, ISensorTrackersViewModel sensorTrackers)
     {
-        this.parentPresentation = x;
-        this.parentCustomSettings = y;
+        this.systemInfo = systemInfo;
+        this.sensorTrackers = sensorTrackers;
         // Both subscriptions live as long as the sources; this view model is kept alive by them
         // and is never unsubscribed.
-        this.parentPresentation.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnSystemInfoPropertyChanged);
-        this.parentCustomSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
+        this.systemInfo.PropertyChanged += this.OnSystemInfoPropertyChanged;
+        this.sensorTrackers.PropertyChanged += this.OnTrackersPropertyChanged;
     }
 
     public LiveCharts.UpdaterState ChartUpdaterState
@@ -64,11 +64,11 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
         }
     }
 
-    public SensorChartViewModel CpuTemperatureTracker => this.parentCustomSettings.CpuTemperatureTracker;
+    public SensorChartViewModel CpuTemperatureTracker => this.sensorTrackers.CpuTemperatureTracker;
 
-    public SensorChartViewModel CpuVoltageTracker => this.parentCustomSettings.CpuVoltageTracker;
+    public SensorChartViewModel CpuVoltageTracker => this.sensorTrackers.CpuVoltageTracker;
 
-    public SensorChartViewModel CpuPowerTracker => this.parentCustomSettings.CpuPowerTracker;
+    public SensorChartViewModel CpuPowerTracker => this.sensorTrackers.CpuPowerTracker;
 
     public string Name
     {
@@ -110,6 +110,6 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
 
     private void UpdateName()
     {
-        this.Name = this.parentPresentation.CpuSysInfo.ProcessorName;
+        this.Name = this.systemInfo.CpuSysInfo.ProcessorName;
     }
 }

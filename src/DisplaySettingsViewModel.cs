@@ -7,18 +7,18 @@ using System.ComponentModel;
 public sealed class DisplaySettingsViewModel : IGpu3DSummaryViewModel, System.ComponentModel.INotifyPropertyChanged
 {
     private readonly DisplayInfo displayInfo;
-    private readonly ILocalizer parentProgramSettings;
+    private readonly ILocalizer localizer;
     private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
-    public DisplaySettingsViewModel(DisplayInfo x, ILocalizer y)
+    public DisplaySettingsViewModel(DisplayInfo displayInfo, ILocalizer localizer)
     {
-        this.displayInfo = x;
-        this.parentProgramSettings = y;
-        this.displayInfo.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnDisplayInfoPropertyChanged);
-        this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+        this.displayInfo = displayInfo;
+        this.localizer = localizer;
+        this.displayInfo.PropertyChanged += this.OnDisplayInfoPropertyChanged;
+        this.localizer.PropertyChanged += this.OnLocalizerPropertyChanged;
     }
 
-    private void OnDisplayInfoPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    private void OnDisplayInfoPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // Any display-info change refreshes all properties, since each one here is computed from
         // it.
@@ -35,9 +35,9 @@ public sealed class DisplaySettingsViewModel : IGpu3DSummaryViewModel, System.Co
     /// </summary>
     public MaterialDesignThemes.Wpf.PackIconKind FullscreenIcon => this.displayInfo.IsFullScreen ? MaterialDesignThemes.Wpf.PackIconKind.Fullscreen : MaterialDesignThemes.Wpf.PackIconKind.WindowRestore;
 
-    public string Fullscreen => this.displayInfo.IsFullScreen ? this.parentProgramSettings[StringTable.baa(1344299277)] : this.parentProgramSettings[StringTable.baa(1344299297)];
+    public string Fullscreen => this.displayInfo.IsFullScreen ? this.localizer[StringTable.baa(1344299277)] : this.localizer[StringTable.baa(1344299297)];
 
-    public string ErrorDetection => this.displayInfo.IsErrorDetection ? this.parentProgramSettings[StringTable.baa(1344299471)] : this.parentProgramSettings[StringTable.baa(1344299499)];
+    public string ErrorDetection => this.displayInfo.IsErrorDetection ? this.localizer[StringTable.baa(1344299471)] : this.localizer[StringTable.baa(1344299499)];
 
     /// <summary>
     /// Uses the default ToString of ShaderComplexity, not a translated string.
@@ -85,7 +85,7 @@ public sealed class DisplaySettingsViewModel : IGpu3DSummaryViewModel, System.Co
         propertyChangedEventHandler(this, new System.ComponentModel.PropertyChangedEventArgs(name));
     }
 
-    private void OnLocalizerPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    private void OnLocalizerPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // Language change refreshes every translated property at once.
         this.RaisePropertyChanged(string.Empty);

@@ -12,8 +12,7 @@ public sealed class HardwareInfo : SensorContext
     int secondResult = 0;
     this.SetContext(new NativeBridge());
     this.Context().Connect();
-    // 2147483647U equals int.MaxValue.
-    this.Context().TryOpenFile(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1344284235), 2147483647U, ref firstResult, ref secondResult);
+    this.Context().TryOpenFile(AppDomain.CurrentDomain.BaseDirectory, StringTable.GetString(1344284235), (uint) int.MaxValue, ref firstResult, ref secondResult);
     this.Context().CaptureStatus(ref this.status);
   }
 

@@ -25,18 +25,18 @@ public sealed class LanguageResource
       xdocument = XDocument.Load(memoryStream);
     }
     // Null when either the element or the attribute is absent, not an exception.
-    this.primaryValue = xdocument.XPathSelectElement(StringTable.GetString(1344282989))?.Attribute((XName) StringTable.GetString(1344283005))?.Value;
-    IEnumerable<XElement> xelements1 = xdocument.XPathSelectElements(StringTable.GetString(1344282998));
-    foreach (XElement xelement in xelements1)
+    this.primaryValue = xdocument.XPathSelectElement(StringTable.GetString(1344282989))?.Attribute(StringTable.GetString(1344283005))?.Value;
+    IEnumerable<XElement> entryElements = xdocument.XPathSelectElements(StringTable.GetString(1344282998));
+    foreach (XElement xelement in entryElements)
       this.GetEntries().Add(xelement.Value);
-    IEnumerable<XElement> xelements2 = xdocument.XPathSelectElements(StringTable.GetString(1344282915));
-    foreach (XElement xelement in xelements2)
+    IEnumerable<XElement> propertyElements = xdocument.XPathSelectElements(StringTable.GetString(1344282915));
+    foreach (XElement xelement in propertyElements)
     {
-      string name = xelement.Attribute((XName) StringTable.GetString(1344282906))?.Value;
-      string added = xelement.Value;
+      string name = xelement.Attribute(StringTable.GetString(1344282906))?.Value;
+      string text = xelement.Value;
       // Adding through ICollection throws on a duplicate name, and a missing name attribute gives
       // a null key, which the dictionary rejects.
-      this.GetProperties().Add(new KeyValuePair<string, string>(name, added));
+      this.GetProperties().Add(new KeyValuePair<string, string>(name, text));
     }
   }
 

@@ -69,10 +69,10 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
 
     public List<string> Languages => this.languages;
 
-    public void SetLanguage(string x)
+    public void SetLanguage(string language)
     {
         LanguageSelector selector = new LanguageSelector();
-        selector.languageName = x;
+        selector.languageName = language;
         if (selector.languageName == StringTable.baa(1344283121))
         {
             LanguageResource neutral = this.managerArray.Find(DelegateCache.neutralLanguagePredicate ?? (DelegateCache.neutralLanguagePredicate = DelegateCache.Instance.IsSystemLanguage));
@@ -86,18 +86,18 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         this.RaisePropertyChanged(string.Empty);
     }
 
-    public string this[string x]
+    public string this[string key]
     {
         get
         {
             try
             {
                 // A missing key or a null selection throws and falls back to the default language.
-                return this.selectedResourceManager.GetProperties()[x];
+                return this.selectedResourceManager.GetProperties()[key];
             }
             catch (Exception)
             {
-                return this.defaultResourceManager.GetProperties()[x];
+                return this.defaultResourceManager.GetProperties()[key];
             }
         }
     }

@@ -6,33 +6,33 @@ using System.Windows;
 /// </summary>
 public sealed class MemoryViewModel : IResultStore, System.ComponentModel.INotifyPropertyChanged
 {
-    private readonly SystemInfoModel parentPresentation;
-    private readonly ISensorTrackersViewModel parentCustomSettings;
+    private readonly SystemInfoModel systemInfo;
+    private readonly ISensorTrackersViewModel sensorTrackers;
     private readonly float maxY;
-    private readonly ILocalizer parentProgramSettings;
+    private readonly ILocalizer localizer;
     private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
-    public MemoryViewModel(SystemInfoModel x, ISensorTrackersViewModel y, ILocalizer z)
+    public MemoryViewModel(SystemInfoModel systemInfo, ISensorTrackersViewModel sensorTrackers, ILocalizer localizer)
     {
-        this.parentPresentation = x;
-        this.parentCustomSettings = y;
-        this.parentProgramSettings = z;
-        this.parentCustomSettings.PropertyChanged += new global::System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
+        this.systemInfo = systemInfo;
+        this.sensorTrackers = sensorTrackers;
+        this.localizer = localizer;
+        this.sensorTrackers.PropertyChanged += this.OnTrackersPropertyChanged;
         // Read once at construction; a later change in the memory info does not move MaxY.
-        this.maxY = this.parentPresentation.MemorySysInfo.GetTotalMemory();
-        this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+        this.maxY = this.systemInfo.MemorySysInfo.GetTotalMemory();
+        this.localizer.PropertyChanged += this.OnLocalizerPropertyChanged;
     }
 
-    public SensorChartViewModel MemoryUsageTracker => this.parentCustomSettings.MemoryUsedTracker;
+    public SensorChartViewModel MemoryUsageTracker => this.sensorTrackers.MemoryUsedTracker;
 
     public float MaxY => this.maxY;
 
     /// <summary>
     /// Appends a colon to the translated text, e.g. "RAM usage" becomes "RAM usage:".
     /// </summary>
-    public string MemoryLabel => this.parentProgramSettings["settings_ram_usage"] + ":";
+    public string MemoryLabel => this.localizer["settings_ram_usage"] + ":";
 
-    private void OnTrackersPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    private void OnTrackersPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         this.RaisePropertyChanged("MemoryUsageTracker");
     }
@@ -78,7 +78,7 @@ public sealed class MemoryViewModel : IResultStore, System.ComponentModel.INotif
         propertyChangedEventHandler(this, new System.ComponentModel.PropertyChangedEventArgs(name));
     }
 
-    private void OnLocalizerPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    private void OnLocalizerPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // An empty name tells WPF that every property changed, so all translated labels re-read
         // after a language switch.

@@ -8,19 +8,19 @@ using System.Windows;
 /// </summary>
 public sealed class ScheduleLabelViewModel : IInfiniteScheduleViewModel, System.ComponentModel.INotifyPropertyChanged
 {
-    private readonly ILocalizer parentProgramSettings;
+    private readonly ILocalizer localizer;
     private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
-    public ScheduleLabelViewModel(ILocalizer x)
+    public ScheduleLabelViewModel(ILocalizer localizer)
     {
-        this.parentProgramSettings = x;
-        this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+        this.localizer = localizer;
+        this.localizer.PropertyChanged += this.OnLocalizerPropertyChanged;
     }
 
     /// <summary>
     /// Looked up on every read, so it always follows the current language.
     /// </summary>
-    public string ScheduleLabel => this.parentProgramSettings["monitoring_header"];
+    public string ScheduleLabel => this.localizer["monitoring_header"];
 
     public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
     {

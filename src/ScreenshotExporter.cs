@@ -34,9 +34,9 @@ public sealed class ScreenshotExporter : IReportFileStore
     chartView.Arrange(new Rect(new Size(1440.0, 830.0)));
     chartView.UpdateLayout();
     RenderTargetBitmap renderTargetBitmap = new RenderTargetBitmap(1440, 830, 96.0, 96.0, System.Windows.Media.PixelFormats.Pbgra32);
-    renderTargetBitmap.Render((System.Windows.Media.Visual) chartView);
+    renderTargetBitmap.Render(chartView);
     PngBitmapEncoder bitmapEncoder = new PngBitmapEncoder();
-    bitmapEncoder.Frames.Add(BitmapFrame.Create((BitmapSource) renderTargetBitmap));
+    bitmapEncoder.Frames.Add(BitmapFrame.Create(renderTargetBitmap));
     using (Stream stream = File.Create(path))
       bitmapEncoder.Save(stream);
   }

@@ -19,8 +19,8 @@ public sealed class SensorReader : CpuInfo {
     private readonly GaugeValue frequencyGauge;
 
     [MethodTrace]
-    public SensorReader (SensorContext x) {
-      this.context = x;
+    public SensorReader (SensorContext context) {
+      this.context = context;
       // Each gauge holds a delegate, so it reads a fresh value from the context every time it is
       // sampled rather than a snapshot taken here.
       this.loadGauge = new BasicGauge (StringTable.baa (1344274975U), StringTable.baa (1344275177U), new Func<float> (this.ReadLoad));
@@ -30,12 +30,12 @@ public sealed class SensorReader : CpuInfo {
       this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), new Func<float> (this.ReadFrequency));
       // The three flags and the cooling mode are read once at construction and never refreshed
       // afterwards.
-      this.SetHasAvx (x.Context ().IsPairValid (0, 20));
-      this.SetHasAvx2 (x.Context ().IsPairValid (0, 21));
-      this.SetHasAvx512 (x.Context ().IsPairValid (0, 26));
+      this.SetHasAvx (context.Context ().IsPairValid (0, 20));
+      this.SetHasAvx2 (context.Context ().IsPairValid (0, 21));
+      this.SetHasAvx512 (context.Context ().IsPairValid (0, 26));
       // Only the top byte of the value is compared: 0x01000000 gives Overheat, 0x02000000 gives
       // Crash, and any other top byte, including zero, gives None.
-      switch (x.Context ().GetUIntByIndex (0) & 4278190080U) {
+      switch (context.Context ().GetUIntByIndex (0) & 4278190080U) {
         case 16777216:
           this.SetCoolingMode (CoolingMode.Overheat);
           break;

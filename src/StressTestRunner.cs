@@ -169,5 +169,5 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
 
     public event PropertyChangedEventHandler PropertyChanged;
 
-    protected void OnPropertyChanged (string x) { this.PropertyChanged?.Invoke (this, new PropertyChangedEventArgs (x)); }
+    protected void OnPropertyChanged (string propertyName) { this.PropertyChanged?.Invoke (this, new PropertyChangedEventArgs (propertyName)); }
 }

@@ -7,15 +7,15 @@ using System.Windows;
 /// </summary>
 public sealed class TemperatureViewModel : ITemperatureGraphViewModel, System.ComponentModel.INotifyPropertyChanged
 {
-    private readonly SystemInfoModel parentPresentation;
-    private readonly ISensorTrackersViewModel parentCustomSettings;
+    private readonly SystemInfoModel systemInfo;
+    private readonly ISensorTrackersViewModel sensorTrackers;
     private LiveCharts.UpdaterState chartUpdaterState;
-    private readonly ILocalizer parentProgramSettings;
+    private readonly ILocalizer localizer;
     private System.ComponentModel.PropertyChangedEventHandler propertyChangedHandler;
 
-    public string TemperatureLabel => this.parentProgramSettings["settings_cpu_temps"];
+    public string TemperatureLabel => this.localizer["settings_cpu_temps"];
 
-    public TrackerChartViewModel SensorCollection => this.parentCustomSettings.TemperatureSensorTrackerCollection;
+    public TrackerChartViewModel SensorCollection => this.sensorTrackers.TemperatureSensorTrackerCollection;
 
     /// <summary>
     /// Collapsed rather than Hidden, so an inactive collection frees its layout space.
@@ -63,13 +63,13 @@ public sealed class TemperatureViewModel : ITemperatureGraphViewModel, System.Co
         }
     }
 
-    public TemperatureViewModel(SystemInfoModel x, ISensorTrackersViewModel y, ILocalizer z)
+    public TemperatureViewModel(SystemInfoModel systemInfo, ISensorTrackersViewModel sensorTrackers, ILocalizer localizer)
     {
-        this.parentPresentation = x;
-        this.parentCustomSettings = y;
-        this.parentProgramSettings = z;
-        this.parentCustomSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnTrackersPropertyChanged);
-        this.parentProgramSettings.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(this.OnLocalizerPropertyChanged);
+        this.systemInfo = systemInfo;
+        this.sensorTrackers = sensorTrackers;
+        this.localizer = localizer;
+        this.sensorTrackers.PropertyChanged += this.OnTrackersPropertyChanged;
+        this.localizer.PropertyChanged += this.OnLocalizerPropertyChanged;
     }
 
     private void OnTrackersPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
@@ -104,7 +104,7 @@ public sealed class TemperatureViewModel : ITemperatureGraphViewModel, System.Co
         propertyChangedEventHandler(this, new System.ComponentModel.PropertyChangedEventArgs(name));
     }
 
-    private void OnLocalizerPropertyChanged(object x, System.ComponentModel.PropertyChangedEventArgs y)
+    private void OnLocalizerPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // A language change refreshes every binding, including the label.
         this.RaisePropertyChanged(string.Empty);

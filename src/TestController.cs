@@ -22,16 +22,16 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     private string overheatSensorName;
     private TimeSpan testingStart;
 
-    public TestController (ApplicationState x, ScheduleConfig y) {
-      this.applicationState = x;
-      x.Subscribe (new EventHandler<EmptyEventArgs> (this.OnApplicationTick));
+    public TestController (ApplicationState applicationState, ScheduleConfig schedule) {
+      this.applicationState = applicationState;
+      applicationState.Subscribe (this.OnApplicationTick);
       this.stopwatch = new Stopwatch ();
       this.IsTestInProgress = false;
-      this.Schedule = y;
+      this.Schedule = schedule;
       this.ElapsedTime = new TimeSpan (0L);
       // State lives in this class through GetState and SetState, so every transition raises the
       // State property change.
-      this.machine = new StateMachine<TestState, TestTrigger> (new Func<TestState> (this.GetState), new Action<TestState> (this.SetState));
+      this.machine = new StateMachine<TestState, TestTrigger> (this.GetState, this.SetState);
       // Where a state has two PermitIf guards on the same trigger, the guards are exact
       // complements, so only one can match; timed with idle periods starts with an idle period,
       // every other schedule goes straight to testing.
@@ -176,11 +176,11 @@ public sealed class TestController : ITestRunner, INotifyPropertyChanged {
     /// Records which sensor tripped before firing, so the name is already set when Overheat is
     /// entered; only the Testing state accepts this trigger.
     /// </summary>
-    public void StartTest (string x) { this.OverheatSensorName = x; this.machine.Fire (TestTrigger.OverheatDetected); }
+    public void StartTest (string overheatSensorName) { this.OverheatSensorName = overheatSensorName; this.machine.Fire (TestTrigger.OverheatDetected); }
 
     public event PropertyChangedEventHandler PropertyChanged;
 
-    protected void OnPropertyChanged (string x) { this.PropertyChanged?.Invoke (this, new PropertyChangedEventArgs (x)); }
+    protected void OnPropertyChanged (string propertyName) { this.PropertyChanged?.Invoke (this, new PropertyChangedEventArgs (propertyName)); }
 
     private TestState GetState () => this.state;
 

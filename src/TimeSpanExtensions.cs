@@ -6,18 +6,18 @@ internal static class TimeSpanExtensions
     /// Days are dropped and zero parts are skipped: 1h 0m 5s gives "1h. 5s." and a span under one
     /// second gives an empty string.
     /// </summary>
-    public static string ToReadableString(this TimeSpan _this)
+    public static string ToReadableString(this TimeSpan timeSpan)
     {
         var result = string.Empty;
         
-        if (_this.Hours > 0)
-            result += _this.Hours + "h. ";
+        if (timeSpan.Hours > 0)
+            result += timeSpan.Hours + "h. ";
         
-        if (_this.Minutes > 0)
-            result += _this.Minutes + "m. ";
+        if (timeSpan.Minutes > 0)
+            result += timeSpan.Minutes + "m. ";
         
-        if (_this.Seconds > 0)
-            result += _this.Seconds + "s.";
+        if (timeSpan.Seconds > 0)
+            result += timeSpan.Seconds + "s.";
 
         return result;
     }
