@@ -197,20 +197,20 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
     {
       if (this.resultsStarted)
       {
-        List<string> values = text.Split(' ').Where<string>(BenchmarkRunner.LineFilterCache.LineFilter ?? (BenchmarkRunner.LineFilterCache.LineFilter = new Func<string, bool>(BenchmarkRunner.LineFilterCache.Instance.IsValueToken))).ToList<string>();
+        List<string> values = text.Split(' ').Where(BenchmarkRunner.LineFilterCache.LineFilter ?? (BenchmarkRunner.LineFilterCache.LineFilter = BenchmarkRunner.LineFilterCache.Instance.IsValueToken)).ToList();
         // A line with no kept tokens ends processing for this tick.
         if (values.Count == 0)
           return;
         // The result is the last token, or the one before it when the last does not parse as a
         // number.
-        string str = values[values.Count - 1];
+        string token = values[values.Count - 1];
         double result;
-        if (!double.TryParse(str, NumberStyles.Any, (IFormatProvider) this.culture, out result))
+        if (!double.TryParse(token, NumberStyles.Any, this.culture, out result))
         {
           if (values.Count < 2)
             return;
-          str = values[values.Count - 2];
-          if (!double.TryParse(str, NumberStyles.Any, (IFormatProvider) this.culture, out result))
+          token = values[values.Count - 2];
+          if (!double.TryParse(token, NumberStyles.Any, this.culture, out result))
             return;
         }
         // The first result becomes the reference. Each later result that is not exactly equal adds
@@ -218,13 +218,11 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
         double? previous = this.referenceResult;
         if (!previous.HasValue)
         {
-          this.referenceResult = new double?(result);
+          this.referenceResult = result;
         }
         else
         {
-          previous = this.referenceResult;
-          double current = result;
-          if (!(previous.GetValueOrDefault() == current & previous.HasValue))
+          if (previous.Value != result)
             ++this.Errors;
         }
       }

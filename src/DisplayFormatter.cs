@@ -8,17 +8,17 @@ using Visibility = System.Windows.Visibility;
 /// </summary>
 public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
 {
-    private readonly ITestRunner m_testResultsViewModel;
+    private readonly ITestRunner m_testRunner;
     private readonly ILocalizer m_translationService;
     private int m_errorsDetected;
 
-    public DisplayFormatter(ITestRunner testResultsViewModel,
+    public DisplayFormatter(ITestRunner testRunner,
         ILocalizer translationService)
     {
-        m_testResultsViewModel = testResultsViewModel;
+        m_testRunner = testRunner;
         m_translationService = translationService;
 
-        m_testResultsViewModel.PropertyChanged += OnTestRunnerChanged;
+        m_testRunner.PropertyChanged += OnTestRunnerChanged;
         m_translationService.PropertyChanged += OnTranslationChanged;
     }
 
@@ -49,7 +49,7 @@ public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
     {
         get
         {
-            if (m_testResultsViewModel.State == TestState.Crashed || m_errorsDetected != 0)
+            if (m_testRunner.State == TestState.Crashed || m_errorsDetected != 0)
             {
                 return Visibility.Collapsed;
             }
@@ -64,7 +64,7 @@ public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
         {
             // This uses <= 0 while the no-error check uses != 0, so a negative count hides both
             // panels.
-            if (m_testResultsViewModel.State == TestState.Crashed || m_errorsDetected <= 0)
+            if (m_testRunner.State == TestState.Crashed || m_errorsDetected <= 0)
             {
                 return Visibility.Collapsed;
             }
@@ -77,7 +77,7 @@ public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
     {
         get
         {
-            if (m_testResultsViewModel.State == TestState.Crashed)
+            if (m_testRunner.State == TestState.Crashed)
             {
                 return Visibility.Visible;
             }
@@ -92,7 +92,7 @@ public sealed class DisplayFormatter : IErrorStatus, INotifyPropertyChanged
         // change only refreshes bindings and does not re-read Errors.
         if (e.PropertyName == StringTable.baa(1344278055U) || e.PropertyName == string.Empty)
         {
-            Errors = m_testResultsViewModel.Errors;
+            Errors = m_testRunner.Errors;
         }
 
         if (e.PropertyName == StringTable.baa(1344278059U))

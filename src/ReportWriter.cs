@@ -15,8 +15,7 @@ public sealed class ReportWriter : IGpuUsageProvider, INotifyPropertyChanged
   {
     get
     {
-      ISensorTrackersViewModel local = this.sensorTrackers;
-      return local.GpuUsageTracker;
+      return this.sensorTrackers.GpuUsageTracker;
     }
   }
 

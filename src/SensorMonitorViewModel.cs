@@ -319,38 +319,38 @@ public sealed class SensorMonitorViewModel : ISensorTrackersViewModel, INotifyPr
         if (!displayInfo.IsRunning && !themeProvider.IsRunning)
             return;
         // Power sensors are not included in the recorded readings.
-        var list = new List<SensorReading>();
-        foreach (var item in TemperatureSensorTrackerCollection.Trackers)
-            if (item.IsEnabled)
+        var readings = new List<SensorReading>();
+        foreach (var tracker in TemperatureSensorTrackerCollection.Trackers)
+            if (tracker.IsEnabled)
             {
                 var reading = new SensorReading();
                 reading.SetComponent(SensorKind.Temperature);
-                reading.Name = item.Name;
-                reading.Value = item.CurrentValue;
-                list.Add(reading);
+                reading.Name = tracker.Name;
+                reading.Value = tracker.CurrentValue;
+                readings.Add(reading);
             }
-        foreach (var item2 in VoltageSensorTrackerCollection.Trackers)
-            if (item2.IsEnabled)
+        foreach (var tracker in VoltageSensorTrackerCollection.Trackers)
+            if (tracker.IsEnabled)
             {
                 var reading = new SensorReading();
                 reading.SetComponent(SensorKind.Voltage);
-                reading.Name = item2.Name;
-                reading.Value = item2.CurrentValue;
-                list.Add(reading);
+                reading.Name = tracker.Name;
+                reading.Value = tracker.CurrentValue;
+                readings.Add(reading);
             }
-        foreach (var item3 in FanSensorTrackerCollection.Trackers)
-            if (item3.IsEnabled)
+        foreach (var tracker in FanSensorTrackerCollection.Trackers)
+            if (tracker.IsEnabled)
             {
                 var reading = new SensorReading();
                 reading.SetComponent(SensorKind.Fan);
-                reading.Name = item3.Name;
-                reading.Value = item3.CurrentValue;
-                list.Add(reading);
+                reading.Name = tracker.Name;
+                reading.Value = tracker.CurrentValue;
+                readings.Add(reading);
             }
 
         if (displayInfo.IsRunning)
-            displayInfo.SetSensorValues(list);
+            displayInfo.SetSensorValues(readings);
         else
-            themeProvider.UpdateSensors(list);
+            themeProvider.UpdateSensors(readings);
     }
 }

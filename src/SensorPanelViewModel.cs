@@ -8,27 +8,27 @@ using System.ComponentModel;
 /// </summary>
 public sealed class SensorPanelViewModel : ISensorTableViewModel, INotifyPropertyChanged
 {
-    private readonly ISensorTrackersViewModel _monitoringLogic;
+    private readonly ISensorTrackersViewModel _sensorTrackers;
     private SensorKind _selectedSensorType;
-    private readonly ILocalizer _localizationLogic;
+    private readonly ILocalizer _localizer;
 
-    public SensorPanelViewModel(ISensorTrackersViewModel monitoringLogic, ILocalizer localizationLogic)
+    public SensorPanelViewModel(ISensorTrackersViewModel sensorTrackers, ILocalizer localizer)
     {
-        _monitoringLogic = monitoringLogic;
-        _localizationLogic = localizationLogic;
+        _sensorTrackers = sensorTrackers;
+        _localizer = localizer;
 
         // The lists are captured once here. If a collection later replaces its Trackers list,
         // these properties keep the old reference and raise no change.
-        TemperatureSensors = _monitoringLogic.TemperatureSensorTrackerCollection.Trackers;
-        VoltageSensors = _monitoringLogic.VoltageSensorTrackerCollection.Trackers;
-        FanSensors = _monitoringLogic.FanSensorTrackerCollection.Trackers;
-        PowerSensors = _monitoringLogic.PowerSensorTrackerCollection.Trackers;
+        TemperatureSensors = _sensorTrackers.TemperatureSensorTrackerCollection.Trackers;
+        VoltageSensors = _sensorTrackers.VoltageSensorTrackerCollection.Trackers;
+        FanSensors = _sensorTrackers.FanSensorTrackerCollection.Trackers;
+        PowerSensors = _sensorTrackers.PowerSensorTrackerCollection.Trackers;
 
         // Set through the property so SelectedSensorTrackers is filled after construction. It must
         // follow the four assignments above, or it would pick a null list.
         SelectedSensorType = SensorKind.Temperature;
 
-        _localizationLogic.PropertyChanged += _localizationLogic_PropertyChanged;
+        _localizer.PropertyChanged += OnLocalizerPropertyChanged;
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
@@ -37,18 +37,18 @@ public sealed class SensorPanelViewModel : ISensorTableViewModel, INotifyPropert
     /// Each property's own name is its localization key, so renaming a label property changes the
     /// key it looks up.
     /// </summary>
-    public string TemperatureLabel => _localizationLogic[nameof(TemperatureLabel)];
-    public string VoltageLabel => _localizationLogic[nameof(VoltageLabel)];
-    public string FanLabel => _localizationLogic[nameof(FanLabel)];
-    public string PowerLabel => _localizationLogic[nameof(PowerLabel)];
-    public string ClockLabel => _localizationLogic[nameof(ClockLabel)];
-    public string SensorConfigurationLabel => _localizationLogic[nameof(SensorConfigurationLabel)];
-    public string PlotLabel => _localizationLogic[nameof(PlotLabel)];
-    public string DeviceLabel => _localizationLogic[nameof(DeviceLabel)];
-    public string NameLabel => _localizationLogic[nameof(NameLabel)];
-    public string ValueLabel => _localizationLogic[nameof(ValueLabel)];
-    public string MinValueLabel => _localizationLogic[nameof(MinValueLabel)];
-    public string MaxValueLabel => _localizationLogic[nameof(MaxValueLabel)];
+    public string TemperatureLabel => _localizer[nameof(TemperatureLabel)];
+    public string VoltageLabel => _localizer[nameof(VoltageLabel)];
+    public string FanLabel => _localizer[nameof(FanLabel)];
+    public string PowerLabel => _localizer[nameof(PowerLabel)];
+    public string ClockLabel => _localizer[nameof(ClockLabel)];
+    public string SensorConfigurationLabel => _localizer[nameof(SensorConfigurationLabel)];
+    public string PlotLabel => _localizer[nameof(PlotLabel)];
+    public string DeviceLabel => _localizer[nameof(DeviceLabel)];
+    public string NameLabel => _localizer[nameof(NameLabel)];
+    public string ValueLabel => _localizer[nameof(ValueLabel)];
+    public string MinValueLabel => _localizer[nameof(MinValueLabel)];
+    public string MaxValueLabel => _localizer[nameof(MaxValueLabel)];
 
     public List<SensorChartViewModel> TemperatureSensors { get; private set; }
     public List<SensorChartViewModel> VoltageSensors { get; private set; }
@@ -94,7 +94,7 @@ public sealed class SensorPanelViewModel : ISensorTableViewModel, INotifyPropert
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    private void _localizationLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // An empty name refreshes every label at once when the language changes.
         RaisePropertyChanged(string.Empty);

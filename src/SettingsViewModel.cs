@@ -7,15 +7,15 @@ using System.ComponentModel;
 /// </summary>
 public sealed class SettingsViewModel : ISettingsViewModel, INotifyPropertyChanged
 {
-    private readonly ISensorTrackersViewModel _settingsUserControl;
+    private readonly ISensorTrackersViewModel _sensorTrackers;
     private readonly SettingsStore2 _configurationService;
     private readonly ILocalizer _languageService;
     private string _selectedLanguage;
     private bool _isTemperatureAlertValueEnabled;
 
-    public SettingsViewModel(ISensorTrackersViewModel settingsUserControl, SettingsStore2 configurationService, ILocalizer languageService)
+    public SettingsViewModel(ISensorTrackersViewModel sensorTrackers, SettingsStore2 configurationService, ILocalizer languageService)
     {
-        _settingsUserControl = settingsUserControl;
+        _sensorTrackers = sensorTrackers;
         _configurationService = configurationService;
         _languageService = languageService;
         
@@ -54,7 +54,7 @@ public sealed class SettingsViewModel : ISettingsViewModel, INotifyPropertyChang
         set
         {
             _isTemperatureAlertValueEnabled = value;
-            _settingsUserControl.IsTemperatureAlertValueEnabled = value;
+            _sensorTrackers.IsTemperatureAlertValueEnabled = value;
             _configurationService["IsTemperatureMonitoringEnabled"] = value;
             RaisePropertyChanged(nameof(IsTemperatureAlertValueEnabled));
         }
@@ -63,10 +63,10 @@ public sealed class SettingsViewModel : ISettingsViewModel, INotifyPropertyChang
     public int TemperatureAlertValue {
         // The value is read from the trackers rather than stored here, so this and the trackers
         // cannot drift apart.
-        get => (int)_settingsUserControl.TemperatureAlertValue;
+        get => (int)_sensorTrackers.TemperatureAlertValue;
         set
         {
-            _settingsUserControl.TemperatureAlertValue = value;
+            _sensorTrackers.TemperatureAlertValue = value;
             _configurationService["TemperatureMonitoring"] = value;
             RaisePropertyChanged(nameof(TemperatureAlertValue));
         }

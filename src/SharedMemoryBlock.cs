@@ -18,19 +18,19 @@ public sealed partial class SharedMemoryBlock : IDisposable
   private IntPtr createdHandle;
 
   [DllImport("kernel32.dll", EntryPoint = "CreateFileMapping", SetLastError = true)]
-  private static extern IntPtr CreateFileMapping(IntPtr p0, int p1, SharedMemoryBlock.PageProtection p2, uint p3, uint p4, string p5);
+  private static extern IntPtr CreateFileMapping(IntPtr file, int attributes, SharedMemoryBlock.PageProtection protection, uint maximumSizeHigh, uint maximumSizeLow, string name);
 
   [DllImport("kernel32.dll", EntryPoint = "OpenFileMapping", SetLastError = true)]
-  private static extern IntPtr OpenFileMapping(SharedMemoryBlock.MapAccess p0, bool p1, string p2);
+  private static extern IntPtr OpenFileMapping(SharedMemoryBlock.MapAccess access, bool inheritHandle, string name);
 
   [DllImport("kernel32.dll", EntryPoint = "MapViewOfFile", SetLastError = true)]
-  private static extern IntPtr MapViewOfFile(IntPtr p0, SharedMemoryBlock.MapAccess p1, uint p2, uint p3, uint p4);
+  private static extern IntPtr MapViewOfFile(IntPtr mapping, SharedMemoryBlock.MapAccess access, uint offsetHigh, uint offsetLow, uint length);
 
   [DllImport("Kernel32.dll", EntryPoint = "UnmapViewOfFile")]
-  private static extern bool UnmapViewOfFile(IntPtr p0);
+  private static extern bool UnmapViewOfFile(IntPtr view);
 
   [DllImport("kernel32.dll", EntryPoint = "CloseHandle")]
-  private static extern int CloseHandle(IntPtr p0);
+  private static extern int CloseHandle(IntPtr handle);
 
   /// <summary>
   /// The high size word is 0, so size must fit in 32 bits. If the name already exists, Windows
@@ -56,10 +56,10 @@ public sealed partial class SharedMemoryBlock : IDisposable
     this.mappingHandle = SharedMemoryBlock.OpenFileMapping(SharedMemoryBlock.MapAccess.ReadWrite, false, this.name);
     // The Win32 error code is appended to the message.
     if (this.mappingHandle == IntPtr.Zero)
-      throw new Exception(StringTable.GetString(1344274844) + (object) Marshal.GetLastWin32Error());
+      throw new Exception(StringTable.GetString(1344274844) + Marshal.GetLastWin32Error());
     this.viewPointer = SharedMemoryBlock.MapViewOfFile(this.mappingHandle, SharedMemoryBlock.MapAccess.ReadWrite, 0U, 0U, 0U);
     if (this.viewPointer == IntPtr.Zero)
-      throw new Exception(StringTable.GetString(1344278118) + (object) Marshal.GetLastWin32Error());
+      throw new Exception(StringTable.GetString(1344278118) + Marshal.GetLastWin32Error());
     return this.viewPointer;
   }
 

@@ -93,27 +93,26 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
     public void Start () {
       this.workers.Clear ();
       var outFilePath = this.PrepareWorkerFiles ();
-      var index1 = this.ThreadCount;
+      var remainingThreads = this.ThreadCount;
       // Threads are split into chunks of at most 64, e.g. 150 threads give workers of 64, 64 and
       // 22. A thread count of zero or below creates no workers.
-      while (index1 > 0) {
-        var index2 = index1 > 64 ? 64 : index1;
-        var cpuList = this.workers;
-        var cpuSequence = new StressWorker (this.workers.Count , outFilePath );
-        cpuSequence.ApplyProfile (TestMode);
-        cpuSequence.ThreadCount = (ushort) index2;
-        cpuSequence.InstructionSet = this.instructionSet;
-        cpuList.Add (cpuSequence);
-        index1 -= index2;
+      while (remainingThreads > 0) {
+        var threads = remainingThreads > 64 ? 64 : remainingThreads;
+        var worker = new StressWorker (this.workers.Count , outFilePath );
+        worker.ApplyProfile (TestMode);
+        worker.ThreadCount = (ushort) threads;
+        worker.InstructionSet = this.instructionSet;
+        this.workers.Add (worker);
+        remainingThreads -= threads;
       }
       // Every worker is built and configured before any of them starts.
-      foreach (var cpuSequence in this.workers)
-        cpuSequence.Start ();
+      foreach (var worker in this.workers)
+        worker.Start ();
     }
 
     public void Stop () {
-      foreach (var cpuSequence in this.workers)
-        cpuSequence.Stop ();
+      foreach (var worker in this.workers)
+        worker.Stop ();
     }
 
     /// <summary>
@@ -126,7 +125,7 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
       if (!Directory.Exists (path))
         Directory.CreateDirectory (path);
       var sourcePath = Path.Combine(path, StringTable.baa(1344274920U));
-      var str = Path.Combine(sourcePath, StringTable.baa(1344274918U));
+      var workerFilePath = Path.Combine(sourcePath, StringTable.baa(1344274918U));
       try {
         if (Directory.Exists (sourcePath))
           Directory.Delete (sourcePath, true);
@@ -150,18 +149,18 @@ public sealed class StressTestRunner : CpuTestBase, BenchmarkTest, INotifyProper
       // overwrites the existing files.
       Directory.CreateDirectory (sourcePath);
       StressTestRunner.ExtractArchive (ResourceAccessor.CpuTestArchive, sourcePath);
-      return str;
+      return workerFilePath;
     }
 
-    private static void ExtractArchive (byte[] x, string y) {
-      using (var destination1 = new MemoryStream (x)) {
-        using (var zipArchive = new ZipArchive (destination1, ZipArchiveMode.Read)) {
+    private static void ExtractArchive (byte[] archive, string directory) {
+      using (var archiveStream = new MemoryStream (archive)) {
+        using (var zipArchive = new ZipArchive (archiveStream, ZipArchiveMode.Read)) {
           foreach (var entry in zipArchive.Entries) {
-            if (!Directory.Exists (y))
-              Directory.CreateDirectory (y);
+            if (!Directory.Exists (directory))
+              Directory.CreateDirectory (directory);
             using (var source = entry.Open ())
-            using (var destination2 = File.Create (Path.Combine (y, entry.FullName)))
-              source.CopyTo (destination2);
+            using (var destination = File.Create (Path.Combine (directory, entry.FullName)))
+              source.CopyTo (destination);
           }
         }
       }

@@ -6,21 +6,21 @@ using System.ComponentModel;
 /// </summary>
 public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotifyPropertyChanged
 {
-    private readonly ITestRunner _displayLogic;
-    private readonly ScheduleConfig _testLogic;
-    private readonly ILocalizer _monitoringLogic;
+    private readonly ITestRunner _testRunner;
+    private readonly ScheduleConfig _scheduleConfig;
+    private readonly ILocalizer _localizer;
 
-    public TestStatusViewModel(ITestRunner displayLogic,
-                               ScheduleConfig testLogic,
-                               ILocalizer monitoringLogic)
+    public TestStatusViewModel(ITestRunner testRunner,
+                               ScheduleConfig scheduleConfig,
+                               ILocalizer localizer)
     {
-        _displayLogic = displayLogic;
-        _testLogic = testLogic;
-        _monitoringLogic = monitoringLogic;
+        _testRunner = testRunner;
+        _scheduleConfig = scheduleConfig;
+        _localizer = localizer;
 
-        _displayLogic.PropertyChanged += _displayLogic_PropertyChanged;
-        _testLogic.PropertyChanged += _testLogic_PropertyChanged;
-        _monitoringLogic.PropertyChanged += _monitoringLogic_PropertyChanged;
+        _testRunner.PropertyChanged += OnTestRunnerPropertyChanged;
+        _scheduleConfig.PropertyChanged += OnScheduleConfigPropertyChanged;
+        _localizer.PropertyChanged += OnLocalizerPropertyChanged;
     }
 
     public event PropertyChangedEventHandler PropertyChanged;
@@ -31,32 +31,32 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
         {
             // Days are folded into hours so runs longer than a day keep counting. For example, 1
             // day 3 h 5 m shows as "27h5m", and seconds are dropped.
-            int elapsedHours = _testLogic.TotalTestTime.Days * 24 + _testLogic.TotalTestTime.Hours;
-            return $"{elapsedHours}h{_testLogic.TotalTestTime.Minutes}m";
+            int elapsedHours = _scheduleConfig.TotalTestTime.Days * 24 + _scheduleConfig.TotalTestTime.Hours;
+            return $"{elapsedHours}h{_scheduleConfig.TotalTestTime.Minutes}m";
         }
     }
 
-    public string Errors => $"{ _displayLogic.Errors} ({ _monitoringLogic["ErrorsLabel"]})";
+    public string Errors => $"{ _testRunner.Errors} ({ _localizer["ErrorsLabel"]})";
     /// <summary>
     /// Shows minutes and seconds only, so an idle period of an hour or more loses its hours.
     /// </summary>
-    public string IdlePeriod => _testLogic.IdlePeriodAtTheBeginning.ToString(@"mm\:ss");
+    public string IdlePeriod => _scheduleConfig.IdlePeriodAtTheBeginning.ToString(@"mm\:ss");
 
-    public string TimedWithIdlePeriodsLabel => _monitoringLogic["TimeIdleLabel"];
+    public string TimedWithIdlePeriodsLabel => _localizer["TimeIdleLabel"];
 
-    private void _testLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnScheduleConfigPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
-        if (e.PropertyName == nameof(_testLogic.TotalTestTime))
+        if (e.PropertyName == nameof(_scheduleConfig.TotalTestTime))
         {
             RaisePropertyChanged(nameof(ElapsedTime));
         }
-        else if (e.PropertyName == nameof(_testLogic.IdlePeriodAtTheBeginning))
+        else if (e.PropertyName == nameof(_scheduleConfig.IdlePeriodAtTheBeginning))
         {
             RaisePropertyChanged(nameof(IdlePeriod));
         }
     }
 
-    private void _displayLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnTestRunnerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         if (e.PropertyName == StringTable.baa(1344278055U))
         {
@@ -69,7 +69,7 @@ public sealed class TestStatusViewModel : ITimedWithIdleSummaryViewModel, INotif
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    private void _monitoringLogic_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // An empty property name tells WPF bindings that every property changed, so all translated
         // text refreshes after a language switch.

@@ -70,10 +70,10 @@ public sealed class TimedTestViewModel : ITimedScheduleViewModel, INotifyPropert
         {
             // Unparsable or negative text becomes 0 and values cap at 9999, e.g. "abc" in minutes
             // mode stores "5".
-            if (!int.TryParse(value, out var num)) num = 0;
-            if (num > 9999) num = 9999;
-            if (num < 0) num = 0;
-            testDuration = num;
+            if (!int.TryParse(value, out var duration)) duration = 0;
+            if (duration > 9999) duration = 9999;
+            if (duration < 0) duration = 0;
+            testDuration = duration;
             if (!isTestDurationInHours && testDuration < 5)
                 testDuration = 5;
             settings[

@@ -227,17 +227,17 @@ public sealed class TrackerChartViewModel : INotifyPropertyChanged {
         }
         else {
             foreach(string entry in enabled) {
-                string[] array = entry.Split(',');
+                string[] fields = entry.Split(',');
                 // Entries that do not have exactly three comma-separated fields are ignored.
-                if(array.Length != 3) {
+                if(fields.Length != 3) {
                     continue;
                 }
                 try {
                     // An entry whose numbers do not parse, or that matches no sensor, ends in the
                     // empty catch. It is skipped without affecting the other entries.
-                    int group = int.Parse(array[0]);
-                    int index = int.Parse(array[1]);
-                    int slot = int.Parse(array[2]);
+                    int group = int.Parse(fields[0]);
+                    int index = int.Parse(fields[1]);
+                    int slot = int.Parse(fields[2]);
                     SensorChartViewModel tracker = Trackers.Find((SensorChartViewModel t) => t.Sensor.GetTdp() == group && t.Sensor.GetCount() == index && t.Sensor.GetId() == slot);
                     tracker.IsEnabled = true;
                 }

@@ -40,9 +40,9 @@ public static class UpdateChecker
             else
             {
                 System.Version appVersion = Assembly.GetExecutingAssembly().GetName().Version;
-                string sss = StringTable.baa(1344282863);
+                string revisionSuffix = StringTable.baa(1344282863);
                 return string.Format(StringTable.baa(1344282855), appVersion.Major, appVersion.Minor, appVersion.Build,
-                    sss, appVersion.Revision);
+                    revisionSuffix, appVersion.Revision);
             }
         }
     }
@@ -67,12 +67,12 @@ public static class UpdateChecker
             using (var sr = new StreamReader(stream))
             {
                 var content = sr.ReadToEnd();
-                var nummbers = content.Split(',');
-                if (nummbers.Length != 2)
+                var versions = content.Split(',');
+                if (versions.Length != 2)
                     return string.Empty;
 
-                var verFromArray = new Version(nummbers[0].Replace(StringTable.baa(1344282767), string.Empty));
-                var verFromArraySecond = new Version(nummbers[1].Replace(StringTable.baa(1344282781), string.Empty));
+                var verFromArray = new Version(versions[0].Replace(StringTable.baa(1344282767), string.Empty));
+                var verFromArraySecond = new Version(versions[1].Replace(StringTable.baa(1344282781), string.Empty));
 
                 var appVersion = Assembly.GetExecutingAssembly().GetName().Version;
                 Version verFromServer = null;
