@@ -5,11 +5,11 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Threading;
 
+/// <summary>
+/// Countdown shown before a test: red while counting, then green and marked done.
+/// </summary>
 public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPropertyChanged
 {
-  /// <summary>
-  /// Countdown shown before a test: red while counting, then green and marked done.
-  /// </summary>
   private bool isWaitingDone;
   private DispatcherTimer timer;
   private double remainingSeconds;
@@ -177,7 +177,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
   /// </summary>
   public void ResetWaiting()
   {
-    this.RemainingSeconds = (double) this.MaxElapsedSeconds;
+    this.RemainingSeconds = this.MaxElapsedSeconds;
     this.IsWaitingDone = false;
     this.CurrentColor = Colors.Red;
     if (this.timer != null)
@@ -201,7 +201,7 @@ public sealed partial class CountdownViewModel : IWaitingViewModel, INotifyPrope
     if (this.RemainingSeconds > 0.0)
       return;
     // Green is RGB 100, 221, 23. The timer stops before the done flag is raised.
-    this.CurrentColor = Color.FromRgb((byte) 100, (byte) 221, (byte) 23);
+    this.CurrentColor = Color.FromRgb(100, 221, 23);
     this.timer.IsEnabled = false;
     this.IsWaitingAnimated = false;
     this.IsWaitingDone = true;

@@ -31,7 +31,7 @@ public sealed class GpuMetrics : GpuInfo
         int count = _context.Context().GetIntExtent();
         for (int index = 0; index < count; index++)
         {
-            if (_context.Context().GetIntByWindow(index) == 32L)
+            if (_context.Context().GetIntByWindow(index) == 32)
             {
                 _recordIndex = index;
                 break;

@@ -6,24 +6,24 @@ using App.Charts;
 /// </summary>
 public sealed class StressWorker
 {
-    public string Label;
+    public string ExecutablePath;
     private ProcessRunner _process;
     private readonly int _order;
     private TestMode _type;
-    private readonly SharedSensorBlock _configuration;
+    private readonly SharedSensorBlock _sharedBlock;
     private bool _isRunning;
 
-    public StressWorker(int order, string label)
+    public StressWorker(int order, string executablePath)
     {
         _order = order;
-        _configuration = new SharedSensorBlock("Thread-" + order.ToString());
-        Label = label;
-        IsRunning(false);
+        _sharedBlock = new SharedSensorBlock("Thread-" + order.ToString());
+        ExecutablePath = executablePath;
+        SetRunning(false);
     }
 
     public SharedSensorBlock GetHandle()
     {
-        return _configuration;
+        return _sharedBlock;
     }
 
     private bool IsRunning()
@@ -31,9 +31,9 @@ public sealed class StressWorker
         return _isRunning;
     }
 
-    private void IsRunning(bool v)
+    private void SetRunning(bool running)
     {
-        _isRunning = v;
+        _isRunning = running;
     }
 
     public TestMode GetProfile()
@@ -146,12 +146,12 @@ public sealed class StressWorker
         // A live process is reused, so calling Start again only rewrites the block's settings.
         if (_process == null || !_process.IsRunning())
         {
-            // Label is used as the executable path and the block name as its only argument.
-            _process = new ProcessRunner(Label, GetHandle().Name, true, false);
+            // The block name is the process's only argument.
+            _process = new ProcessRunner(ExecutablePath, GetHandle().Name, true, false);
             _process.Start();
         }
 
-        IsRunning(true);
+        SetRunning(true);
         return true;
     }
 

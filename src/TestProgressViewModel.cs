@@ -14,48 +14,48 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     private readonly Color _avxColor;
     private Color _currentColor;
     private readonly Func<double, string> _formatterFunction;
-    private ITestRunner _mValues;
-    private readonly ILocalizer _mAppSettings;
+    private ITestRunner _testRunner;
+    private readonly ILocalizer _localizer;
 
     public TestProgressViewModel(
-        ITestRunner mValues,
-        ILocalizer appSettings)
+        ITestRunner testRunner,
+        ILocalizer localizer)
     {
-        _mValues = mValues;
+        _testRunner = testRunner;
         _nonAvxColor = (Color)ColorConverter.ConvertFromString("#0096D6");
         _avxColor = Colors.Red;
         _formatterFunction = value => value.ToString();
 
         // The runner is a singleton that outlives this view-model, so this subscription keeps the
         // view-model alive as long as the runner.
-        _mValues.PropertyChanged += mValues_PropertyChanged;
+        _testRunner.PropertyChanged += OnTestRunnerPropertyChanged;
         CurrentColor = _nonAvxColor;
         // Starts at one second rather than zero, so a fresh card never shows 00:00 or a zero-width
         // progress bar.
         Elapsed = new TimeSpan(0, 0, 1);
-        _mAppSettings = appSettings;
-        _mAppSettings.PropertyChanged += AppSettings_PropertyChanged;
+        _localizer = localizer;
+        _localizer.PropertyChanged += OnLocalizerPropertyChanged;
     }
 
-    public string CardTitle => _mAppSettings["CpuCoreAffinity"];
+    public string CardTitle => _localizer["CpuCoreAffinity"];
 
     /// <summary>
     /// Visible only while an infinite-schedule test is running; the timed variant below is the
     /// mirror image, so at most one of the two is ever visible.
     /// </summary>
     public Visibility IsInfiniteTestInProgressVisibility => 
-        _mValues.Schedule.ScheduleType != ScheduleKind.Infinite ||
-        _mValues.IsTestInProgress == false
+        _testRunner.Schedule.ScheduleType != ScheduleKind.Infinite ||
+        _testRunner.IsTestInProgress == false
             ? Visibility.Collapsed
             : Visibility.Visible;
 
     public Visibility IsTimedTestInProgressVisibility => 
-        _mValues.Schedule.ScheduleType == ScheduleKind.Infinite ||
-        _mValues.IsTestInProgress == false
+        _testRunner.Schedule.ScheduleType == ScheduleKind.Infinite ||
+        _testRunner.IsTestInProgress == false
             ? Visibility.Collapsed
             : Visibility.Visible;
 
-    public Visibility IsFinishedVisibility => _mValues.IsTestInProgress
+    public Visibility IsFinishedVisibility => _testRunner.IsTestInProgress
         ? Visibility.Collapsed
         : Visibility.Visible;
 
@@ -64,8 +64,8 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     /// zero range.
     /// </summary>
     public double Max
-        => _mValues.Schedule.TotalTestTime.TotalSeconds > 0
-            ? _mValues.Schedule.TotalTestTime.TotalSeconds
+        => _testRunner.Schedule.TotalTestTime.TotalSeconds > 0
+            ? _testRunner.Schedule.TotalTestTime.TotalSeconds
             : 1;
 
     private TimeSpan _elapsed;
@@ -89,7 +89,7 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     {
         get
         {
-            if (_mValues.Schedule.ScheduleType == ScheduleKind.Infinite)
+            if (_testRunner.Schedule.ScheduleType == ScheduleKind.Infinite)
             {
                 // Days are folded into the hour count so runs longer than a day keep counting,
                 // e.g. 1 day 2 h 5 min 9 s shows "26:05:09".
@@ -102,12 +102,12 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
 
             // Timed schedules count down. Once elapsed passes the total, the span goes negative
             // and the fields print with a minus sign.
-            var time = _mValues.Schedule.TotalTestTime - _elapsed;
+            var time = _testRunner.Schedule.TotalTestTime - _elapsed;
 
-            var totalRemaningHours = time.Days * 24 + time.Hours;
-            return totalRemaningHours < 1
+            var totalRemainingHours = time.Days * 24 + time.Hours;
+            return totalRemainingHours < 1
                 ? $"{time.Minutes:00}:{time.Seconds:00}"
-                : $"{totalRemaningHours:00}:{time.Minutes:00}:{time.Seconds:00}";
+                : $"{totalRemainingHours:00}:{time.Minutes:00}:{time.Seconds:00}";
         }
     }
 
@@ -123,7 +123,7 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     {
         // With a zero total this divides by zero and yields Infinity or NaN, unlike Max, which
         // guards against it.
-        get => Elapsed.TotalSeconds / _mValues.Schedule.TotalTestTime.TotalSeconds * 100;
+        get => Elapsed.TotalSeconds / _testRunner.Schedule.TotalTestTime.TotalSeconds * 100;
         set { }
     }
 
@@ -139,10 +139,10 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     }
 
     public TimeSpan TotalTestTime
-        => _mValues.Schedule.TotalTestTime;
+        => _testRunner.Schedule.TotalTestTime;
     
     public double TotalTestTimeSeconds => 
-        _mValues.Schedule.TotalTestTime.TotalSeconds;
+        _testRunner.Schedule.TotalTestTime.TotalSeconds;
 
     public Color CurrentColor
     {
@@ -176,29 +176,29 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
     {
         get
         {
-            switch (_mValues.State)
+            switch (_testRunner.State)
             {
-                case TestState.FirstIdlePeriod: return _mAppSettings["TestState_FirstIdlePeriod"];
-                case TestState.SecondIdlePeriod: return _mAppSettings["TestState_SecondIdlePeriod"];
-                case TestState.Testing: return _mAppSettings["TestState_Testing"];
-                case TestState.Idle: return _mAppSettings["TestState_NotStarted"];
-                case TestState.Finished: return _mAppSettings["TestState_Finished"];
-                case TestState.Cancelled: return _mAppSettings["TestState_Cancelled"];
-                case TestState.Overheat: return _mAppSettings["TestState_Overheat"];
-                case TestState.Crashed: return _mAppSettings["TestState_Crashed"];
+                case TestState.FirstIdlePeriod: return _localizer["TestState_FirstIdlePeriod"];
+                case TestState.SecondIdlePeriod: return _localizer["TestState_SecondIdlePeriod"];
+                case TestState.Testing: return _localizer["TestState_Testing"];
+                case TestState.Idle: return _localizer["TestState_NotStarted"];
+                case TestState.Finished: return _localizer["TestState_Finished"];
+                case TestState.Cancelled: return _localizer["TestState_Cancelled"];
+                case TestState.Overheat: return _localizer["TestState_Overheat"];
+                case TestState.Crashed: return _localizer["TestState_Crashed"];
                 // Any state not listed above shows the same text as Idle.
-                default: return _mAppSettings["TestState_NotStarted"];
+                default: return _localizer["TestState_NotStarted"];
             }                
         }
     }
 
     public Visibility OverheatSensorNameVisibility =>
-        _mValues.State != TestState.Overheat
+        _testRunner.State != TestState.Overheat
             ? Visibility.Collapsed
             : Visibility.Visible;
 
     public string OverheatSensorName =>
-        _mValues.OverheatSensorName;
+        _testRunner.OverheatSensorName;
 
 
     public SolidColorBrush CurrentColorBrush => _currentColorBrush;
@@ -210,7 +210,7 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
         StartAnimation = true;
     }
 
-    private void mValues_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnTestRunnerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // The runner may raise changes on a worker thread, so handling is marshalled to the UI
         // thread. If the application is shutting down (no Current), the event is dropped.
@@ -220,13 +220,13 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
             // the same calls.
             if (e.PropertyName == StringTable.baa(1344278066U))
             {
-                Elapsed = _mValues.ElapsedTime;
+                Elapsed = _testRunner.ElapsedTime;
             }
             else if (e.PropertyName == StringTable.baa(1344278082U))
             {
-                IsBusyAnimated = _mValues.IsTestInProgress;
+                IsBusyAnimated = _testRunner.IsTestInProgress;
                 // The accent turns red while a CPU test runs with AVX instructions.
-                CurrentColor = _mValues.Test is CpuTestBase cpuTest && cpuTest.InstructionSet != AvxSupport.NoAvx
+                CurrentColor = _testRunner.Test is CpuTestBase cpuTest && cpuTest.InstructionSet != AvxSupport.NoAvx
                     ? _avxColor
                     : _nonAvxColor;
                 RaisePropertyChanged(nameof(IsInfiniteTestInProgressVisibility));
@@ -252,7 +252,7 @@ public sealed class TestProgressViewModel : ITestProgressViewModel, INotifyPrope
         PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
     }
 
-    private void AppSettings_PropertyChanged(object sender, PropertyChangedEventArgs e)
+    private void OnLocalizerPropertyChanged(object sender, PropertyChangedEventArgs e)
     {
         // An empty property name tells WPF every binding on this object is stale, so all localized
         // text refreshes after a language switch.
