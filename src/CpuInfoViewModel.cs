@@ -23,8 +23,8 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
             do
             {
                 propertyChangedEventHandler2 = propertyChangedEventHandler;
-                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Combine(propertyChangedEventHandler2, value);
-                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)Delegate.Combine(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
             }
             while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
         }
@@ -36,8 +36,8 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
             do
             {
                 propertyChangedEventHandler2 = propertyChangedEventHandler;
-                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)global::System.Delegate.Remove(propertyChangedEventHandler2, value);
-                propertyChangedEventHandler = global::System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
+                System.ComponentModel.PropertyChangedEventHandler value2 = (System.ComponentModel.PropertyChangedEventHandler)Delegate.Remove(propertyChangedEventHandler2, value);
+                propertyChangedEventHandler = System.Threading.Interlocked.CompareExchange<System.ComponentModel.PropertyChangedEventHandler>(ref this.propertyChangedHandler, value2, propertyChangedEventHandler2);
             }
             while ((object)propertyChangedEventHandler != (object)propertyChangedEventHandler2);
         }
@@ -91,9 +91,9 @@ public sealed class CpuInfoViewModel : ICpuGraphViewModel, System.ComponentModel
     private void OnSystemInfoPropertyChanged(object sender, System.ComponentModel.PropertyChangedEventArgs e)
     {
         // Current is null during shutdown or outside a WPF host; the name update is then skipped.
-        global::System.Windows.Application current = global::System.Windows.Application.Current;
+        System.Windows.Application current = System.Windows.Application.Current;
         // Invoke marshals to the UI thread and blocks the caller until UpdateName finishes.
-        current?.Dispatcher.Invoke(new global::System.Action(this.UpdateName));
+        current?.Dispatcher.Invoke(new Action(this.UpdateName));
     }
 
     protected void RaisePropertyChanged(string name)

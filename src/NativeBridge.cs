@@ -220,10 +220,10 @@ public sealed partial class NativeBridge
                 TryOpenHandleFile function = (TryOpenHandleFile)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryOpenHandleFile));
                 // The options are passed through as a signed int, so values above int.MaxValue
                 // arrive negative on the native side.
-                int num = function(Handle, path, key, (int)options, ref errorCode, ref result);
+                int code = function(Handle, path, key, (int)options, ref errorCode, ref result);
                 // Any other return value, including 0 or -1, counts as failure. Check errorCode
                 // for the reason.
-                if (num == 1)
+                if (code == 1)
                 {
                     return true;
                 }
@@ -915,8 +915,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 ReadHandlePairFlag function = (ReadHandlePairFlag)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(ReadHandlePairFlag));
-                int num = function(Handle, index, subIndex);
-                if (num == 1)
+                int code = function(Handle, index, subIndex);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -1794,8 +1794,8 @@ public sealed partial class NativeBridge
                 global::System.IntPtr secondTextPtr = global::System.IntPtr.Zero;
                 global::System.IntPtr thirdTextPtr = global::System.IntPtr.Zero;
                 TryReadHandleText function = (TryReadHandleText)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleText));
-                int num = function(Handle, ref textPtr, ref secondTextPtr, ref thirdTextPtr);
-                if (num == 1)
+                int code = function(Handle, ref textPtr, ref secondTextPtr, ref thirdTextPtr);
+                if (code == 1)
                 {
                     first = Marshal.PtrToStringAnsi(textPtr);
                     Marshal.FreeBSTR(textPtr);
@@ -1846,8 +1846,8 @@ public sealed partial class NativeBridge
             {
                 global::System.IntPtr textPtr = global::System.IntPtr.Zero;
                 TryReadHandleEntry function = (TryReadHandleEntry)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleEntry));
-                int num = function(Handle, index, ref value, ref textPtr);
-                if (num == 1)
+                int code = function(Handle, index, ref value, ref textPtr);
+                if (code == 1)
                 {
                     text = Marshal.PtrToStringAnsi(textPtr);
                     Marshal.FreeBSTR(textPtr);
@@ -1877,8 +1877,8 @@ public sealed partial class NativeBridge
                 global::System.IntPtr textPtr = global::System.IntPtr.Zero;
                 global::System.IntPtr secondTextPtr = global::System.IntPtr.Zero;
                 TryReadHandleRecord function = (TryReadHandleRecord)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleRecord));
-                int num = function(Handle, index, ref textPtr, ref secondTextPtr, ref first, ref second, ref third);
-                if (num == 1)
+                int code = function(Handle, index, ref textPtr, ref secondTextPtr, ref first, ref second, ref third);
+                if (code == 1)
                 {
                     firstText = Marshal.PtrToStringAnsi(textPtr);
                     Marshal.FreeBSTR(textPtr);
@@ -2022,8 +2022,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 WriteHandleBytes function = (WriteHandleBytes)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(WriteHandleBytes));
-                int num = function(Handle, index, data);
-                if (num == 1)
+                int code = function(Handle, index, data);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2689,8 +2689,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleSpan function = (TryReadHandleSpan)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleSpan));
-                int num = function(Handle, index, ref value);
-                if (num == 1)
+                int code = function(Handle, index, ref value);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2712,8 +2712,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleCode function = (TryReadHandleCode)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleCode));
-                int num = function(Handle, index, ref value);
-                if (num == 1)
+                int code = function(Handle, index, ref value);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2735,8 +2735,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleIndex function = (TryReadHandleIndex)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleIndex));
-                int num = function(Handle, index, ref value);
-                if (num == 1)
+                int code = function(Handle, index, ref value);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2800,8 +2800,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 ReadHandlePair function = (ReadHandlePair)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(ReadHandlePair));
-                int num = function(Handle, index, ref first, ref second);
-                if (num == 1)
+                int code = function(Handle, index, ref first, ref second);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2925,8 +2925,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleQuotient function = (TryReadHandleQuotient)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleQuotient));
-                int num = function(Handle, index, ref first, ref second);
-                if (num == 1)
+                int code = function(Handle, index, ref first, ref second);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -2966,8 +2966,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleTriple function = (TryReadHandleTriple)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleTriple));
-                int num = function(Handle, index, ref first, ref second, ref third);
-                if (num == 1)
+                int code = function(Handle, index, ref first, ref second, ref third);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -3261,8 +3261,8 @@ public sealed partial class NativeBridge
             if (intPtr != global::System.IntPtr.Zero)
             {
                 TryReadHandleBlock function = (TryReadHandleBlock)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleBlock));
-                int num = function(Handle, index, subIndex, ref first, ref second, ref third, ref fourth, data);
-                if (num == 1)
+                int code = function(Handle, index, subIndex, ref first, ref second, ref third, ref fourth, data);
+                if (code == 1)
                 {
                     return true;
                 }
@@ -3401,8 +3401,8 @@ public sealed partial class NativeBridge
                 // Starts at zero so an unset text pointer gives null.
                 global::System.IntPtr textPtr = global::System.IntPtr.Zero;
                 TryReadHandleSample function = (TryReadHandleSample)Marshal.GetDelegateForFunctionPointer(intPtr, typeof(TryReadHandleSample));
-                int num = function(Handle, index, subIndex, item, ref first, ref textPtr, ref second, ref third, ref fourth, ref fifth);
-                if (num == 1)
+                int code = function(Handle, index, subIndex, item, ref first, ref textPtr, ref second, ref third, ref fourth, ref fifth);
+                if (code == 1)
                 {
                     text = Marshal.PtrToStringAnsi(textPtr);
                     Marshal.FreeBSTR(textPtr);

@@ -17,7 +17,7 @@ public static class SystemQueryHelper
         {
             return joinStatus == NativeMethods.NativeResultCode.Admin;
         }
-        throw new Exception(StringTable.baa(1344283572), new global::System.ComponentModel.Win32Exception());
+        throw new Exception(StringTable.baa(1344283572), new System.ComponentModel.Win32Exception());
     }
 
     /// <summary>
