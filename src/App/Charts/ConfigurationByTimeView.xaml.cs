@@ -25,8 +25,7 @@ namespace App.Charts
         /// </summary>
         private void TextEntry(TextCompositionEventArgs e)
         {
-            int tryparse;
-            if ((!int.TryParse(e.Text, out tryparse)) && e.Text != ",")
+            if (!int.TryParse(e.Text, out _) && e.Text != ",")
                 e.Handled = true;
         }
     }

@@ -12,7 +12,7 @@ namespace App.Charts {
     /// upper bound here.
     /// </summary>
     private void OnPreviewTextInput(object sender, TextCompositionEventArgs e) {
-      if (!int.TryParse(e.Text, out _) && !(e.Text == StringTable.baa(1344283357))) {
+      if (!int.TryParse(e.Text, out _) && e.Text != StringTable.baa(1344283357)) {
         e.Handled = true;
       }
     }

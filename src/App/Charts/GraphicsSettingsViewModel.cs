@@ -188,13 +188,13 @@ namespace App.Charts {
       set {
         // Unparseable or empty text becomes 0 and values over 999 are clamped, so "1500" is stored
         // as "999"; negatives pass through unchanged.
-        if (!int.TryParse(value, out var ans))
-          ans = 0;
-        if (ans > 999)
-          ans = 999;
-        test.FpsLimit = ans;
+        if (!int.TryParse(value, out var limit))
+          limit = 0;
+        if (limit > 999)
+          limit = 999;
+        test.FpsLimit = limit;
         // Stores the clamped number rather than the text typed.
-        settingsStore[StringTable.baa(1344277957)] = ans.ToString();
+        settingsStore[StringTable.baa(1344277957)] = limit.ToString();
         RaisePropertyChanged(StringTable.baa(1344278336));
       }
     }

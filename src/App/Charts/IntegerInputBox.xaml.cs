@@ -24,7 +24,7 @@ namespace App.Charts
         {
             int parsedValue;
 
-            if (!int.TryParse(e.Text, out parsedValue) && !(e.Text == "."))
+            if (!int.TryParse(e.Text, out parsedValue) && e.Text != ".")
             {
                 e.Handled = true;
             }

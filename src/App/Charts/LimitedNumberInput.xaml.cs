@@ -14,7 +14,7 @@ namespace App.Charts
         {
             int currentValue, typedValue;
 
-            if (!int.TryParse(e.Text, out typedValue) && !(e.Text == "."))
+            if (!int.TryParse(e.Text, out typedValue) && e.Text != ".")
             {
                 e.Handled = true;
                 return;

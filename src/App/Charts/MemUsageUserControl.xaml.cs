@@ -13,7 +13,7 @@ namespace App.Charts {
     /// </summary>
     private void OnPreviewTextInput(object sender, TextCompositionEventArgs e) {
       RejectNonNumeric(e);
-      if (int.TryParse(((System.Windows.Controls.TextBox)sender).Text, out var _) && int.Parse(((System.Windows.Controls.TextBox)sender).Text) > 999) {
+      if (int.TryParse(((System.Windows.Controls.TextBox)sender).Text, out var currentValue) && currentValue > 999) {
         e.Handled = true;
       }
     }
@@ -21,7 +21,7 @@ namespace App.Charts {
     private void RejectNonNumeric(TextCompositionEventArgs e) {
       // Accepts only one digit string or one fixed extra string per keystroke; anything else is
       // swallowed.
-      if (!int.TryParse(e.Text, out _) && !(e.Text == StringTable.baa(1344283357))) {
+      if (!int.TryParse(e.Text, out _) && e.Text != StringTable.baa(1344283357)) {
         e.Handled = true;
       }
     }

@@ -32,7 +32,7 @@ namespace App.Charts
             StateChanged += OnWindowStateChanged;
             // The update check runs off the UI thread because it blocks until the dialog host has
             // loaded.
-            Task.Run(new Action(StartUpdateCheck));
+            Task.Run(StartUpdateCheck);
             // Restores the saved maximized state before the first layout pass.
             WindowState = viewModel.IsMaximized ? WindowState.Maximized : WindowState.Normal;
 
@@ -384,7 +384,7 @@ namespace App.Charts
             //get handle to monitor
             IntPtr monitorContainingApplication = MonitorFromWindow(hwnd, 0x00000002);
 
-            if (monitorContainingApplication != System.IntPtr.Zero)
+            if (monitorContainingApplication != IntPtr.Zero)
             {
                 monitorInfo = new MONITORINFO();
                 GetMonitorInfo(monitorContainingApplication, monitorInfo);

@@ -21,10 +21,10 @@ namespace App.Charts
         /// each value back to the store and into the test.
         /// </summary>
         [MethodTrace]
-        public SmbiosReader(IThemeProvider model, SystemInfoModel nfo, SettingsStore2 settings, ILocalizer lang)
+        public SmbiosReader(IThemeProvider powerSupplyTest, SystemInfoModel systemInfoModel, SettingsStore2 settings, ILocalizer lang)
         {
-            test = model;
-            systemInfo = nfo;
+            test = powerSupplyTest;
+            systemInfo = systemInfoModel;
             settingsStore = settings;
             this.Lang = lang;
             InstructionSetList = GetInstructionSetDictionary();
@@ -48,7 +48,7 @@ namespace App.Charts
                 SelectedGraphicCardId = (int)settingsStore.GetDefaultValue("SelectedGraphicCardId");
             }
             // Subscribed last, so a language change can't rebuild the lists before they exist.
-            Lang.PropertyChanged += new PropertyChangedEventHandler(Lang_PropertyChanged);
+            Lang.PropertyChanged += Lang_PropertyChanged;
         }
 
         #region Test Model
@@ -94,7 +94,7 @@ namespace App.Charts
             }
         }
         /// <summary>
-        /// A zero byte at that index forces NoAvx. Otherwise the widest supported level wins: a CPU
+        /// A CPU without AVX gets NoAvx. Otherwise the widest supported level wins: a CPU
         /// with AVX-512 gets Avx512 though Avx2 is also true.
         /// </summary>
         private AvxSupport GetInstructionSet()

@@ -46,7 +46,7 @@ namespace App.Charts
                 SelectedInstructionSet = (string)settings.GetDefaultValue(StringTable.baa(1344276577));
                 ThreadCount = (string)settings.GetDefaultValue(StringTable.baa(1344277704));
             }
-            localizer.PropertyChanged += new PropertyChangedEventHandler(OnLocalizerPropertyChanged);
+            localizer.PropertyChanged += OnLocalizerPropertyChanged;
         }
 
         public BenchmarkTest Test
@@ -220,15 +220,15 @@ namespace App.Charts
         /// </summary>
         private TestMode ParseTestMode(string mode)
         {
-            if (!(mode != StringTable.baa(1344302015)))
+            if (mode == StringTable.baa(1344302015))
             {
                 return TestMode.SmallData;
             }
-            else if (!(mode != StringTable.baa(1344301954)))
+            else if (mode == StringTable.baa(1344301954))
             {
                 return TestMode.LargeData;
             }
-            else if (!(mode != StringTable.baa(1344301160)))
+            else if (mode == StringTable.baa(1344301160))
             {
                 return TestMode.Power;
             }
@@ -241,19 +241,19 @@ namespace App.Charts
         /// </summary>
         private AvxSupport ParseInstructionSet(string instructionSet)
         {
-            if (!(instructionSet != StringTable.baa(1344283121)))
+            if (instructionSet == StringTable.baa(1344283121))
             {
                 return DetectBestInstructionSet();
             }
-            else if (!(instructionSet != StringTable.baa(1344299376)))
+            else if (instructionSet == StringTable.baa(1344299376))
             {
                 return AvxSupport.Avx;
             }
-            else if (!(instructionSet != StringTable.baa(1344299338)))
+            else if (instructionSet == StringTable.baa(1344299338))
             {
                 return AvxSupport.Avx2;
             }
-            else if (!(instructionSet != StringTable.baa(1344299335)))
+            else if (instructionSet == StringTable.baa(1344299335))
             {
                 return AvxSupport.Avx512;
             }
@@ -327,17 +327,17 @@ namespace App.Charts
         {
             Dictionary<string, string> dictionary = new Dictionary<string, string>();
             dictionary[StringTable.baa(1344283121)] = localizer[StringTable.baa(1344301067)];
-            uint num = 1u;
+            uint count = 1u;
             checked
             {
                 do
                 {
                     // Add throws on a duplicate key, so none of the fixed keys below may repeat a
                     // number from 1 to 16.
-                    dictionary.Add(num.ToString(), num.ToString());
-                    num += 1;
+                    dictionary.Add(count.ToString(), count.ToString());
+                    count += 1;
                 }
-                while (num <= 16);
+                while (count <= 16);
                 dictionary.Add(StringTable.baa(1344301241), StringTable.baa(1344301241));
                 dictionary.Add(StringTable.baa(1344283349), StringTable.baa(1344283349));
                 dictionary.Add(StringTable.baa(1344284272), StringTable.baa(1344284272));

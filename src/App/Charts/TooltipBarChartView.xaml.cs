@@ -11,19 +11,19 @@ namespace App.Charts
             InitializeComponent();
             // Detaches from the old context before attaching to the new one, so a replaced context
             // stops reaching this view.
-            DataContextChanged += (x, y) =>
+            DataContextChanged += (sender, e) =>
             {
-                if (y.OldValue != null)
-                    ((INotifyPropertyChanged)y.OldValue).PropertyChanged -= Refresh;
-                if (y.NewValue != null)
-                    ((INotifyPropertyChanged)y.NewValue).PropertyChanged += Refresh;
+                if (e.OldValue != null)
+                    ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= Refresh;
+                if (e.NewValue != null)
+                    ((INotifyPropertyChanged)e.NewValue).PropertyChanged += Refresh;
             };
         }
 
-        void Refresh(object x, PropertyChangedEventArgs y)
+        void Refresh(object sender, PropertyChangedEventArgs e)
         {
             // Only Values1 triggers hiding, so a stale tooltip never stays over refreshed bars.
-            if (y.PropertyName == "Values1")
+            if (e.PropertyName == "Values1")
                 ((Chart) chartHost.Content).HideTooltip();
         }
     }

@@ -11,20 +11,20 @@ namespace App.Charts
             InitializeComponent();
             // Moves the handler from the old data context to the new one, so a replaced context no
             // longer refreshes this view.
-            this.DataContextChanged += (x, y) =>
+            this.DataContextChanged += (sender, e) =>
             {
                 // The cast throws unless the context implements INotifyPropertyChanged.
-                if (y.OldValue != null)
-                    ((INotifyPropertyChanged)y.OldValue).PropertyChanged -= Refresh;
-                if (y.NewValue != null)
-                    ((INotifyPropertyChanged)y.NewValue).PropertyChanged += Refresh;
+                if (e.OldValue != null)
+                    ((INotifyPropertyChanged)e.OldValue).PropertyChanged -= Refresh;
+                if (e.NewValue != null)
+                    ((INotifyPropertyChanged)e.NewValue).PropertyChanged += Refresh;
             };
         }
 
-        void Refresh(object x, PropertyChangedEventArgs y)
+        void Refresh(object sender, PropertyChangedEventArgs e)
         {
             // Only a change to Values4 hides the tooltip, because the chart is rebuilt from it.
-            if (y.PropertyName == "Values4")
+            if (e.PropertyName == "Values4")
                 ((Chart)chartHost.Content).HideTooltip();
         }
     }
