@@ -220,10 +220,9 @@ public sealed partial class BenchmarkRunner : BenchmarkSettings, BenchmarkTest, 
         {
           this.referenceResult = result;
         }
-        else
+        else if (previous.Value != result)
         {
-          if (previous.Value != result)
-            ++this.Errors;
+          ++this.Errors;
         }
       }
       if (text.Contains(StringTable.GetString(1344274599)))

@@ -25,7 +25,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
         {
             this.managerArray.Add(new LanguageResource((byte[])entry.Value));
         }
-        this.managerArray = this.managerArray.OrderBy(DelegateCache.orderSelector ?? (DelegateCache.orderSelector = new Func<LanguageResource, string>(DelegateCache.Instance.GetOrderKey))).ToList();
+        this.managerArray = this.managerArray.OrderBy(DelegateCache.orderSelector ?? (DelegateCache.orderSelector = DelegateCache.Instance.GetOrderKey)).ToList();
 
         // External language files are searched next to the entry executable.
         string directory = Path.GetDirectoryName(Assembly.GetEntryAssembly().Location);
@@ -54,7 +54,7 @@ public sealed partial class LocalizationService : ILocalizer, System.ComponentMo
                 }
             }
         }
-        this.managerArray = this.managerArray.OrderBy(DelegateCache.sortSelector ?? (DelegateCache.sortSelector = new Func<LanguageResource, string>(DelegateCache.Instance.GetSortKey))).ToList();
+        this.managerArray = this.managerArray.OrderBy(DelegateCache.sortSelector ?? (DelegateCache.sortSelector = DelegateCache.Instance.GetSortKey)).ToList();
         // The first entry is the neutral choice, so it is always listed ahead of the loaded
         // languages.
         this.languages = new List<string>() { StringTable.baa(1344283121) };

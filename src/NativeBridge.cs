@@ -209,7 +209,7 @@ public sealed partial class NativeBridge
             // SingleOrDefault throws if more than one loaded assembly matches. If none matches it
             // returns null, and the next line then throws. Both cases end up in the catch below
             // and return false.
-            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().SingleOrDefault(AssemblyFinder.AssemblyFilter ?? (AssemblyFinder.AssemblyFilter = new Func<Assembly, bool>(AssemblyFinder.Instance.IsThisAssembly)));
+            Assembly assembly = AppDomain.CurrentDomain.GetAssemblies().SingleOrDefault(AssemblyFinder.AssemblyFilter ?? (AssemblyFinder.AssemblyFilter = AssemblyFinder.Instance.IsThisAssembly));
             // The file name comes from the string table. The path is built from the directory of
             // the assembly, not from the current working directory.
             string path = Path.Combine(Path.GetDirectoryName(assembly.Location), StringTable.baa(1344284272));

@@ -23,11 +23,11 @@ public sealed class SensorReader : CpuInfo {
       this.context = context;
       // Each gauge holds a delegate, so it reads a fresh value from the context every time it is
       // sampled rather than a snapshot taken here.
-      this.loadGauge = new BasicGauge (StringTable.baa (1344274975U), StringTable.baa (1344275177U), new Func<float> (this.ReadLoad));
-      this.voltageGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275195U), new Func<float> (this.ReadSensorVoltage));
-      this.powerGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275191U), new Func<float> (this.ReadSensorPower));
-      this.temperatureGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275160U), new Func<float> (this.ReadSensorTemperature));
-      this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), new Func<float> (this.ReadFrequency));
+      this.loadGauge = new BasicGauge (StringTable.baa (1344274975U), StringTable.baa (1344275177U), this.ReadLoad);
+      this.voltageGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275195U), this.ReadSensorVoltage);
+      this.powerGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275191U), this.ReadSensorPower);
+      this.temperatureGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275160U), this.ReadSensorTemperature);
+      this.frequencyGauge = new ThresholdGauge (StringTable.baa (1344274975U), StringTable.baa (1344275156U), this.ReadFrequency);
       // The three flags and the cooling mode are read once at construction and never refreshed
       // afterwards.
       this.SetHasAvx (context.Context ().IsPairValid (0, 20));
